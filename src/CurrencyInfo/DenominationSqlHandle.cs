@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Text;
 using MySql.Data.MySqlClient;
-using PMS.IDAL;
 using PMS.DBUtility;//Please add references
 using PMS.Model;
 namespace MySqlDAL.CurrencyInfo
