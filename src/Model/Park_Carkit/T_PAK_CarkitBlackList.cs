@@ -14,7 +14,9 @@ namespace PMS.Model.Park_Carkit
         public string OpreateUser { get; set; }
         public string CTime_S { get; set; }
         public string CTime_E { get; set; }
-        public long Status { get; set; }
+        public string CTime { get; set; }
+        public string MTime { get; set; }
+        public long? Status { get; set; }
         public string SpecialClass { get; set; }
         public string Remark { get; set; }
         public string Extend1 { get; set; }
@@ -31,7 +33,7 @@ namespace PMS.Model.Park_Carkit
         public string driver_photo_back { get; set; }
         public string disable_photo_face { get; set; }
         public string disable_photo_back { get; set; }
-        public long check_status { get; set; }
-        public long Addmsg1 { get; set; }
+        public long? check_status { get; set; }
+        public long? Addmsg1 { get; set; }
     }
 }
