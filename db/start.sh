@@ -12,6 +12,7 @@ if ! command -v mariadbd >/dev/null 2>&1 && [ ! -x /usr/sbin/mariadbd ]; then
     export DEBIAN_FRONTEND=noninteractive
     apt-get update -qq
     apt-get install -y -qq mariadb-server >/dev/null
+    service mariadb stop >/dev/null 2>&1 || true  # the packaged server, where apt started it, would hold the port
 fi
 export PATH=$PATH:/usr/sbin
 

@@ -4,7 +4,6 @@ using MySql.Data.MySqlClient;
 using PMS.DBUtility;
 using System;
 using System.Data;
-using Common.Enums;
 using Common;
 using PMS.Model.PayStation;
 

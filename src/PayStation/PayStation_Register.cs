@@ -1,5 +1,4 @@
 using MySql.Data.MySqlClient;
-using PMS.Common.Logger;
 using PMS.DBUtility;
 using System;
 using System.Collections.Generic;

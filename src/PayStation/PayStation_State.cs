@@ -1,6 +1,5 @@
 using MySql.Data.MySqlClient;
 using PMS.Common.ErrorFaultMsg;
-using PMS.Common.Logger;
 using PMS.DBUtility;
 
 namespace MySqlDAL.PayStation

@@ -6,7 +6,6 @@ using Common;
 using PMS.Model.PushInfo;
 using MySqlDAL.parkCharges;
 using MySqlDAL.sysSetting;
-using MySqlDAL.chargeSetting;
 using MySqlDAL.areaSetting;
 
 namespace MySqlDAL.ThirdService

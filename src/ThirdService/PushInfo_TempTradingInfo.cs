@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Text;
 using MySql.Data.MySqlClient;
-using PMS.ThirdService.IDAL.PushInfo;
 using PMS.DBUtility;
 namespace MySqlDAL.ThirdService
 {

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Text;
 using System.Data.SqlClient;
-using PMS.IDAL;
 using PMS.DBUtility;
 using MySql.Data.MySqlClient;
 using System.Collections.Generic;

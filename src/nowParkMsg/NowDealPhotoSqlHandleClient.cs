@@ -3,7 +3,6 @@ using System.Data;
 using MySql.Data.MySqlClient;
 using IDAL.nowParkMsg;
 using PMS.DBUtility;
-using Model;
 namespace MySqlDAL.nowParkMsg
 {
     /// <summary>

@@ -396,7 +396,7 @@ namespace MySqlDAL.parkCharges
         /// <summary>
         /// 更新一条数据(嵌入)
         /// </summary>
-        public bool UpdateInArea(TmpCdInOutInforTemp model)
+        public bool UpdateInArea(PMS.Model.parkCharges.TmpCdInOutInforTemp model)
         {
             MySql.Data.MySqlClient.MySqlParameter[] parameters = {
 					new MySql.Data.MySqlClient.MySqlParameter("rid", MySql.Data.MySqlClient.MySqlDbType.Int32),
@@ -1212,7 +1212,7 @@ namespace MySqlDAL.parkCharges
         /// <summary>
         /// 内嵌人员入场添加一条数据
         /// </summary>
-        public bool AddInArea(TmpCdInOutInforTemp model)
+        public bool AddInArea(PMS.Model.parkCharges.TmpCdInOutInforTemp model)
         {
             MySql.Data.MySqlClient.MySqlParameter[] parameters = {
 					new MySql.Data.MySqlClient.MySqlParameter("rcd_id", MySql.Data.MySqlClient.MySqlDbType.VarChar,50),
@@ -1598,7 +1598,7 @@ namespace MySqlDAL.parkCharges
         /// </summary>
         /// <param name="cd_id">卡的编号</param>
         /// <returns></returns>
-        public TmpCdInOutInforTemp GetInAreaModelByInTm(string cd_id, DateTime inTm)
+        public PMS.Model.parkCharges.TmpCdInOutInforTemp GetInAreaModelByInTm(string cd_id, DateTime inTm)
         {
             try
             {
@@ -1607,7 +1607,7 @@ namespace MySqlDAL.parkCharges
                     new MySql.Data.MySqlClient.MySqlParameter("rinTm", MySql.Data.MySqlClient.MySqlDbType.DateTime)};
                 parameters[0].Value = cd_id;
                 parameters[1].Value = inTm;
-                TmpCdInOutInforTemp model = new TmpCdInOutInforTemp();
+                PMS.Model.parkCharges.TmpCdInOutInforTemp model = new PMS.Model.parkCharges.TmpCdInOutInforTemp();
                 DataSet ds = new DataSet();
                 ds = DbHelperMySQL.RunProcedure("TmpCdInOutInforTemp_GetModel_Ma", parameters, "ds");
                 // This maps the embedded record row into TmpCdInOutInforTemp, using Id as the key.

@@ -152,7 +152,7 @@ namespace MySqlDAL.parkCharges
         /// and no deadline, and it returns nothing. The procedure's result and out value are not
         /// read.
         /// </summary>
-        public void UpdateInArea(TmpCdInOutInfoTemp model)
+        public void UpdateInArea(PMS.Model.parkCharges.TmpCdInOutInfoTemp model)
         {
             int _identity = new int();
             MySql.Data.MySqlClient.MySqlParameter[] parameters = {

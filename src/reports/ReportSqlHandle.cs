@@ -3,7 +3,6 @@ using System.Data;
 using IDAL.reports;
 using MySql.Data.MySqlClient;
 using PMS.DBUtility;
-using Model;
 
 namespace MySqlDAL.reports
 {

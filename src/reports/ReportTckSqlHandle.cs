@@ -3,13 +3,7 @@ using System;
 using System.Data;
 using MySql.Data.MySqlClient;
 using PMS.DBUtility;
-using PMS.Common.Util;
-using PMS.Common.Platform;
 using Newtonsoft.Json;
-using PMS.Common.Http;
-using Models.TckView;
-using Models.ReportForms;
-using Models.ReportForms._001;
 
 namespace MySqlDAL.reports
 {

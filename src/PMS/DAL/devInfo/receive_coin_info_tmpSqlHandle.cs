@@ -3,7 +3,6 @@ using System.Data;
 using System.Text;
 using MySql.Data.MySqlClient;
 using PMS.DBUtility;//Please add references
-using PMS.IDAL.devInfo;
 using PMS.Model.devInfo;
 namespace PMS.DAL.devInfo
 {

@@ -1,0 +1,11 @@
+using System;
+
+namespace IDAL.ThirdService
+{
+    /// <summary>
+    /// 接口层推送:临时卡进出记录
+    /// </summary>
+    public interface IPushInfo_TmpCdInOutInfoTemp
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace IDAL.businessSetting
+{
+    /// <summary>
+    /// 接口层TradeCompany
+    /// </summary>
+    public interface ITradeCompanySqlHandle
+    {
+    }
+}

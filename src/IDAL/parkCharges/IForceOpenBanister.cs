@@ -1,0 +1,11 @@
+using System;
+
+namespace IDAL.parkCharges
+{
+    /// <summary>
+    /// 接口层ForceOpenBanister
+    /// </summary>
+    public interface IForceOpenBanister
+    {
+    }
+}

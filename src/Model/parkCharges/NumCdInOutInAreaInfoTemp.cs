@@ -1,0 +1,27 @@
+using System;
+
+namespace PMS.Model.parkCharges
+{
+    /// <summary>
+    /// 次卡内场进出临时记录 NumCdInOutInAreaInfoTemp (count-card inner-area in/out)
+    /// </summary>
+    public class NumCdInOutInAreaInfoTemp
+    {
+        public string cdId { get; set; }
+        public string serialNum { get; set; }
+        public DateTime inTm { get; set; }
+        public string inPic { get; set; }
+        public string inDevAdr { get; set; }
+        public string inUserCode { get; set; }
+        public string inCarNo { get; set; }
+        public int id { get; set; }
+        public DateTime outTm { get; set; }
+        public string outPic { get; set; }
+        public string outDevAdr { get; set; }
+        public string outUserCode { get; set; }
+        public int leaveTm { get; set; }
+        public int dealTag { get; set; }
+        public int statTag { get; set; }
+        public string outCarNo { get; set; }
+    }
+}

@@ -1,0 +1,38 @@
+using System;
+
+namespace PMS.Model.parkCharges
+{
+    /// <summary>
+    /// 临时卡内场进出记录 TmpCdInOutInforTemp (temporary-card inner-area in/out)
+    /// </summary>
+    public class TmpCdInOutInforTemp
+    {
+        public string cd_id { get; set; }
+        public string serialNum { get; set; }
+        public DateTime inTm { get; set; }
+        public string inPic { get; set; }
+        public string phone { get; set; }
+        public string inCarNo { get; set; }
+        public string inDevAdr { get; set; }
+        public string inUserCode { get; set; }
+        public int Id { get; set; }
+        public DateTime outTm { get; set; }
+        public string outPic { get; set; }
+        public string outCarNo { get; set; }
+        public string outDevAdr { get; set; }
+        public string outUserCode { get; set; }
+        public int leaveTm { get; set; }
+        public decimal shouldPay { get; set; }
+        public string cashierCode { get; set; }
+        public DateTime payTm { get; set; }
+        public string payPcAdr { get; set; }
+        public string remarks { get; set; }
+        public int payTag { get; set; }
+        public int dealTag { get; set; }
+        public decimal ptickets { get; set; }
+        public decimal realPay { get; set; }
+        public DateTime deadline { get; set; }
+        public int statTag { get; set; }
+        public string ParkID { get; set; }
+    }
+}
