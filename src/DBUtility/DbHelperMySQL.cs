@@ -102,7 +102,7 @@ namespace PMS.DBUtility
 
         /// <summary>
         /// Runs a stored procedure. Returns the first cell of its first result set as an int (0 when
-        /// it returns no row); rowsAffected is the number of rows its last statement affected.
+        /// it returns no row); rowsAffected is the number of rows its statements affected in all.
         /// </summary>
         public static int RunProcedure(string storedProcName, out int rowsAffected, MySqlParameter[] parameters)
         {
@@ -126,7 +126,7 @@ namespace PMS.DBUtility
         }
 
         /// <summary>
-        /// Runs a stored procedure. Returns the number of rows its last statement affected, and
+        /// Runs a stored procedure. Returns the number of rows its statements affected in all, and
         /// rowsAffected holds the same number.
         /// </summary>
         public static int RunProcedure(string storedProcName, MySqlParameter[] parameters, out int rowsAffected)
@@ -136,7 +136,7 @@ namespace PMS.DBUtility
         }
 
         /// <summary>
-        /// Runs a stored procedure and returns the number of rows its last statement affected.
+        /// Runs a stored procedure and returns the number of rows its statements affected in all.
         /// </summary>
         public static int RunProcedure(string storedProcName, MySqlParameter[] parameters)
         {
@@ -177,7 +177,7 @@ namespace PMS.DBUtility
         /// Runs a stored procedure in a transaction and returns its result sets as tables "ds", "ds1", ...;
         /// the first cell of the first table is the procedure's status where it reports one. On an
         /// error the transaction is rolled back, the error logged and null returned. rowsAffected is
-        /// the number of rows the procedure's last statement affected.
+        /// the number of rows the procedure's statements affected in all.
         /// </summary>
         public static DataSet RunProcedureSW(string storedProcName, out int rowsAffected, MySqlParameter[] parameters = null)
         {
@@ -247,7 +247,7 @@ namespace PMS.DBUtility
 
         /// <summary>
         /// Runs the command, fills every result set into a DataSet (tables tableName, tableName1, ...)
-        /// and reports the rows that the last statement affected; the parameters are released from
+        /// and reports the rows that its statements affected in all; the parameters are released from
         /// the command afterwards, so a caller can pass them again.
         /// </summary>
         private static DataSet Run(string connString, string text, CommandType type, IDataParameter[] parameters, string tableName,

@@ -47,7 +47,7 @@ namespace PMS.DBUtility
 
         /// <summary>
         /// Runs a stored procedure. Returns the first cell of its first result set as an int (0 when
-        /// it returns no row); rowsAffected is the number of rows its last statement affected.
+        /// it returns no row); rowsAffected is the number of rows its statements affected in all.
         /// </summary>
         public static int RunProcedure(string storedProcName, IDataParameter[] parameters, ref int rowsAffected)
         {
