@@ -1,0 +1,220 @@
+using System;
+using System.Data;
+using System.Linq;
+using MySqlDAL.parkCharges;
+using Newtonsoft.Json.Linq;
+using PMS.DBUtility;
+using Xunit;
+using M = PMS.Model.parkCharges;
+
+namespace MySqlDAL.Tests
+{
+    public class AllCdInfoTests
+    {
+        private readonly AllCdInfo dal = new AllCdInfo();
+
+        /// <summary>A card record of the park (nothing in the project adds one), with its plate.</summary>
+        private static string Card(string park, string plate, string room = null)
+        {
+            string cd = Db.Key("C");
+            Db.Scalar("insert into AllCdInfo (cdId, cdKdTag, ParkID, PlateNum, CardName, RoomNo, isCheck, ExpectTm) values (@p0, 2, @p1, @p2, @p3, @p4, 1, @p5)",
+                cd, park, plate, "n" + cd, room, DateTime.Now.AddDays(1));
+            return cd;
+        }
+
+        private static object Cell(string sql, params object[] values)
+        {
+            return Db.Scalar(sql, values);
+        }
+
+        [Fact]
+        public void ExistsGetModelAndGetRealPlateReadTheRecord()
+        {
+            string park = Db.Key("P"), plate = Db.Key("粤"), cd = Card(park, plate);
+            Assert.True(dal.Exists(cd));
+            Assert.False(dal.Exists(Db.Key()));
+            M.AllCdInfo model = dal.GetModel(cd, park);
+            Assert.Equal(2, model.cdKdTag);
+            Assert.Equal(plate, model.plateNum);
+            Assert.Null(dal.GetModel(cd, Db.Key("P")));
+            Assert.Equal(cd, dal.GetRealPlate(plate, park).cdId);
+            Assert.Null(dal.GetRealPlate(Db.Key(), park));
+        }
+
+        [Fact]
+        public void UpdatesChangeTheRecord()
+        {
+            string park = Db.Key("P"), cd = Card(park, "粤A1");
+            M.AllCdInfo model = new M.AllCdInfo { cdId = cd, cdKdTag = 3, isDown = "d", kd_id = 4, ParkID = park, Remark = "r",
+                st_tm = DateTime.Today, ov_tm = DateTime.Today, CheckInTm = DateTime.Today, CheckOutTm = DateTime.Today, ExpectTm = DateTime.Today };
+            Assert.Equal(1, dal.Update(model));
+            Assert.Equal("r", Cell("select Remark from AllCdInfo where cdId=@p0", cd));
+            Assert.True(dal.UpdateAllCdInfo(cd, "1", "A9"));
+            Assert.Equal("A9", Cell("select ParkingAreaID from AllCdInfo where cdId=@p0 and cdTag=1", cd));
+            dal.UpdateAllCdInfoKd(cd, 7);
+            Assert.Equal(7, Cell("select kd_id from AllCdInfo where cdId=@p0", cd));
+            model.cdId = Db.Key();
+            Assert.Equal(0, dal.Update(model));
+            Assert.False(dal.UpdateAllCdInfo(model.cdId, "1", "A9"));
+        }
+
+        [Fact]
+        public void ListsFindTheCard()
+        {
+            string plate = Db.Key("粤"), cd = Card(Db.Key("P"), plate);
+            Assert.Contains(dal.GetAllIcCardInfo().Tables["AllCdInfo"].Rows.Cast<DataRow>(), r => r["cdId"].Equals(cd));
+            Assert.Contains(dal.GetAllCardInfo().Tables["AllCdInfo"].Rows.Cast<DataRow>(), r => r["cdId"].Equals(cd));
+            DataTable one = dal.GetOneIcCardInfo("", "n" + cd, plate.Substring(1)).Tables["AllCdInfo"];
+            Assert.Equal(cd, Assert.Single(one.Rows.Cast<DataRow>())["cdId"]);
+            Assert.Empty(dal.GetOneIcCardInfo(cd, "x" + cd, "").Tables["AllCdInfo"].Rows);
+        }
+
+        [Fact]
+        public void CheckOutExtensionAndAutoCheckOut()
+        {
+            string cd = Card(Db.Key("P"), "粤A2", "101");
+            M.AllCdInfo model = new M.AllCdInfo { cdId = cd, isCheck = 1, RoomNo = "102", CheckInTm = DateTime.Today,
+                CheckOutTm = DateTime.Today, ExpectTm = DateTime.Now.AddHours(-1), st_tm = DateTime.Today, ov_tm = DateTime.Today };
+            Assert.Equal(0, dal.UpdateExtension(model, "999"));
+            Assert.Equal(1, dal.UpdateExtension(model, "101"));
+            Assert.Equal("102", Cell("select RoomNo from AllCdInfo where cdId=@p0", cd));
+            Assert.True(dal.AutoCheckOut());
+            Assert.Equal(0, Cell("select isCheck from AllCdInfo where cdId=@p0", cd));
+            Assert.Equal(1, dal.UpdateTmpExit(1, cd));
+            Assert.Equal(0, dal.UpdateTmpExit(1, Db.Key()));
+            model.isCheck = 0;
+            model.Remark = "out";
+            Assert.Equal(1, dal.UpdateExit(model));
+            Assert.Equal("out", Cell("select Remark from AllCdInfo where cdId=@p0 and isCheck=0", cd));
+            model.cdId = Db.Key();
+            Assert.Equal(0, dal.UpdateExit(model));
+        }
+
+        [Fact]
+        public void EtcListAddsThePlateToThePark()
+        {
+            string park = Db.Key("P"), plate = Db.Key("粤");
+            Assert.False(dal.ExistsETC(plate, park));
+            Assert.True(dal.OpreateETCList(plate, "1", "2020-01-02 03:04:05", park));
+            Assert.True(dal.OpreateETCList(plate, "2", "2020-01-02 03:04:05", park));
+            Assert.True(dal.ExistsETC(plate, park));
+            Assert.Equal(2, Cell("select Status from T_PAK_ETC where CarkitNo=@p0", plate));
+            Assert.False(dal.ExistsETC(plate, Db.Key("P")));
+            Assert.False(dal.OpreateETCList(plate, "x", "2020-01-02", park));
+        }
+
+        [Fact]
+        public void BlacklistBarsThePlateInTheDevicesArea()
+        {
+            string park = Db.Key("P"), area = Db.Key("A"), dev = Db.Key("D"), plate = Db.Key("粤");
+            Db.Scalar("insert into DevConnDevInfo (devAdr, ParkingAreaID) values (@p0, @p1)", dev, area);
+            DataRow row = DbHelperMySQL.Query("select * from T_PAK_CarkitBlackList where 1=0").Tables[0].NewRow();
+            row["CarkitNo"] = plate;
+            row["ParkinglotID"] = park;
+            row["ParkingAreaID"] = area;
+            row["SpecialClass"] = "3";
+            row["Extend1"] = "stolen";
+            Assert.True(dal.T_PAK_CarkitBlackList(row));
+            Assert.True(dal.CheckBlackListLimitArea(dev, plate));
+            Assert.False(dal.CheckBlackListLimitArea(Db.Key("D"), plate));
+            Assert.Equal("stolen", dal.GetBlacklist(plate, dev, 3, park));
+            Assert.Equal("", dal.GetBlacklist(plate, dev, 4, park));
+        }
+
+        [Fact]
+        public void SpecialVehicleIsReadFromTheParksList()
+        {
+            string park = Db.Key("P"), plate = Db.Key("粤"), cd = Card(park, plate);
+            Assert.Equal(1, dal.GetCatc_t_road_within_special_vehicle(plate, park));
+            Assert.Null(dal.GetObject_SpecialCard(plate, park));
+            Db.Scalar("insert into Catc_t_road_within_special_vehicle (id, plate_number, plate_type, del_flag, ParkID) values (@p0, @p1, 'police', 0, @p2)",
+                Db.Key(), plate, park);
+            Assert.Equal(0, dal.GetCatc_t_road_within_special_vehicle(plate, park));
+            JObject special = dal.GetObject_SpecialCard(plate, park);
+            Assert.Equal(cd, (string)special["cdId"]);
+            Assert.Equal("police", (string)special["plate_type"]);
+        }
+    }
+
+    public class ChgeUserInfoTests
+    {
+        private readonly ChgeUserInfo dal = new ChgeUserInfo();
+
+        /// <summary>A user code short enough for the readers' VarChar(10) parameter.</summary>
+        private static string User()
+        {
+            return Db.Key("U").Substring(0, 10);
+        }
+
+        /// <summary>A temporary car record the cashier settled, not handed over yet.</summary>
+        private static void Settled(string user, int payTag, decimal realPay, int abnormal = 0, decimal ptickets = 0, decimal deposit = 0, string rateId = null)
+        {
+            Db.Scalar("insert into TmpCdInOutInfoTemp (cd_id, inCarNo, inTm, payTm, dealTag, cashierCode, payTag, shouldPay, realPay, leaveTm, abnormal, ptickets, deposit, rateId)"
+                + " values (@p0, @p0, NOW(), NOW(), 1, @p1, @p2, @p3, @p3, 30, @p4, @p5, @p6, @p7)", Db.Key("粤"), user, payTag, realPay, abnormal, ptickets, deposit, rateId);
+        }
+
+        [Fact]
+        public void AddRecordsTheHandoverThatExistFinds()
+        {
+            string user = User(), pc = Db.Key("PC");
+            DateTime at = DateTime.Today.AddHours(-30);
+            M.ChgeUserInfo model = new M.ChgeUserInfo { userCode = user, loginTm = at.AddHours(-8), chgeTm = at, pcAdr = pc, tmpCdRealMon = 12.5m, ParkID = "P1" };
+            int id = dal.Add(model, 1);
+            Assert.True(id > 0);
+            Assert.Equal(12.5m, Db.Scalar("select tmpCdRealMon from ChgeUserInfo where id=@p0 and changeType=1 and pcAdr=@p1", id, pc));
+            Assert.True(dal.Exist(pc, at.AddMinutes(-1)));
+            Assert.False(dal.Exist(pc, at.AddMinutes(1)));
+            Assert.False(dal.Exist(Db.Key("PC"), at.AddMinutes(-1)));
+            int second = dal.Add(model);
+            Assert.True(second > id);
+            Assert.Equal(user, Db.Scalar("select userCode from ChgeUserInfo where id=@p0 and chgeTm is not null", second));
+        }
+
+        [Fact]
+        public void ReadersSumTheShiftAndHandoverClosesIt()
+        {
+            string user = User();
+            Db.Scalar("insert into Employments (uCode, uName) values (@p0, 'Li')", user);
+            Settled(user, 1, 5m);
+            Settled(user, 2, 7m);
+            M.ChgeUserInfo all = dal.ChangeUserGetInfo(user);
+            Assert.Equal("Li", all.UName);
+            Assert.Equal(2, all.tmpCdDealNum);
+            Assert.Equal(12m, all.tmpCdRealMon);
+            Assert.Equal(60, all.tmpCdParkTm);
+            Assert.Equal(5m, dal.ChangeUserGetCashInfo(user).tmpCdRealMon);
+            Assert.Equal(7m, dal.ChangeUserGetNotCashInfo(user).tmpCdRealMon);
+            Assert.True(dal.ChangeUserOperate(user, 1));
+            Assert.Equal(7m, dal.ChangeUserGetAllInfo(user).tmpCdRealMon);
+            Assert.True(dal.ChangeUserOperate(user));
+            Assert.Equal(0, dal.ChangeUserGetInfo(user).tmpCdDealNum);
+        }
+
+        [Fact]
+        public void SideListsShowCouponsAndAbnormalRecords()
+        {
+            string user = User(), shift = DateTime.Now.AddHours(-1).ToString("yyyy-MM-dd HH:mm:ss");
+            Settled(user, 1, 4m, abnormal: 1, ptickets: 3m);
+            Assert.Equal(3m, Assert.Single(dal.ChangeUserGetCouponInfo(user, shift).Rows.Cast<DataRow>())["ptickets"]);
+            Assert.Single(dal.ChangeUserGetErrorInfo(user, shift).Rows);
+            Assert.Single(dal.ChangeUserGetErrorInfo(user).Rows);
+            Assert.Empty(dal.ChangeUserGetErrorInfo(user, DateTime.Now.AddHours(1).ToString("yyyy-MM-dd HH:mm:ss")).Rows);
+            Assert.Null(dal.ChangeUserGetCouponInfo(user, "not a time"));
+        }
+
+        [Fact]
+        public void StoredValueCardHandover()
+        {
+            string user = User(), kind = Db.Key("K");
+            Settled(user, 1, 6m, deposit: 20m, rateId: kind);
+            DataRow row = Assert.Single(dal.ChangeUserTmpCdGetInfo(user).Tables[0].Rows.Cast<DataRow>());
+            Assert.Equal(kind, row["tmpKd"]);
+            Assert.Equal(20m, row["tmpDeposit"]);
+            Assert.Equal(1L, dal.TmpInnerCarsByType(kind).Tables[0].Rows[0]["useNum"]);
+            int id = dal.AddTmpShift(new M.ChgeTmpUserInfo { userCode = user, tmpKd = kind, tmpDealNum = 1, tmpRealpay = 6m, loginTm = DateTime.Today, chgeTm = DateTime.Now });
+            Assert.Equal(kind, Db.Scalar("select tmpKd from ChgeTmpUserInfo where id=@p0", id));
+            Assert.True(dal.TmpChangeUserOperate(user));
+            Assert.Empty(dal.ChangeUserTmpCdGetInfo(user).Tables[0].Rows);
+        }
+    }
+}
