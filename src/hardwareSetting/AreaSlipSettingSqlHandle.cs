@@ -29,7 +29,7 @@ namespace MySqlDAL.hardwareSetting
 			parameters[1].Value = model.SlipName;
 			int result;
             DbHelperMySQL.RunProcedureSW("AreaSlipSetting_ADD_DJH", out result, parameters);
-			return 0;
+			return result;
 		}
 
 		/// <summary>
@@ -72,7 +72,28 @@ namespace MySqlDAL.hardwareSetting
 		/// </summary>
         public PMS.Model.hardwareSetting.AreaSlipSetting GetModel(int ID, string ASID)
 		{
-			return null;
+			StringBuilder strSql=new StringBuilder();
+			strSql.Append("select ID,ASID,AreaID,SlipName,AddMsg1,AddMsg2 ");
+			strSql.Append(" FROM AreaSlipSetting where ID=@rID and ASID=@rASID LIMIT 1");
+			MySqlParameter[] parameters = {
+					new MySqlParameter("rID", MySqlDbType.Int32,4),
+					new MySqlParameter("rASID", MySqlDbType.VarChar,50)};
+			parameters[0].Value = ID;
+			parameters[1].Value = ASID;
+			DataSet ds = DbHelperMySQL.Query(strSql.ToString(), parameters);
+			if (ds.Tables[0].Rows.Count == 0)
+			{
+				return null;
+			}
+			DataRow row = ds.Tables[0].Rows[0];
+			PMS.Model.hardwareSetting.AreaSlipSetting model = new PMS.Model.hardwareSetting.AreaSlipSetting();
+			model.ID = int.Parse(row["ID"].ToString());
+			model.ASID = row["ASID"].ToString();
+			model.AreaID = row["AreaID"].ToString();
+			model.SlipName = row["SlipName"].ToString();
+			model.AddMsg1 = row["AddMsg1"].ToString();
+			model.AddMsg2 = row["AddMsg2"].ToString();
+			return model;
 		}
 
 		/// <summary>

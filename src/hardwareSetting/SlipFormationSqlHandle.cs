@@ -18,19 +18,61 @@ namespace MySqlDAL.hardwareSetting
         #region  BasicMethod
 
         /// <summary>
-        /// Always returns false and touches no data.
+        /// 更新一条数据
         /// </summary>
         public bool Update(SlipFormation model)
         {
-            return false;
+            int result = 1;
+            MySqlParameter[] parameters = {
+					new MySqlParameter("rslipName", MySqlDbType.VarChar,50),
+					new MySqlParameter("rsliptTitle", MySqlDbType.VarChar,200),
+					new MySqlParameter("rslipRemark1", MySqlDbType.VarChar,200),
+					new MySqlParameter("rslipRemark2", MySqlDbType.VarChar,200),
+					new MySqlParameter("rcode", MySqlDbType.Bit,1),
+					new MySqlParameter("rentryTm", MySqlDbType.Bit,1),
+					new MySqlParameter("rpayTm", MySqlDbType.Bit,1),
+					new MySqlParameter("rexpirationTm", MySqlDbType.Bit,1),
+					new MySqlParameter("rshouldPay", MySqlDbType.Bit,1),
+					new MySqlParameter("rrealPay", MySqlDbType.Bit,1),
+					new MySqlParameter("rchange", MySqlDbType.Bit,1),
+					new MySqlParameter("rretensionTm", MySqlDbType.Bit,1),
+					new MySqlParameter("rneedLogo", MySqlDbType.Bit,1),
+					new MySqlParameter("rdevType", MySqlDbType.VarChar,50),
+                    new MySqlParameter("rslipType",MySqlDbType.Int32,4) };
+            parameters[0].Value = model.slipName;
+            parameters[1].Value = model.sliptTitle;
+            parameters[2].Value = model.slipRemark1;
+            parameters[3].Value = model.slipRemark2;
+            parameters[4].Value = model.code;
+            parameters[5].Value = model.entryTm;
+            parameters[6].Value = model.payTm;
+            parameters[7].Value = model.expirationTm;
+            parameters[8].Value = model.shouldPay;
+            parameters[9].Value = model.realPay;
+            parameters[10].Value = model.change;
+            parameters[11].Value = model.retensionTm;
+            parameters[12].Value = model.needLogo;
+            parameters[13].Value = model.devType;
+            parameters[14].Value = model.slipType;
+
+            int ret = DbHelperMySQL.RunProcedure("SlipFormation_ADDByName_WBQ", ref result, parameters);
+            return ret <= 0;
         }
 
         /// <summary>
-        /// Always returns false and touches no data.
+        /// 删除一条数据
         /// </summary>
         public bool Delete(SlipFormation model)
         {
-            return false;
+            int result = 1;
+            MySqlParameter[] parameters = {
+					new MySqlParameter("rslipName", MySqlDbType.VarChar,50),
+                     new MySqlParameter("rdevType", MySqlDbType.VarChar, 50) };
+            parameters[0].Value = model.slipName;
+            parameters[1].Value = model.devType;
+
+            int ret = DbHelperMySQL.RunProcedure("SlipFormation_DeleteByName_WBQ", ref result, parameters);
+            return ret <= 0;
         }
         #endregion  BasicMethod
 
@@ -43,7 +85,7 @@ namespace MySqlDAL.hardwareSetting
         {
             // The column list must name every column DataRowToModel reads, or that indexer throws.
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select id,slipID,slipName,sliptTitle,slipRemark1,slipRemark2,code,entryTm,payTm,expirationTm,shouldPay,realPay,change,retensionTm,needLogo,devType,CTime,MTime,downDevAdr,addMsg1,addMsg2,addMsg3,slipType from SlipFormation ");
+            strSql.Append("select id,slipID,slipName,sliptTitle,slipRemark1,slipRemark2,code,entryTm,payTm,expirationTm,shouldPay,realPay,`change`,retensionTm,needLogo,devType,CTime,MTime,downDevAdr,addMsg1,addMsg2,addMsg3,slipType from SlipFormation ");
             strSql.Append(" where slipID=@rslipID");
             // Only the first match is returned when several rows share a slipID.
             strSql.Append(" LIMIT 1");
@@ -70,7 +112,7 @@ namespace MySqlDAL.hardwareSetting
         public PMS.Model.hardwareSetting.SlipFormation GetModelMon()
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select id,slipID,slipName,sliptTitle,slipRemark1,slipRemark2,code,entryTm,payTm,expirationTm,shouldPay,realPay,change,retensionTm,needLogo,devType,CTime,MTime,downDevAdr,addMsg1,addMsg2,addMsg3,slipType from SlipFormation ");
+            strSql.Append("select id,slipID,slipName,sliptTitle,slipRemark1,slipRemark2,code,entryTm,payTm,expirationTm,shouldPay,realPay,`change`,retensionTm,needLogo,devType,CTime,MTime,downDevAdr,addMsg1,addMsg2,addMsg3,slipType from SlipFormation ");
             // The receipt template is fixed as slipType 2 with devType 'Manual'. Without ORDER BY,
             // which row LIMIT 1 picks among several matches is not defined.
             strSql.Append(" where slipType=2 and devType='Manual'");
@@ -300,11 +342,47 @@ namespace MySqlDAL.hardwareSetting
         }
 
         /// <summary>
-        /// Always returns false and stores nothing. The arguments are ignored.
+        /// 增加一条数据
         /// </summary>
         public bool Add(string sliptHead1, string sliptHead2, string slipTicketNoTitle, string slipEntryTmTitle, string slipExpirationTmTitle, string slipStayTmTitle, string slipTotalPayTitle, string slipWebSiteTitle, string slipWebSiteContent, string addMsg1, string addMsg2, string addMsg3, string informationContent, int slipType, string Gst, string InclusiveGST)
         {
-            return false;
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("insert into SlipFormation(slipID,sliptHead1,sliptHead2,slipTicketNoTitle,slipEntryTmTitle,slipExpirationTmTitle,slipStayTmTitle,slipTotalPayTitle,slipWebSiteTitle,slipWebSiteContent,addMsg1,addMsg2,addMsg3,informationContent,slipType,Gst,InclusiveGST,CTime,MTime)");
+            strSql.Append(" values (UUID(),@rsliptHead1,@rsliptHead2,@rslipTicketNoTitle,@rslipEntryTmTitle,@rslipExpirationTmTitle,@rslipStayTmTitle,@rslipTotalPayTitle,@rslipWebSiteTitle,@rslipWebSiteContent,@raddMsg1,@raddMsg2,@raddMsg3,@rinformationContent,@rslipType,@rGst,@rInclusiveGST,NOW(),NOW())");
+            MySqlParameter[] parameters = {
+					new MySqlParameter("rsliptHead1", MySqlDbType.VarChar,50),
+					new MySqlParameter("rsliptHead2", MySqlDbType.VarChar,50),
+					new MySqlParameter("rslipTicketNoTitle", MySqlDbType.VarChar,50),
+					new MySqlParameter("rslipEntryTmTitle", MySqlDbType.VarChar,50),
+					new MySqlParameter("rslipExpirationTmTitle", MySqlDbType.VarChar,50),
+					new MySqlParameter("rslipStayTmTitle", MySqlDbType.VarChar,50),
+					new MySqlParameter("rslipTotalPayTitle", MySqlDbType.VarChar,50),
+					new MySqlParameter("rslipWebSiteTitle", MySqlDbType.VarChar,50),
+					new MySqlParameter("rslipWebSiteContent", MySqlDbType.VarChar,200),
+					new MySqlParameter("raddMsg1", MySqlDbType.VarChar,50),
+					new MySqlParameter("raddMsg2", MySqlDbType.VarChar,50),
+					new MySqlParameter("raddMsg3", MySqlDbType.VarChar,50),
+					new MySqlParameter("rinformationContent", MySqlDbType.VarChar,200),
+					new MySqlParameter("rslipType", MySqlDbType.Int32,4),
+					new MySqlParameter("rGst", MySqlDbType.VarChar,50),
+					new MySqlParameter("rInclusiveGST", MySqlDbType.VarChar,50)};
+            parameters[0].Value = sliptHead1;
+            parameters[1].Value = sliptHead2;
+            parameters[2].Value = slipTicketNoTitle;
+            parameters[3].Value = slipEntryTmTitle;
+            parameters[4].Value = slipExpirationTmTitle;
+            parameters[5].Value = slipStayTmTitle;
+            parameters[6].Value = slipTotalPayTitle;
+            parameters[7].Value = slipWebSiteTitle;
+            parameters[8].Value = slipWebSiteContent;
+            parameters[9].Value = addMsg1;
+            parameters[10].Value = addMsg2;
+            parameters[11].Value = addMsg3;
+            parameters[12].Value = informationContent;
+            parameters[13].Value = slipType;
+            parameters[14].Value = Gst;
+            parameters[15].Value = InclusiveGST;
+            return DbHelperMySQL.ExecuteSql(strSql.ToString(), parameters) > 0;
         }
 
         /// <summary>
@@ -329,7 +407,7 @@ namespace MySqlDAL.hardwareSetting
         public PMS.Model.hardwareSetting.SlipFormation GetModelBySlipType(string slipName, string devType, int slipType)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select id,slipID,slipName,sliptTitle,slipRemark1,slipRemark2,code,entryTm,payTm,expirationTm,shouldPay,realPay,change,retensionTm,needLogo,devType,CTime,MTime,downDevAdr,addMsg1,addMsg2,addMsg3,slipType ");
+            strSql.Append("select id,slipID,slipName,sliptTitle,slipRemark1,slipRemark2,code,entryTm,payTm,expirationTm,shouldPay,realPay,`change`,retensionTm,needLogo,devType,CTime,MTime,downDevAdr,addMsg1,addMsg2,addMsg3,slipType ");
             strSql.Append(" FROM SlipFormation ");
             // This is a constant, so the check below always passes and the filter is always
             // applied.

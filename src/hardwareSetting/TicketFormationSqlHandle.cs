@@ -230,7 +230,7 @@ namespace MySqlDAL.hardwareSetting
         /// </summary>
         public bool Add(PMS.Model.hardwareSetting.TicketFormat model)
         {
-            return true;
+            return Update(model);
         }
 
         /// <summary>

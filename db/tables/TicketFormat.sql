@@ -1,0 +1,21 @@
+CREATE TABLE TicketFormat (
+    id int NOT NULL AUTO_INCREMENT,
+    ticketID varchar(50),
+    ticketName varchar(50),
+    ticketTitle varchar(200),
+    ticketRemark1 varchar(200),
+    ticketRemark2 varchar(200),
+    code int,
+    entryTm int,
+    expirationTm int,
+    needLogo int,
+    devType varchar(10),
+    addMsg1 varchar(50),
+    addMsg2 varchar(50),
+    addMsg3 varchar(50),
+    CTime datetime,
+    MTime datetime,
+    downDevAdr varchar(10),
+    ticketType int,
+    PRIMARY KEY (id)
+);
