@@ -8,5 +8,6 @@ CREATE TABLE AreaSlipSetting (
     PRIMARY KEY (ID)
 );
 
+-- AreaSlipSettingSqlHandle.GetList() reads the settings through this view.
 CREATE VIEW AreaSlipSetting_View_DJH AS
 SELECT ID, ASID, AreaID, SlipName, AddMsg1, AddMsg2 FROM AreaSlipSetting;
