@@ -1,6 +1,7 @@
 CREATE TABLE DevConnDevInfo (
-    devAdr varchar(50),
+    devAdr varchar(50) NOT NULL,
     devName varchar(50),
     ParkingAreaID varchar(50),
-    KEY (devAdr)
+    ParkID varchar(20),
+    PRIMARY KEY (devAdr)
 );
