@@ -1257,9 +1257,9 @@ namespace MySqlDAL.parkCharges
             // The input is escaped because it is concatenated into LIKE text. Null becomes an
             // empty prefix that matches every plate.
             string safeCarNo = MySql.Data.MySqlClient.MySqlHelper.EscapeString(carNo ?? "");
-            string strSql = "select inCarNo from TmpCdInOutInfoTemp where inCarNo like '" + safeCarNo + "%'group by carNo";
+            string strSql = "select inCarNo from TmpCdInOutInfoTemp where inCarNo like '" + safeCarNo + "%'group by inCarNo";
             DataSet ds1 = DbHelperMySQL.Query(strSql);
-            string strSql2 = "select inCarNo from TmpCdInOutInfoHis where inCarNo like '" + safeCarNo + "%'group by carNo";
+            string strSql2 = "select inCarNo from TmpCdInOutInfoHis where inCarNo like '" + safeCarNo + "%'group by inCarNo";
             DataSet ds2 = DbHelperMySQL.Query(strSql2);
             // The history rows are merged into the current rows. AddWithKey brings over a missing
             // schema together with its key.
@@ -1609,7 +1609,7 @@ namespace MySqlDAL.parkCharges
                 parameters[1].Value = inTm;
                 PMS.Model.parkCharges.TmpCdInOutInforTemp model = new PMS.Model.parkCharges.TmpCdInOutInforTemp();
                 DataSet ds = new DataSet();
-                ds = DbHelperMySQL.RunProcedure("TmpCdInOutInforTemp_GetModel_Ma", parameters, "ds");
+                ds = DbHelperMySQL.RunProcedure("TmpCdInOutInforTemp_GetModelByInTm_Ma", parameters, "ds");
                 // This maps the embedded record row into TmpCdInOutInforTemp, using Id as the key.
                 if (ds.Tables[0].Rows.Count > 0)
                 {
@@ -1690,8 +1690,27 @@ namespace MySqlDAL.parkCharges
         /// <returns></returns>
         public TmpCdInOutInfoTempModel GetModelByOutTm(string cd_id, DateTime outTm)
         {
-            // This stub always returns null.
-            return null;
+            try
+            {
+                MySql.Data.MySqlClient.MySqlParameter[] parameters = {
+					new MySql.Data.MySqlClient.MySqlParameter("rcd_id", MySql.Data.MySqlClient.MySqlDbType.VarChar,50),
+                    new MySql.Data.MySqlClient.MySqlParameter("routTm", MySql.Data.MySqlClient.MySqlDbType.DateTime)};
+                parameters[0].Value = cd_id;
+                parameters[1].Value = outTm;
+                DataSet ds = DbHelperMySQL.RunProcedure("TmpCdInOutInfoTemp_GetModelByOutTm_Tao", parameters, "ds");
+                if (ds.Tables[0].Rows.Count > 0)
+                {
+                    return GetTmpInfoModel(ds);
+                }
+                else
+                {
+                    return null;
+                }
+            }
+            catch
+            {
+                return null;
+            }
         }
         /// <summary>
         /// 通过URL
@@ -1700,8 +1719,25 @@ namespace MySqlDAL.parkCharges
         /// <returns></returns>
         public TmpCdInOutInfoTempModel GetModelByUrl(string url)
         {
-            // This stub always returns null.
-            return null;
+            try
+            {
+                MySql.Data.MySqlClient.MySqlParameter[] parameters = {
+					new MySql.Data.MySqlClient.MySqlParameter("rurl", MySql.Data.MySqlClient.MySqlDbType.VarChar,255)};
+                parameters[0].Value = url;
+                DataSet ds = DbHelperMySQL.RunProcedure("TmpCdInOutInfoTemp_GetModelByUrl_Tao", parameters, "ds");
+                if (ds.Tables[0].Rows.Count > 0)
+                {
+                    return GetTmpInfoModel(ds);
+                }
+                else
+                {
+                    return null;
+                }
+            }
+            catch
+            {
+                return null;
+            }
         }
 
         public bool DeleteIn(string cdId)

@@ -217,4 +217,162 @@ namespace MySqlDAL.Tests
             Assert.Empty(dal.ChangeUserTmpCdGetInfo(user).Tables[0].Rows);
         }
     }
+
+    public class TmpCdInOutInfoTempTests
+    {
+        private readonly TmpCdInOutInfoTemp dal = new TmpCdInOutInfoTemp();
+
+        /// <summary>A key that fits the VarChar(10) device and user parameters.</summary>
+        internal static string Short(string prefix)
+        {
+            return Db.Key(prefix).Substring(0, 10);
+        }
+
+        /// <summary>A car that entered (through Add) two hours ago, to the second; its plate is its card id.</summary>
+        internal static M.TmpCdInOutInfoTemp Enter(TmpCdInOutInfoTemp dal, string park, string dev = "D1")
+        {
+            DateTime t = DateTime.Now.AddHours(-2);
+            string plate = Db.Key("粤");
+            M.TmpCdInOutInfoTemp m = new M.TmpCdInOutInfoTemp { cd_id = plate, inCarNo = plate, serialNum = Db.Key("S"), parkId = park,
+                inTm = t.AddTicks(-(t.Ticks % TimeSpan.TicksPerSecond)), inDevAdr = dev, inPic = "/p/" + plate, phone = "138" };
+            Assert.True(dal.Add(m));
+            return dal.GetModelBySerialNum(m.serialNum);
+        }
+
+        private static object Cell(string sql, params object[] values)
+        {
+            return Db.Scalar(sql, values);
+        }
+
+        [Fact]
+        public void AddEntersTheCarThatTheLookupsFind()
+        {
+            string park = Db.Key("P");
+            M.TmpCdInOutInfoTemp m = Enter(dal, park);
+            Assert.Equal(park, m.parkId);
+            Assert.Equal(m.id, dal.GetModel(m.cd_id, park).id);
+            Assert.Equal(m.id, dal.GetModelByCode(m.cd_id).id);
+            Assert.Equal(m.id, dal.GetModelNoClient(m.cd_id).id);
+            Assert.Equal(m.id, dal.GetModelDescId(m.cd_id, 0, park).id);
+            Assert.Equal(m.id, dal.GetModel_Exit(m.inCarNo).id);
+            Assert.Equal(m.id, dal.GetModel_Exit(m.inCarNo, park, 0).id);
+            Assert.Equal(m.id, dal.GetModelByLike(m.inCarNo.Substring(2, 8), park).id);
+            Assert.Null(dal.GetModel(m.cd_id, Db.Key("P")));
+            Assert.Null(dal.GetModelByCode(Db.Key()));
+            Assert.Null(dal.GetModelBySerialNum(Db.Key("S")));
+        }
+
+        [Fact]
+        public void LookupsByDeviceTimeAndPicture()
+        {
+            string dev = Short("D");
+            M.TmpCdInOutInfoTemp m = Enter(dal, "P1", dev);
+            Assert.Equal(m.id, dal.GetModelByIndevice(dev, 1).id);
+            Assert.Equal(m.id, dal.GetModelByInTm(m.cd_id, m.inTm).id);
+            Assert.Null(dal.GetModelByInTm(m.cd_id, m.inTm.AddSeconds(1)));
+            Assert.Equal(m.id, dal.GetModelByUrl(m.inPic).id);
+            Assert.Null(dal.GetModelByUrl(Db.Key()));
+            Assert.Null(dal.IsExistTempCdNoExit(dev));
+            m.shouldPay = 8m;
+            m.outDevAdr = dev;
+            Assert.True(dal.SaveModelAddWaitPayInfo_Exit(m, 0));
+            Assert.Equal(m.id, dal.IsExistTempCdNoExit(dev).id);
+            Assert.Equal(8m, dal.GetModelByOutdeviceNoExit(dev, m.inCarNo).shouldPay);
+            m.outTm = m.inTm.AddMinutes(75);
+            dal.UpdateOutInfo(m);
+            M.TmpCdInOutInfoTemp exit = dal.GetModelByOutTm(m.cd_id, m.outTm);
+            Assert.Equal(75, exit.leaveTm);
+            Assert.Null(dal.GetModelByOutTm(m.cd_id, m.inTm));
+        }
+
+        [Fact]
+        public void UpdateSettlesTheRecord()
+        {
+            M.TmpCdInOutInfoTemp m = Enter(dal, Db.Key("P"));
+            m.dealTag = 1;
+            m.payTag = 1;
+            m.realPay = 6.5m;
+            m.cashierCode = "c1";
+            m.outTm = m.payTm = m.deadline = DateTime.Now;
+            Assert.True(dal.Update(m, 0));
+            M.TmpCdInOutInfoTemp paid = dal.GetModelBySerialNum(m.serialNum);
+            Assert.Equal(6.5m, paid.realPay);
+            Assert.Equal(1, paid.dealTag);
+            Assert.Null(dal.GetModelByCode(m.cd_id));
+            m.id = -1;
+            Assert.False(dal.Update(m));
+            M.TmpCdInOutInfoTemp other = Enter(dal, "P1");
+            other.outUserCode = "u1";
+            Assert.True(dal.UpdateByID(other, 2));
+            Assert.False(dal.UpdateByID(other, 2));
+            Assert.Equal("u1", dal.GetModelBySerialNum(other.serialNum).outUserCode);
+            Assert.False(dal.SaveModelAddWaitPayInfo_Exit(other, 0));
+        }
+
+        [Fact]
+        public void LaneReleaseLetsTheNewestCarAtTheDeviceOut()
+        {
+            string dev = Short("D"), exit = Short("X");
+            M.TmpCdInOutInfoTemp a = Enter(dal, "P1", dev), b = Enter(dal, "P1", dev);
+            Assert.True(dal.UpdateTckAndMonByInPR2(dev));
+            Assert.Equal(1, dal.GetModelBySerialNum(a.serialNum).dealTag + dal.GetModelBySerialNum(b.serialNum).dealTag);
+            Assert.True(dal.UpdateTckAndMonByInPR4(dev));
+            Assert.False(dal.UpdateTckAndMonByInPR2(dev));
+            M.TmpCdInOutInfoTemp c = Enter(dal, "P1");
+            c.outDevAdr = exit;
+            dal.SaveModelAddWaitPayInfo_Exit(c, 0);
+            Assert.True(dal.UpdateTckAndMonByOutPR2(exit));
+            Assert.Equal(1, dal.GetModelBySerialNum(c.serialNum).dealTag);
+            Assert.False(dal.UpdateTckAndMonByOutPR2(exit));
+        }
+
+        [Fact]
+        public void EmbeddedBarrierRecords()
+        {
+            string park = Db.Key("P"), plate = Db.Key("粤");
+            DateTime inTm = DateTime.Today.AddHours(1);
+            Assert.True(dal.AddInArea(new M.TmpCdInOutInfoTemp { cd_id = plate, inCarNo = plate, inTm = inTm, parkId = park }));
+            M.TmpCdInOutInfoTemp area = dal.GetModel_InArea(plate);
+            Assert.Equal(park, area.parkId);
+            area.dealTag = 1;
+            Assert.True(dal.UpdateInArea(area));
+            Assert.Null(dal.GetModel_InArea(plate));
+            Assert.True(dal.AddInArea(new M.TmpCdInOutInforTemp { cd_id = plate, inCarNo = plate, inTm = inTm }));
+            M.TmpCdInOutInforTemp inner = dal.GetInAreaModelByInTm(plate, inTm);
+            Assert.Equal(inner.Id, dal.GetModelDescId(plate, 1, "").id);
+            Assert.Null(dal.GetInAreaModelByInTm(plate, inTm.AddHours(1)));
+            inner.remarks = "moved";
+            Assert.True(dal.UpdateInArea(inner));
+            Assert.Equal("moved", Cell("select remarks from TmpCdInOutInforTemp where Id=@p0", inner.Id));
+            inner.Id = -1;
+            Assert.False(dal.UpdateInArea(inner));
+        }
+
+        [Fact]
+        public void MonthlyRecordsAreReadAsTemporaryOnes()
+        {
+            string park = Db.Key("P"), plate = Db.Key("粤"), serial = "YZ" + Db.Key();
+            Db.Scalar("insert into MonCdInOutInfoTemp (cdId, serialNum, inCarNo, inTm, ParkID) values (@p0, @p1, @p0, NOW(), @p2)", plate, serial, park);
+            Assert.Equal(plate, dal.GetModelBySerialNum(serial).cd_id);
+            Assert.Equal(serial, dal.GetModel_Exit(plate, park, 1).serialNum);
+            Assert.Null(dal.GetModel_Exit(plate, park, 0));
+            string tmpSerial = "YZ" + Db.Key();
+            Assert.True(dal.Add(new M.TmpCdInOutInfoTemp { cd_id = plate, inCarNo = plate, serialNum = tmpSerial, inTm = DateTime.Now }));
+            Assert.Equal(tmpSerial, dal.GetModelBySerialNum(tmpSerial).serialNum);
+        }
+
+        [Fact]
+        public void PlateAndPhoneSearchReadCurrentAndPastStays()
+        {
+            M.TmpCdInOutInfoTemp m = Enter(dal, "P1");
+            string past = Db.Key("粤");
+            Db.Scalar("insert into TmpCdInOutInfoHis (inCarNo, phone, inTm) values (@p0, '139', NOW())", past);
+            Db.Scalar("insert into MonCdInOutInfoTemp (cdId, inCarNo, dealTag) values (@p0, @p0, 0)", past);
+            Assert.Equal(m.inCarNo, Assert.Single(dal.GetAllCarNoByCarNo(m.inCarNo.Substring(0, 9)).Tables[0].Rows.Cast<DataRow>())[0]);
+            Assert.Equal(past, Assert.Single(dal.GetAllCarNoByCarNo(past).Tables[0].Rows.Cast<DataRow>())[0]);
+            Assert.Equal("138", dal.GetPhoneNum(m.inCarNo));
+            Assert.Equal("139", dal.GetPhoneNum(past));
+            Assert.Equal(past, Assert.Single(dal.GetAllMonCarNoByCarNo(past.Substring(3)).Tables[0].Rows.Cast<DataRow>())[0]);
+        }
+    }
 }
