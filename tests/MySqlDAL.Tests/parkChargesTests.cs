@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Linq;
+using MySql.Data.MySqlClient;
 using MySqlDAL.parkCharges;
 using Newtonsoft.Json.Linq;
 using PMS.DBUtility;
@@ -177,7 +178,11 @@ namespace MySqlDAL.Tests
             Db.Scalar("insert into Employments (uCode, uName) values (@p0, 'Li')", user);
             Settled(user, 1, 5m);
             Settled(user, 2, 7m);
+            Db.Scalar("insert into TckBargainInfoTemp (tckCode, outUserCode, payTag, realPay) values (@p0, @p1, 1, 3)", Db.Key("T"), user);
+            Db.Scalar("insert into MonCdInOutInfoTemp (cdId, cashierCode, payTag, realPay) values (@p0, @p1, 2, 4)", Db.Key("M"), user);
             M.ChgeUserInfo all = dal.ChangeUserGetInfo(user);
+            Assert.Equal(3m, all.tckRealMon);
+            Assert.Equal(4m, all.monCdRealMon);
             Assert.Equal("Li", all.UName);
             Assert.Equal(2, all.tmpCdDealNum);
             Assert.Equal(12m, all.tmpCdRealMon);
@@ -187,7 +192,8 @@ namespace MySqlDAL.Tests
             Assert.True(dal.ChangeUserOperate(user, 1));
             Assert.Equal(7m, dal.ChangeUserGetAllInfo(user).tmpCdRealMon);
             Assert.True(dal.ChangeUserOperate(user));
-            Assert.Equal(0, dal.ChangeUserGetInfo(user).tmpCdDealNum);
+            all = dal.ChangeUserGetInfo(user);
+            Assert.Equal(0, all.tmpCdDealNum + all.tckDealNum + all.monCdDealNum);
         }
 
         [Fact]
@@ -218,6 +224,8 @@ namespace MySqlDAL.Tests
         }
     }
 
+    /// <summary>Settling a record pushes to the second car park (a *_Sec path), so the class runs in that collection.</summary>
+    [Collection("SecondPark")]
     public class TmpCdInOutInfoTempTests
     {
         private readonly TmpCdInOutInfoTemp dal = new TmpCdInOutInfoTemp();
@@ -242,6 +250,21 @@ namespace MySqlDAL.Tests
         private static object Cell(string sql, params object[] values)
         {
             return Db.Scalar(sql, values);
+        }
+
+        /// <summary>Runs one parameterised statement on the second car park's database.</summary>
+        private static void OnSecond(string sql, params object[] values)
+        {
+            using (MySqlConnection c = new MySqlConnection(DbHelperMySQL.connectionString_Sec))
+            using (MySqlCommand cmd = new MySqlCommand(sql, c))
+            {
+                for (int i = 0; i < values.Length; i++)
+                {
+                    cmd.Parameters.AddWithValue("@p" + i, values[i]);
+                }
+                c.Open();
+                cmd.ExecuteNonQuery();
+            }
         }
 
         [Fact]
@@ -373,6 +396,174 @@ namespace MySqlDAL.Tests
             Assert.Equal("138", dal.GetPhoneNum(m.inCarNo));
             Assert.Equal("139", dal.GetPhoneNum(past));
             Assert.Equal(past, Assert.Single(dal.GetAllMonCarNoByCarNo(past.Substring(3)).Tables[0].Rows.Cast<DataRow>())[0]);
+        }
+
+        [Fact]
+        public void TicketsAreReadPaidAndRated()
+        {
+            string tck = Db.Key("T"), lpn = Db.Key("粤"), serial = Db.Key("S");
+            DateTime inTm = DateTime.Today.AddHours(2);
+            Db.Scalar("insert into TckBargainInfoTemp (tckCode, serialNum, inCarNo, inTm, rate1_id) values (@p0, @p1, @p2, @p3, '3')", tck, serial, lpn, inTm);
+            Assert.Equal(3, dal.GetModel(tck).rateId);
+            Assert.Equal(tck, dal.GetModelByLPN(lpn).cd_id);
+            Assert.Null(dal.GetModel(Db.Key("T")));
+            M.TmpCdInOutInfoTemp paid = new M.TmpCdInOutInfoTemp { cd_id = tck, inTm = inTm, payTag = 1, realPay = 9m, shouldPay = 9m,
+                leaveTm = 40, dealTag = 1, outTm = DateTime.Now, payTm = DateTime.Now, serialNum = serial, rateId = 5 };
+            Assert.True(dal.UpdateOne(paid));
+            Assert.True(dal.UpdateRateID(paid));
+            M.TmpCdInOutInfoTemp read = dal.GetModel(tck);
+            Assert.Equal(40, read.leaveTm);
+            Assert.Equal(5, read.rateId);
+            paid.inTm = inTm.AddMinutes(1);
+            Assert.False(dal.UpdateOne(paid));
+            Assert.False(dal.Exists(tck));
+            Assert.Null(dal.GetModelHis(tck));
+            Db.Scalar("insert into TckBargainInfoHis (tckCode, serialNum, tmSum, rate1_id) values (@p0, @p1, 40, '5')", tck, serial);
+            Assert.True(dal.Exists(tck));
+            Assert.Equal(serial, dal.GetModelHis(tck).serialNum);
+        }
+
+        [Fact]
+        public void ExistCouponFindsTheCouponOfTheSerialNumber()
+        {
+            string coupon = Db.Key("C"), serial = Db.Key("S");
+            Assert.False(dal.ExistCoupon(coupon, serial));
+            Db.Scalar("insert into CouponBargainInfoTemp (tckCode, serialNum) values (@p0, @p1)", coupon, serial);
+            Assert.True(dal.ExistCoupon(coupon, serial));
+            Assert.False(dal.ExistCoupon(coupon, Db.Key("S")));
+        }
+
+        [Fact]
+        public void ManualClearingOfRecordsBySerialNumber()
+        {
+            M.TmpCdInOutInfoTemp m = Enter(dal, "P1");
+            string plate = Db.Key("粤");
+            Assert.True(dal.AllCdInfo_UpdateBySerialNum(m.serialNum, plate, "2", 0));
+            Assert.True(dal.AllCdInfo_ExitBySerialNum(m.serialNum, 0));
+            M.TmpCdInOutInfoTemp cleared = dal.GetModelBySerialNum(m.serialNum);
+            Assert.Equal(plate, cleared.inCarNo);
+            Assert.Equal("ClearExit", cleared.outUserCode);
+            Assert.True(dal.AllCdInfo_EntryBySerialNum(m.serialNum, 0));
+            Assert.Equal(0, dal.GetModelBySerialNum(m.serialNum).dealTag);
+            Assert.True(dal.AllCdInfo_DeleteBySerialNum(m.serialNum, 0));
+            Assert.Null(dal.GetModelBySerialNum(m.serialNum));
+            string inner = Db.Key("S");
+            Db.Scalar("insert into TmpCdInOutInforTemp (cd_id, serialNum) values (@p0, @p0)", inner);
+            Assert.True(dal.AllCdInfo_UpdateBySerialNum(inner, plate, "2", 1));
+            Assert.Equal(2, Cell("select depositTag from TmpCdInOutInforTemp where serialNum=@p0", inner));
+            for (int tag = 1; tag <= 4; tag++)
+            {
+                Assert.True(dal.AllCdInfo_ExitBySerialNum(inner, tag) && dal.AllCdInfo_EntryBySerialNum(inner, tag) && dal.AllCdInfo_DeleteBySerialNum(inner, tag));
+            }
+            Assert.Null(Cell("select Id from TmpCdInOutInforTemp where serialNum=@p0", inner));
+        }
+
+        [Fact]
+        public void DeleteInAndClearByAreaCloseTheCarsInside()
+        {
+            string area = Db.Key("A"), dev = Short("D");
+            Db.Scalar("insert into DevConnDevInfo (devAdr, ParkingAreaID) values (@p0, @p1)", dev, area);
+            M.TmpCdInOutInfoTemp a = Enter(dal, "P1", dev), b = Enter(dal, "P1", dev), c = Enter(dal, "P1");
+            Assert.True(dal.ClearExitInfoByArea(area, "0"));
+            Assert.Equal("ClearExit", dal.GetModelBySerialNum(a.serialNum).outUserCode);
+            Assert.Equal(b.inDevAdr, dal.GetModelBySerialNum(b.serialNum).outDevAdr);
+            Assert.Equal(0, dal.GetModelBySerialNum(c.serialNum).dealTag);
+            Assert.True(dal.ClearExitInfoByArea(area, "1"));
+            Assert.True(dal.DeleteIn(c.cd_id));
+            Assert.False(dal.DeleteIn(c.cd_id));
+            Assert.False(dal.DeleteIn(a.cd_id));
+        }
+
+        [Fact]
+        public void ListsAndReportsOfTheDay()
+        {
+            string dev = Short("D"), mark = Db.Key("无");
+            DateTime day = new DateTime(2011, 1, 1).AddDays(new Random().Next(3000));
+            Db.Scalar("insert into DevConnDevInfo (devAdr, devName) values (@p0, @p0)", dev);
+            M.TmpCdInOutInfoTemp m = Enter(dal, "P1", dev);
+            DateTime from = m.inTm.AddMinutes(-1), to = m.inTm.AddMinutes(1);
+            Assert.Equal(m.inCarNo, Assert.Single(dal.GetTmpCdNoCheckInInPhotoInfo(dev, from, to, "").Rows.Cast<DataRow>())["inCarNo"]);
+            Assert.Empty(dal.GetTmpCdNoCheckInInPhotoInfo(dev, from, to, mark).Rows);
+            Assert.True(dal.AllCdInfo_UpdateBySerialNum(m.serialNum, mark, "", 0));
+            Assert.Equal(mark, Assert.Single(dal.GetNoPlateTmpCdInInfoTemp(from, to, mark).Rows.Cast<DataRow>())["inCarNo"]);
+            Db.Scalar("insert into TmpCdInOutInfoHis (inCarNo, outTm, shouldPay, realPay) values (@p0, @p1, 10, 4), (@p0, @p1, 5, 5)", mark, day.AddHours(9));
+            DataRow qf = Assert.Single(dal.QfAccount(day, day.AddDays(1)).Rows.Cast<DataRow>());
+            Assert.Equal(6m, qf["qfMon"]);
+            Db.Scalar("insert into TmpCdLastPayRecord (carNo, PayTm, TmSum, AddmonId) values (@p0, @p1, '30', '7')", mark, day);
+            Assert.Equal("7", dal.GetLastPayRecord(mark).AddmonId);
+            Assert.Null(dal.GetLastPayRecord(Db.Key()));
+        }
+
+        [Fact]
+        public void DragonAccountAddsThePaymentToTheCarInside()
+        {
+            M.TmpCdInOutInfoTemp m = Enter(dal, "P1");
+            Assert.Equal(1, dal.DragonAccount(m.serialNum, "12.5"));
+            Assert.Equal(1, dal.DragonAccount(m.serialNum, "2"));
+            Assert.Equal(14.5m, dal.GetModelBySerialNum(m.serialNum).realPay);
+            Assert.Equal(0, dal.DragonAccount(Db.Key("S"), "2"));
+        }
+
+        [Fact]
+        public void EtcPaymentsAreStoredUntilUploaded()
+        {
+            string serial = Db.Key("S"), plate = Db.Key("粤");
+            etcLibrary.CarParkConsumptionReq req = new etcLibrary.CarParkConsumptionReq { Id = Db.Key("E"), VehicleNumber = plate, Fee = 300,
+                realFee = 250, PostBalance = 1000, Tac = "ab12", EnterTime = "2021-01-01 08:00:00" };
+            dal.AddCarParkConsumptionReq(req, serial);
+            etcLibrary.CarParkConsumptionReq read = dal.GetCarParkConsumptionReq(serial);
+            Assert.Equal(300, read.Fee);
+            Assert.Equal(250UL, read.realFee);
+            Assert.Equal("ab12", read.Tac);
+            Assert.True(dal.GetCarParkConsumptionReqNoUpload(plate));
+            Assert.Contains(dal.GetCarParkConsumptionReqList(0).Rows.Cast<DataRow>(), r => r["Id"].Equals(req.Id));
+            Assert.True(dal.UpdateCarParkConsumptionReq(req.Id, 1));
+            Assert.False(dal.UpdateCarParkConsumptionReq(Db.Key("E"), 1));
+            Assert.Null(dal.GetCarParkConsumptionReq(serial));
+            Assert.False(dal.GetCarParkConsumptionReqNoUpload(plate));
+        }
+
+        [Fact]
+        public void SettlingPushesTheGroundTimeToTheSecondPark()
+        {
+            string park = Db.Key("P");
+            M.TmpCdInOutInfoTemp m = Enter(dal, park);
+            OnSecond("insert into TmpCdInOutInfoTemp (cd_id, inCarNo, inTm, ParkID) values (@p0, @p0, @p1, @p2)", m.cd_id, m.inTm.AddHours(-1), park);
+            M.TmpCdInOutInfoTemp ground = dal.GetModelDescId_Sec(m.inCarNo, park);
+            Assert.Equal(0, ground.payTag);
+            m.dealTag = 1;
+            m.outTm = m.payTm = m.deadline = DateTime.Now;
+            Assert.True(dal.Update(m));
+            Assert.Single(dal.GetListAfterEntrySec(m.cd_id, ground.inTm).Tables[0].Rows);
+            ground = dal.GetModelDescId_Sec(m.inCarNo, park);
+            Assert.Equal(996, ground.payTag);
+            // 180 minutes in all, 120 of them here: the ground's 60 minutes count as paid.
+            Assert.InRange((DateTime.Now - ground.deadline).TotalMinutes, 58, 62);
+            DateTime paidUntil = DateTime.Today.AddDays(1);
+            Assert.True(dal.Update_Sec(m.inCarNo, 1, paidUntil));
+            Assert.True(dal.Update(m));
+            Assert.Equal(paidUntil, dal.GetModelDescId_Sec(m.inCarNo, park).deadline);
+            Assert.False(dal.Update_Sec(Db.Key("粤"), 1, paidUntil));
+        }
+
+        [Fact]
+        public void SecondParkIsOffWhenItsConnectionStringIsEmpty()
+        {
+            string park = Db.Key("P"), second = DbHelperMySQL.connectionString_Sec;
+            M.TmpCdInOutInfoTemp m = Enter(dal, park);
+            OnSecond("insert into TmpCdInOutInfoTemp (cd_id, inCarNo, inTm, ParkID) values (@p0, @p0, @p1, @p2)", m.cd_id, m.inTm, park);
+            try
+            {
+                DbHelperMySQL.connectionString_Sec = "";
+                Assert.Null(dal.GetModelDescId_Sec(m.inCarNo, park));
+                m.dealTag = 1;
+                Assert.True(dal.Update(m));
+            }
+            finally
+            {
+                DbHelperMySQL.connectionString_Sec = second;
+            }
+            Assert.Equal(0, dal.GetModelDescId_Sec(m.inCarNo, park).payTag);
         }
     }
 }

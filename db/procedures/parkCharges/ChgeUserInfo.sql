@@ -81,30 +81,36 @@ BEGIN
     SELECT rid;
 END$$
 
--- The figures of a cashier's shift, one row: the temporary car records and tickets the cashier settled and has
--- not handed over yet (statTag 0); rkind 0 takes them all, 1 the cash ones (payTag 1), 2 the others. The shift
--- began at the cashier's last handover. Figures of other card kinds are kept by other tables and read as 0 here.
+-- The figures of a cashier's shift, one row: the temporary car records, tickets and monthly car records the
+-- cashier settled and has not handed over yet (statTag 0); rkind 0 takes them all, 1 the cash ones (payTag 1), 2 the
+-- others. The shift began at the cashier's last handover. Figures of other card kinds are kept by other tables and
+-- read as 0 here.
 -- Called by the ChangeUserGet*Info procedures below.
 CREATE PROCEDURE ChgeUserInfo_GetFigures_Tao(ruserCode varchar(50), rkind int)
 BEGIN
     DECLARE login datetime;
     DECLARE tckNum, tckTm int;
     DECLARE tckShould, tckReal decimal(18,2);
+    DECLARE monNum, monTm int;
+    DECLARE monShould, monReal decimal(18,2);
     SELECT MAX(chgeTm) INTO login FROM ChgeUserInfo WHERE userCode = ruserCode;
     SELECT IFNULL(login, (SELECT MIN(payTm) FROM TmpCdInOutInfoTemp WHERE cashierCode = ruserCode AND statTag = 0)) INTO login;
     SET login = IFNULL(login, NOW());
     SELECT COUNT(*), IFNULL(SUM(tmSum), 0), IFNULL(SUM(shouldPay), 0), IFNULL(SUM(realPay), 0)
     INTO tckNum, tckTm, tckShould, tckReal FROM TckBargainInfoTemp
     WHERE outUserCode = ruserCode AND statTag = 0 AND (rkind = 0 OR (rkind = 1) = (payTag = 1));
+    SELECT COUNT(*), IFNULL(SUM(leaveTm), 0), IFNULL(SUM(shouldPay), 0), IFNULL(SUM(realPay), 0)
+    INTO monNum, monTm, monShould, monReal FROM MonCdInOutInfoTemp
+    WHERE cashierCode = ruserCode AND statTag = 0 AND (rkind = 0 OR (rkind = 1) = (payTag = 1));
     SELECT login AS loginTm, NOW() AS endTm, CAST(TIMEDIFF(NOW(), login) AS char) AS TmDuration,
         (SELECT uName FROM Employments WHERE uCode = ruserCode LIMIT 1) AS uName, 0 AS opengate,
         (SELECT COUNT(*) FROM TmpCdInOutInfoTemp WHERE inUserCode = ruserCode AND inTm >= login) AS tmpCdInNum,
         COUNT(*) AS tmpCdDealNum, IFNULL(SUM(leaveTm), 0) AS tmpCdParkTm, IFNULL(SUM(shouldPay), 0) AS tmpCdShouldMon,
         IFNULL(SUM(realPay), 0) AS tmpCdRealMon, IFNULL(SUM(IF(abnormal <> 0, realPay, 0)), 0) AS ErrorPay,
         tckNum AS tckDealNum, tckTm AS tckParkTm, tckShould AS tckShouldMon, tckReal AS tckRealMon,
-        0 AS roomCdShouldPay, 0 AS roomCdRealPay, 0 AS roomDeposit, 0 AS monCdDealNum, 0 AS monCdParkTm,
+        0 AS roomCdShouldPay, 0 AS roomCdRealPay, 0 AS roomDeposit, monNum AS monCdDealNum, monTm AS monCdParkTm,
         0 AS monCdNewNum, 0 AS monCdNewShouldMon, 0 AS monCdNewRealMon, 0 AS monCdOldShouldMon, 0 AS monCdOldRealMon,
-        0 AS monCdShouldMon, 0 AS monCdRealMon, 0 AS addMonCdDealNum, 0 AS addMonCdParkTm, 0 AS addMonCdDealMon,
+        monShould AS monCdShouldMon, monReal AS monCdRealMon, 0 AS addMonCdDealNum, 0 AS addMonCdParkTm, 0 AS addMonCdDealMon,
         0 AS addMonCdDealRealMon, 0 AS addMonCdNewNum, 0 AS addMonCdOldMon, 0 AS addMonShouldMon, 0 AS addMonRealMon,
         0 AS alipayrealMon, 0 AS wechatPayrealMon, 0 AS longPayRealMon, 0 AS cardPayrealMon, 0 AS numCdDealNum,
         0 AS numCdParkTm, 0 AS numCdNewNum, 0 AS numCdNewShouldMon, 0 AS numCdNewRealMon, 0 AS numCdOldShouldMon,
@@ -142,6 +148,8 @@ BEGIN
     WHERE cashierCode = ruserCode AND statTag = 0 AND (rkind = 0 OR (rkind = 1) = (payTag = 1));
     UPDATE TckBargainInfoTemp SET statTag = 1
     WHERE outUserCode = ruserCode AND statTag = 0 AND (rkind = 0 OR (rkind = 1) = (payTag = 1));
+    UPDATE MonCdInOutInfoTemp SET statTag = 1
+    WHERE cashierCode = ruserCode AND statTag = 0 AND (rkind = 0 OR (rkind = 1) = (payTag = 1));
     SELECT 0;
 END$$
 
