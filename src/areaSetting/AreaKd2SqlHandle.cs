@@ -142,7 +142,7 @@ namespace MySqlDAL.areaSetting
             param[6] = new MySqlParameter("rfreeTm", MySqlDbType.Int32, 10);
             param[7] = new MySqlParameter("risvalid", MySqlDbType.Int32, 10);
             param[8] = new MySqlParameter("rleaveTm", MySqlDbType.Int32, 10);
-            param[9] = new MySqlParameter("rParkID", SqlDbType.VarChar);
+            param[9] = new MySqlParameter("rParkID", MySqlDbType.VarChar);
 
             param[0].Value = model.id;
             param[1].Value = model.areaKd1_id;
@@ -266,7 +266,7 @@ namespace MySqlDAL.areaSetting
         /// <returns></returns>
         public DataSet GetListByParkId(string ParkId) { 
              MySqlParameter[] param = new MySqlParameter[]{
-                    new MySqlParameter("@ParkID",SqlDbType.VarChar)         
+                    new MySqlParameter("@ParkID",MySqlDbType.VarChar)         
             };
              param[0].Value = ParkId;
              string proname = "AreaKd2_GetListByParkId_XN";
