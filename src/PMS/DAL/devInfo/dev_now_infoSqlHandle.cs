@@ -21,7 +21,10 @@ namespace PMS.DAL.devInfo
 
         public bool Exists(string devAdr)
         {
-            return false;
+            MySqlParameter[] parameters = {
+                    new MySqlParameter("@devAdr", MySqlDbType.VarChar,50)};
+            parameters[0].Value = devAdr;
+            return DbHelperMySQL.Exists("select count(1) from dev_now_info where devAdr=@devAdr", parameters);
         }
 
         /// <summary>
@@ -69,22 +72,22 @@ namespace PMS.DAL.devInfo
         public bool UpdateTmp(add_cash_info_tmp model)
         {
             SqlParameter[] parameters = {
-					new SqlParameter("@addID", SqlDbType.VarChar,50),
-					new SqlParameter("@uCode", SqlDbType.VarChar,10),
-					new SqlParameter("@devAdr", SqlDbType.VarChar,50),
-					new SqlParameter("@count", SqlDbType.Int,4),
-					new SqlParameter("@dealTm", SqlDbType.DateTime),
-					new SqlParameter("@totalAmount", SqlDbType.Decimal),
-					new SqlParameter("@statTag", SqlDbType.Bit),
-					new SqlParameter("@shiftNum", SqlDbType.Int,4),
-					new SqlParameter("@startShiftTm", SqlDbType.DateTime),
-					new SqlParameter("@endShiftTm", SqlDbType.DateTime),
-					new SqlParameter("@moduleStartTm", SqlDbType.DateTime),
-					new SqlParameter("@addMsg1", SqlDbType.VarChar,50),
-					new SqlParameter("@addMsg2", SqlDbType.VarChar,50),
-					new SqlParameter("@addMsg3", SqlDbType.VarChar,50),
-					new SqlParameter("@addMsg4", SqlDbType.VarChar,50),
-					new SqlParameter("@addMsg5", SqlDbType.VarChar,50)};
+					new SqlParameter("@raddID", SqlDbType.VarChar,50),
+					new SqlParameter("@ruCode", SqlDbType.VarChar,10),
+					new SqlParameter("@rdevAdr", SqlDbType.VarChar,50),
+					new SqlParameter("@rcount", SqlDbType.Int,4),
+					new SqlParameter("@rdealTm", SqlDbType.DateTime),
+					new SqlParameter("@rtotalAmount", SqlDbType.Decimal),
+					new SqlParameter("@rstatTag", SqlDbType.Bit),
+					new SqlParameter("@rshiftNum", SqlDbType.Int,4),
+					new SqlParameter("@rstartShiftTm", SqlDbType.DateTime),
+					new SqlParameter("@rendShiftTm", SqlDbType.DateTime),
+					new SqlParameter("@rmoduleStartTm", SqlDbType.DateTime),
+					new SqlParameter("@raddMsg1", SqlDbType.VarChar,50),
+					new SqlParameter("@raddMsg2", SqlDbType.VarChar,50),
+					new SqlParameter("@raddMsg3", SqlDbType.VarChar,50),
+					new SqlParameter("@raddMsg4", SqlDbType.VarChar,50),
+					new SqlParameter("@raddMsg5", SqlDbType.VarChar,50)};
             parameters[0].Value = model.addID;
             parameters[1].Value = model.uCode;
             parameters[2].Value = model.devAdr;

@@ -21,7 +21,10 @@ namespace PMS.DAL.devInfo
 		/// </summary>
 		public bool Exists(string serialNum)
 		{
-            return false;
+            MySqlParameter[] parameters = {
+                    new MySqlParameter("@receiveID", MySqlDbType.VarChar,50)};
+            parameters[0].Value = serialNum;
+            return DbHelperMySQL.Exists("select count(1) from receive_cash_info_tmp where receiveID=@receiveID", parameters);
 		}
 
         /// <summary>
@@ -29,7 +32,7 @@ namespace PMS.DAL.devInfo
         /// </summary>
         public int AddBus(receive_cash_info_tmp model)
         {
-            return 0;
+            return Add(model);
         }
 
         /// <summary>
@@ -229,7 +232,10 @@ namespace PMS.DAL.devInfo
         /// <returns></returns>
         public bool Update(string devAdr)
         {
-            return true;
+            MySqlParameter[] parameters = {
+                    new MySqlParameter("@devAdr", MySqlDbType.VarChar,50)};
+            parameters[0].Value = devAdr;
+            return DbHelperMySQL.ExecuteSql("update receive_cash_info_tmp set statTag=1 where devAdr=@devAdr", parameters) > 0;
         }
 		
 		/// <summary>
@@ -237,7 +243,12 @@ namespace PMS.DAL.devInfo
 		/// </summary>
 		public int Delete(string serialNum,int Id)
 		{
-            return 0;
+            MySqlParameter[] parameters = {
+                    new MySqlParameter("@receiveID", MySqlDbType.VarChar,50),
+                    new MySqlParameter("@Id", MySqlDbType.Int32,4)};
+            parameters[0].Value = serialNum;
+            parameters[1].Value = Id;
+            return DbHelperMySQL.ExecuteSql("delete from receive_cash_info_tmp where receiveID=@receiveID and Id=@Id", parameters);
 		}
 
 
@@ -246,7 +257,16 @@ namespace PMS.DAL.devInfo
 		/// </summary>
 		public PMS.Model.devInfo.receive_cash_info_tmp GetModel(string serialNum,int Id)
 		{
-			
+            MySqlParameter[] parameters = {
+                    new MySqlParameter("@receiveID", MySqlDbType.VarChar,50),
+                    new MySqlParameter("@Id", MySqlDbType.Int32,4)};
+            parameters[0].Value = serialNum;
+            parameters[1].Value = Id;
+            DataSet ds = DbHelperMySQL.Query("select Id,receiveID,uCode,devAdr,denominationID,count,dealTm,totalAmount,statTag,shiftNum,startShiftTm,endShiftTm,moduleStartTm,addMsg1,addMsg2,addMsg3,addMsg4,addMsg5 from receive_cash_info_tmp where receiveID=@receiveID and Id=@Id", parameters);
+            if (ds.Tables[0].Rows.Count > 0)
+            {
+                return DataRowToModel(ds.Tables[0].Rows[0]);
+            }
             return null;
 		}
        

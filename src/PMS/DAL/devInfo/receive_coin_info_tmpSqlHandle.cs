@@ -21,28 +21,68 @@ namespace PMS.DAL.devInfo
 		/// </summary>
 		public bool Exists(string serialNum)
 		{
-            return false;
+            MySqlParameter[] parameters = {
+                    new MySqlParameter("@receiveID", MySqlDbType.VarChar,50)};
+            parameters[0].Value = serialNum;
+            return DbHelperMySQL.Exists("select count(1) from receive_coin_info_tmp where receiveID=@receiveID", parameters);
 		}
 		/// <summary>
 		/// 增加一条数据
 		/// </summary>
 		public int Add(receive_coin_info_tmp model)
 		{
-            return 0;
+            int result = 0;
+            DbHelperMySQL.RunProcedure("receive_coin_info_tmp_ADD_LK", ref result, AddParameters(model));
+            return result;
 		}
         /// <summary>
         /// 增加一条数据(总广场的)
         /// </summary>
         public int AddBus(receive_coin_info_tmp model)
         {
-            return 0;
+            return Add(model);
         }
 		/// <summary>
 		/// 更新一条数据
 		/// </summary>
 		public bool Update(receive_coin_info_tmp model)
 		{
-            return false;
+            MySqlParameter[] parameters = {
+                    new MySqlParameter("rreceiveID", MySqlDbType.VarChar,50),
+                    new MySqlParameter("ruCode", MySqlDbType.VarChar,10),
+                    new MySqlParameter("rdevAdr", MySqlDbType.VarChar,50),
+                    new MySqlParameter("rcount", MySqlDbType.Int32,4),
+                    new MySqlParameter("rdealTm", MySqlDbType.DateTime),
+                    new MySqlParameter("rtotalAmount", MySqlDbType.Decimal,12),
+                    new MySqlParameter("rstatTag", MySqlDbType.Bit,1),
+                    new MySqlParameter("rshiftNum", MySqlDbType.Int32,4),
+                    new MySqlParameter("rstartShiftTm", MySqlDbType.DateTime),
+                    new MySqlParameter("rendShiftTm", MySqlDbType.DateTime),
+                    new MySqlParameter("rmoduleStartTm", MySqlDbType.DateTime),
+                    new MySqlParameter("raddMsg1", MySqlDbType.VarChar,50),
+                    new MySqlParameter("raddMsg2", MySqlDbType.VarChar,50),
+                    new MySqlParameter("raddMsg3", MySqlDbType.VarChar,50),
+                    new MySqlParameter("raddMsg4", MySqlDbType.VarChar,50),
+                    new MySqlParameter("raddMsg5", MySqlDbType.VarChar,50)};
+            parameters[0].Value = model.receiveID;
+            parameters[1].Value = model.uCode;
+            parameters[2].Value = model.devAdr;
+            parameters[3].Value = model.count;
+            parameters[4].Value = model.dealTm;
+            parameters[5].Value = model.totalAmount;
+            parameters[6].Value = model.statTag;
+            parameters[7].Value = model.shiftNum;
+            parameters[8].Value = model.startShiftTm;
+            parameters[9].Value = model.endShiftTm;
+            parameters[10].Value = model.moduleStartTm;
+            parameters[11].Value = model.addMsg1;
+            parameters[12].Value = model.addMsg2;
+            parameters[13].Value = model.addMsg3;
+            parameters[14].Value = model.addMsg4;
+            parameters[15].Value = model.addMsg5;
+            int result = 0;
+            result = DbHelperMySQL.RunProcedure("receive_coin_info_tmp_Update_LK", ref result, parameters);
+            return result > 0;
 		}
         /// <summary>
         /// 清空数据
@@ -50,7 +90,10 @@ namespace PMS.DAL.devInfo
         /// <returns></returns>
         public bool Update(string devAdr)
         {
-            return false;
+            MySqlParameter[] parameters = {
+                    new MySqlParameter("@devAdr", MySqlDbType.VarChar,50)};
+            parameters[0].Value = devAdr;
+            return DbHelperMySQL.ExecuteSql("update receive_coin_info_tmp set statTag=1 where devAdr=@devAdr", parameters) > 0;
         }
 		
 		/// <summary>
@@ -58,7 +101,12 @@ namespace PMS.DAL.devInfo
 		/// </summary>
 		public int Delete(string serialNum,int Id)
 		{
-            return 0;
+            MySqlParameter[] parameters = {
+                    new MySqlParameter("@receiveID", MySqlDbType.VarChar,50),
+                    new MySqlParameter("@Id", MySqlDbType.Int32,4)};
+            parameters[0].Value = serialNum;
+            parameters[1].Value = Id;
+            return DbHelperMySQL.ExecuteSql("delete from receive_coin_info_tmp where receiveID=@receiveID and Id=@Id", parameters);
 		}
 
 		/// <summary>
@@ -66,10 +114,73 @@ namespace PMS.DAL.devInfo
 		/// </summary>
 		public PMS.Model.devInfo.receive_coin_info_tmp GetModel(string serialNum,int Id)
 		{
-			
+            MySqlParameter[] parameters = {
+                    new MySqlParameter("@receiveID", MySqlDbType.VarChar,50),
+                    new MySqlParameter("@Id", MySqlDbType.Int32,4)};
+            parameters[0].Value = serialNum;
+            parameters[1].Value = Id;
+            DataSet ds = DbHelperMySQL.Query("select Id,receiveID,uCode,devAdr,denominationID,count,dealTm,totalAmount,statTag,shiftNum,startShiftTm,endShiftTm,moduleStartTm,addMsg1,addMsg2,addMsg3,addMsg4,addMsg5 from receive_coin_info_tmp where receiveID=@receiveID and Id=@Id limit 1", parameters);
+            if (ds.Tables[0].Rows.Count > 0)
+            {
+                return DataRowToModel(ds.Tables[0].Rows[0]);
+            }
             return null;
 		}
        
+
+        private MySqlParameter[] AddParameters(PMS.Model.devInfo.receive_coin_info_tmp model)
+        {
+            MySqlParameter[] parameters = {
+                    new MySqlParameter("ruCode", MySqlDbType.VarChar,10),
+                    new MySqlParameter("rdevAdr", MySqlDbType.VarChar,50),
+                    new MySqlParameter("rdenominationID", MySqlDbType.VarChar,50),
+                    new MySqlParameter("rcount", MySqlDbType.Int32,4),
+                    new MySqlParameter("rdealTm", MySqlDbType.DateTime),
+                    new MySqlParameter("rtotalAmount", MySqlDbType.Decimal,12)};
+            parameters[0].Value = model.uCode;
+            parameters[1].Value = model.devAdr;
+            parameters[2].Value = model.denominationID;
+            parameters[3].Value = model.count;
+            parameters[4].Value = model.dealTm;
+            parameters[5].Value = model.totalAmount;
+            return parameters;
+        }
+
+        private PMS.Model.devInfo.receive_coin_info_tmp DataRowToModel(DataRow row)
+        {
+            PMS.Model.devInfo.receive_coin_info_tmp model = new PMS.Model.devInfo.receive_coin_info_tmp();
+            model.Id = int.Parse(row["Id"].ToString());
+            model.receiveID = row["receiveID"].ToString();
+            model.uCode = row["uCode"].ToString();
+            model.devAdr = row["devAdr"].ToString();
+            model.denominationID = row["denominationID"].ToString();
+            model.count = int.Parse(row["count"].ToString());
+            if (row["dealTm"].ToString() != "")
+            {
+                model.dealTm = DateTime.Parse(row["dealTm"].ToString());
+            }
+            model.totalAmount = decimal.Parse(row["totalAmount"].ToString());
+            model.statTag = row["statTag"].ToString() == "1";
+            model.shiftNum = int.Parse(row["shiftNum"].ToString());
+            if (row["startShiftTm"].ToString() != "")
+            {
+                model.startShiftTm = DateTime.Parse(row["startShiftTm"].ToString());
+            }
+            if (row["endShiftTm"].ToString() != "")
+            {
+                model.endShiftTm = DateTime.Parse(row["endShiftTm"].ToString());
+            }
+            if (row["moduleStartTm"].ToString() != "")
+            {
+                model.moduleStartTm = DateTime.Parse(row["moduleStartTm"].ToString());
+            }
+            model.addMsg1 = row["addMsg1"].ToString();
+            model.addMsg2 = row["addMsg2"].ToString();
+            model.addMsg3 = row["addMsg3"].ToString();
+            model.addMsg4 = row["addMsg4"].ToString();
+            model.addMsg5 = row["addMsg5"].ToString();
+            return model;
+        }
 
 		/// <summary>
 		/// 获得数据列表

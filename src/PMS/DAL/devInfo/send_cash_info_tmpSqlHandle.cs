@@ -23,7 +23,12 @@ namespace PMS.DAL.devInfo
         /// </summary>
         public bool Exists(string serialNum, int Id)
         {
-            return false;
+            MySqlParameter[] parameters = {
+                    new MySqlParameter("@sendID", MySqlDbType.VarChar,50),
+                    new MySqlParameter("@Id", MySqlDbType.Int32,4)};
+            parameters[0].Value = serialNum;
+            parameters[1].Value = Id;
+            return DbHelperMySQL.Exists("select count(1) from send_cash_info_tmp where sendID=@sendID and Id=@Id", parameters);
         }
 
         /// <summary>
@@ -115,12 +120,20 @@ namespace PMS.DAL.devInfo
         /// </summary>
         public bool Update(string devAdr)
         {
-            return false;
+            MySqlParameter[] parameters = {
+                    new MySqlParameter("@devAdr", MySqlDbType.VarChar,50)};
+            parameters[0].Value = devAdr;
+            return DbHelperMySQL.ExecuteSql("update send_cash_info_tmp set statTag=1 where devAdr=@devAdr", parameters) > 0;
         }
         //批量删除一条数据
         public int Delete(string serialNum, int Id)
         {
-            return 0;
+            MySqlParameter[] parameters = {
+                    new MySqlParameter("@sendID", MySqlDbType.VarChar,50),
+                    new MySqlParameter("@Id", MySqlDbType.Int32,4)};
+            parameters[0].Value = serialNum;
+            parameters[1].Value = Id;
+            return DbHelperMySQL.ExecuteSql("delete from send_cash_info_tmp where sendID=@sendID and Id=@Id", parameters);
         }
 
         /// <summary>
@@ -128,6 +141,14 @@ namespace PMS.DAL.devInfo
         /// </summary>
         public PMS.Model.devInfo.send_cash_info_tmp GetModel(string serialNum)
         {
+            MySqlParameter[] parameters = {
+                    new MySqlParameter("@sendID", MySqlDbType.VarChar,50)};
+            parameters[0].Value = serialNum;
+            DataSet ds = DbHelperMySQL.Query("select Id,sendID,uCode,devAdr,denominationID,count,dealTm,totalAmount,statTag,shiftNum,startShiftTm,endShiftTm,moduleStartTm,addMsg1,addMsg2,addMsg3,addMsg4,addMsg5 from send_cash_info_tmp where sendID=@sendID limit 1", parameters);
+            if (ds.Tables[0].Rows.Count > 0)
+            {
+                return DataRowToModel(ds.Tables[0].Rows[0]);
+            }
             return null;
         }
         /// <summary>

@@ -1,0 +1,21 @@
+CREATE TABLE add_cash_info_tmp (
+    Id int NOT NULL AUTO_INCREMENT,
+    addID varchar(50),
+    uCode varchar(10),
+    devAdr varchar(50),
+    denominationID varchar(50),
+    count int NOT NULL DEFAULT 0,
+    dealTm datetime,
+    totalAmount decimal(12,2) NOT NULL DEFAULT 0,
+    statTag int NOT NULL DEFAULT 0,
+    shiftNum int NOT NULL DEFAULT 0,
+    startShiftTm datetime,
+    endShiftTm datetime,
+    moduleStartTm datetime,
+    addMsg1 varchar(50),
+    addMsg2 varchar(50),
+    addMsg3 varchar(50),
+    addMsg4 varchar(50),
+    addMsg5 varchar(50),
+    PRIMARY KEY (Id)
+);
