@@ -240,7 +240,7 @@ namespace MySqlDAL.Tests
         }
     }
 
-    public class TicketFormationSqlHandleTests
+    public class PMSTicketFormationSqlHandleTests
     {
         [Fact]
         public void TheLayoutReadsBackWhatUpdateWrote()
