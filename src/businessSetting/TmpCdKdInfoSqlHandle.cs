@@ -176,12 +176,12 @@ namespace MySqlDAL.businessSetting
             paramenters[0].Value = name;
             if (LanguageType == "en")
             {
-                string strSql = "TmpCdBscInfo_GetList_Li_EN";
+                string strSql = "TmpCdKdInfo_GetList_Li_EN";
                 return DbHelperMySQL.RunProcedure(strSql, paramenters, "TmpCdKdInfo");
             }
             else
             {
-                string strSql = "TmpCdBscInfo_GetList_Li_CH";
+                string strSql = "TmpCdKdInfo_GetList_Li_CH";
                 return DbHelperMySQL.RunProcedure(strSql, paramenters, "TmpCdKdInfo");
             }
         }

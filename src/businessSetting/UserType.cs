@@ -10,7 +10,11 @@ namespace MySqlDAL.businessSetting {
         /// 获得数据列表
         /// </summary>
         public DataSet GetList(string strWhere) {
-            return null;
+            string strSql = "select id,UserTypeID,name,feteDay_rateId,restDay_rateId,rateId FROM UserType ";
+            if (strWhere.Trim() != "") {
+                strSql += " where " + strWhere;
+            }
+            return DbHelperSQL.Query(strSql);
         }
 
         /// <summary>

@@ -1,0 +1,15 @@
+CREATE TABLE MonCdLimitTmInfo (
+    id int NOT NULL AUTO_INCREMENT,
+    kd_id int NOT NULL,
+    Sunday varchar(50),
+    Monday varchar(50),
+    Tuesday varchar(50),
+    Wednesday varchar(50),
+    Thursday varchar(50),
+    Friday varchar(50),
+    Saturday varchar(50),
+    LimDay varchar(50),
+    ParkID varchar(45),
+    PRIMARY KEY (id),
+    KEY (kd_id)
+);

@@ -1,0 +1,23 @@
+CREATE TABLE NumCdBscInfo (
+    cdId varchar(50) NOT NULL,
+    kd_id int,
+    cdCode varchar(50),
+    name varchar(10),
+    uIdCdNum varchar(20),
+    phone varchar(20),
+    uAddr varchar(100),
+    carNum varchar(20),
+    carColor varchar(50),
+    carType varchar(50),
+    st_tm datetime,
+    ov_tm datetime,
+    lastDoTm datetime,
+    inStatus varchar(10),
+    outStatus varchar(10),
+    allAddMon decimal(18,2) NOT NULL DEFAULT 0,
+    allNum int NOT NULL DEFAULT 0,
+    devTag int NOT NULL DEFAULT 0,
+    isOpen int NOT NULL DEFAULT 0,
+    cdTag int NOT NULL DEFAULT 0,
+    PRIMARY KEY (cdId)
+);
