@@ -152,4 +152,225 @@ namespace MySqlDAL.Tests
             Assert.Null(handle.GetRateByBgnAndEnd(kind, 0, 60));
         }
     }
+
+    /// <summary>Update writes every row of emailinfo (the settings row), so all its tests are here.</summary>
+    public class EmailInfoSqlHandleTests
+    {
+        private readonly EmailInfoSqlHandle handle = new EmailInfoSqlHandle();
+
+        [Fact]
+        public void AddReadAndUpdateTheSettings()
+        {
+            string sender = Db.Key("s") + "@a.cn";
+            Assert.True(handle.Add(sender, "user", "pwd", "r@a.cn", "", "subject", "body", ""));
+            Assert.Equal("pwd", handle.GetList("SenderAddress='" + sender + "'").Tables[0].Rows[0]["SenderPwd"]);
+            int id = Convert.ToInt32(Db.Scalar("select id from emailinfo where SenderAddress=@p0", sender));
+            Assert.Equal("subject", handle.GetModel(id).MailSubject);
+            var model = handle.GetModel(id);
+            model.MailSubject = "new";
+            Assert.True(handle.Update(model));
+            Assert.Equal("new", handle.GetList(1, "id=" + id, "id").Tables[0].Rows[0]["MailSubject"]);
+            Assert.Null(handle.GetModel(-1));
+        }
+    }
+
+    public class FeteDayInfoSqlHandleTests
+    {
+        private readonly FeteDayInfoSqlHandle handle = new FeteDayInfoSqlHandle();
+
+        [Fact]
+        public void HolidayLifecycle()
+        {
+            string day = Db.Key("D"), park = Db.Key("P"), name = Db.Key("N");
+            Assert.Equal(0, handle.Add(new FeteDayInfo { theDay = day, name = name, Discount = 0.5m, ParkID = park }));
+            Assert.True(handle.Exists(day));
+            Assert.True(handle.Update(new FeteDayInfo { theDay = day, name = name, Discount = 0.8m }));
+            Assert.False(handle.Update(new FeteDayInfo { theDay = Db.Key(), name = name }));
+            Assert.Equal(0.8m, handle.GetModel(day).Tables[0].Rows[0]["Discount"]);
+            Assert.Equal(day, handle.GetList(name).Tables[0].Rows.Cast<DataRow>().Single()["theDay"]);
+            Assert.Equal(name, handle.GetListByParkID(park).Tables[0].Rows.Cast<DataRow>().Single()["name"]);
+            Assert.Equal(1, handle.Delete(day, Db.Key()));
+            Assert.Equal(0, handle.Delete(day, park));
+            Assert.False(handle.Exists(day));
+        }
+
+        [Fact]
+        public void ServerTimeIsNow()
+        {
+            DateTime server = (DateTime)handle.GetServerTime().Tables[0].Rows[0][0];
+            Assert.InRange(server, DateTime.Now.AddMinutes(-2), DateTime.Now.AddMinutes(2));
+        }
+    }
+
+    public class ICInitInfoSqlHandleTests
+    {
+        [Fact]
+        public void SaveTwiceKeepsOneRowPerTag()
+        {
+            var handle = new ICInitInfoSqlHandle();
+            string tag = Db.Key("U");
+            Assert.Equal(1, handle.UpdateCus(new ICInitInfoBusModel { userTag = tag, cdInitCode = "A1" }));
+            Assert.Equal(1, handle.UpdateCus(new ICInitInfoBusModel { userTag = tag, cdInitCode = "B2", use1 = "x" }));
+            DataRow row = handle.GetList().Tables[0].Rows.Cast<DataRow>().Single(r => (string)r["userTag"] == tag);
+            Assert.Equal(("B2", "x"), ((string)row["cdInitCode"], (string)row["use1"]));
+        }
+    }
+
+    public class MonCdLimitTmInfoTests
+    {
+        private readonly businessSetting.MonCdLimitTmInfo handle = new businessSetting.MonCdLimitTmInfo();
+
+        [Fact]
+        public void LimitsOfAKind()
+        {
+            int kd = new Random().Next(1000000, int.MaxValue);
+            Assert.Equal(1, handle.Add(new M.MonCdLimitTmInfo { kd_id = kd, Sunday = "08:00-18:00", LimDay = "3", ParkID = "P1" }));
+            Assert.Equal(0, handle.Update(new M.MonCdLimitTmInfo { kd_id = kd, Sunday = "09:00-17:00", Monday = "0", LimDay = "4" }));
+            Assert.Equal(1, handle.Update(new M.MonCdLimitTmInfo { kd_id = -1 }));
+            M.MonCdLimitTmInfo read = handle.GetModel(kd);
+            Assert.Equal(("09:00-17:00", "0", "4"), (read.Sunday, read.Monday, read.LimDay));
+            int id = (int)handle.GetList("kd_id=" + kd).Tables[0].Rows[0]["id"];
+            Assert.Single(handle.GetList(1, "kd_id=" + kd, "id").Tables[0].Rows);
+            Assert.True(handle.Exists(id));
+            Assert.True(handle.GetMaxId() >= id);
+            handle.Delete(id);
+            Assert.False(handle.Exists(id));
+            Assert.Null(handle.GetModel(kd));
+        }
+    }
+
+    /// <summary>UpdateDate writes every count card, so all NumCdBscInfo tests are here.</summary>
+    public class NumCdBscInfoSqlHandleTests
+    {
+        private readonly NumCdBscInfoSqlHandle handle = new NumCdBscInfoSqlHandle();
+
+        internal static NumCdBscInfo Card(int kind = 0)
+        {
+            return new NumCdBscInfo { cdId = Db.Key("C"), cdCode = Db.Key("N"), kd_id = kind, name = "王五", carNum = "粤B1",
+                st_tm = new DateTime(2004, 1, 1), ov_tm = new DateTime(2005, 1, 1), inStatus = "0", cdTag = 3 };
+        }
+
+        [Fact]
+        public void AddReadUpdateListDelete()
+        {
+            NumCdBscInfo card = Card();
+            Assert.Equal(1, handle.Add(card));
+            Assert.True(handle.Exists("", card.cdCode));
+            card.allNum = 12;
+            card.lastDoTm = new DateTime(2004, 6, 1);
+            Assert.Equal(1, handle.Update(card));
+            NumCdBscInfo read = handle.GetModel(card.cdId);
+            Assert.Equal((12, 3, new DateTime(2004, 6, 1)), (read.allNum, read.cdTag, read.lastDoTm));
+            Assert.Single(handle.GetList("cdId='" + card.cdId + "'").Tables[0].Rows);
+            Assert.Single(handle.GetList(1, "cdCode='" + card.cdCode + "'", "cdId").Tables[0].Rows);
+            Assert.Contains(handle.GetList().Tables[0].Rows.Cast<DataRow>(), r => (string)r["cdId"] == card.cdId);
+            Assert.Equal(1, handle.Delete(card.cdId, "c1"));
+            Assert.Equal(0, handle.Delete(card.cdId, "c1"));
+            Assert.Null(handle.GetModel(card.cdId));
+        }
+
+        [Fact]
+        public void ValidityDatesOfOneCardAndOfAll()
+        {
+            NumCdBscInfo card = Card();
+            handle.Add(card);
+            card.ov_tm = new DateTime(2006, 1, 1);
+            Assert.Equal(1, handle.UpdateDateD(card));
+            Assert.Equal(card.ov_tm, handle.GetModel(card.cdId).ov_tm);
+            Assert.True(handle.UpdateDate(new NumCdBscInfo { st_tm = new DateTime(2007, 1, 1), ov_tm = new DateTime(2008, 1, 1) }) >= 1);
+            Assert.Equal(new DateTime(2008, 1, 1), handle.GetModel(card.cdId).ov_tm);
+        }
+
+        [Fact]
+        public void StatusAndCount()
+        {
+            NumCdBscInfo card = Card();
+            handle.Add(card);
+            Assert.True(handle.UpdateCdStatus(card.cdId, "1", "2"));
+            Assert.False(handle.UpdateCdStatus(Db.Key(), "1", "2"));
+            card.allNum = 7;
+            Assert.Equal(1, handle.UpdateCdNum(card));
+            NumCdBscInfo read = handle.GetModel(card.cdId);
+            Assert.Equal(("1", "2", 7), (read.inStatus, read.outStatus, read.allNum));
+        }
+
+        [Fact]
+        public void CountCardFromAMonthlyCard()
+        {
+            NumCdBscInfo card = Card();
+            Assert.Equal(1, handle.AddNumFromMon(card));
+            Assert.Equal(card.cdCode, handle.GetModel(card.cdId).cdCode);
+        }
+    }
+
+    public class NumCdKdInfoSqlHandleTests
+    {
+        private readonly NumCdKdInfoSqlHandle handle = new NumCdKdInfoSqlHandle();
+
+        [Fact]
+        public void KindLifecycleAndLanguageLists()
+        {
+            string name = Db.Key("K");
+            NumCdKdInfo kind = new NumCdKdInfo { name = name, feteDaySta = 1, number = 10, Months = 2, shouldPay = 99.5m };
+            kind.id = handle.Add(kind);
+            Assert.True(handle.Exists(name));
+            kind.number = 20;
+            Assert.True(handle.Update(kind));
+            NumCdKdInfo read = handle.GetModel(kind.id);
+            Assert.Equal((20, 2, 99.5m), (read.number, read.Months, read.shouldPay));
+            DataRow en = handle.GetList("en").Tables[0].Rows.Cast<DataRow>().Single(r => (int)r["id"] == kind.id);
+            DataRow ch = handle.GetList("zh").Tables[0].Rows.Cast<DataRow>().Single(r => (int)r["id"] == kind.id);
+            Assert.Equal(("Yes", "否"), ((string)en["feteDaySta"], (string)ch["restDaySta"]));
+            Assert.Equal(1, handle.Delete(kind.id));
+            Assert.Equal(0, handle.Delete(kind.id));
+            Assert.False(handle.Update(kind));
+            Assert.Null(handle.GetModel(kind.id));
+        }
+
+        [Fact]
+        public void CardsOfAKindByHolderAndCardNumber()
+        {
+            int kind = handle.Add(new NumCdKdInfo { name = Db.Key("K") });
+            NumCdBscInfo card = NumCdBscInfoSqlHandleTests.Card(kind);
+            new NumCdBscInfoSqlHandle().Add(card);
+            DataRow row = handle.GetList("王五", card.cdCode, "en").Tables[0].Rows.Cast<DataRow>().Single();
+            Assert.Equal((card.cdId, kind), ((string)row["cdId"], (int)row["kd_id"]));
+            Assert.Empty(handle.GetList("赵六", card.cdCode, "zh").Tables[0].Rows);
+        }
+    }
+
+    public class ReasonInfoTests
+    {
+        [Fact]
+        public void ReasonsOfAType()
+        {
+            var handle = new businessSetting.ReasonInfo();
+            string type = Db.Key("T");
+            Assert.Equal(1, handle.Add(new M.ReasonInfo { Reason = "卡丢失", ReasonType = type }));
+            int id = (int)handle.GetModel(type).Rows[0]["id"];
+            Assert.Equal(1, handle.Update(new M.ReasonInfo { id = id, Reason = "卡损坏", ReasonType = type }));
+            Assert.Contains(handle.GetModel().Rows.Cast<DataRow>(), r => (int)r["id"] == id && (string)r["Reason"] == "卡损坏");
+            Assert.Equal(1, handle.Delete(id));
+            Assert.Equal(0, handle.Delete(id));
+            Assert.Empty(handle.GetModel(type).Rows);
+        }
+    }
+
+    public class RestDayInfoSqlHandleTests
+    {
+        [Fact]
+        public void RestDaysOfAPark()
+        {
+            var handle = new RestDayInfoSqlHandle();
+            string rest = Db.Key("R"), park = Db.Key("P");
+            Assert.Equal(0, handle.Add(new RestDayInfo { RestID = rest, Sunday = "1", Saturday = "1", Monday = "0", ParkID = park }));
+            Assert.True(handle.Update(new RestDayInfo { RestID = rest, Sunday = "1", Saturday = "0", ParkID = park }));
+            Assert.False(handle.Update(new RestDayInfo { RestID = Db.Key() }));
+            Assert.Equal("0", handle.GetListByParkID("en", park).Tables[0].Rows.Cast<DataRow>().Single()["Saturday"]);
+            Assert.Single(handle.GetListByParkID("zh", park).Tables[0].Rows);
+            Assert.Contains(handle.GetList().Tables[0].Rows.Cast<DataRow>(), r => (string)r["RestID"] == rest);
+            Assert.Contains(handle.GetList("en").Tables[0].Rows.Cast<DataRow>(), r => (string)r["RestID"] == rest);
+            Assert.Contains(handle.GetList("zh").Tables[0].Rows.Cast<DataRow>(), r => (string)r["ParkID"] == park);
+        }
+    }
 }
