@@ -373,4 +373,261 @@ namespace MySqlDAL.Tests
             Assert.Contains(handle.GetList("zh").Tables[0].Rows.Cast<DataRow>(), r => (string)r["ParkID"] == park);
         }
     }
+
+    public class RoomBscInfoTests
+    {
+        private readonly businessSetting.RoomBscInfo handle = new businessSetting.RoomBscInfo();
+
+        [Fact]
+        public void RoomLifecycle()
+        {
+            string name = Db.Key("")[..9];
+            var room = new M.RoomBscInfo { kd_id = 3, roomName = name, roomStatus = "0" };
+            room.id = handle.Add(room);
+            Assert.True(handle.Exists(name));
+            Assert.True(handle.GetMaxId() >= room.id);
+            room.kd_id = 4;
+            Assert.True(handle.Update(room));
+            Assert.Equal(4, handle.GetModel(room.id).kd_id);
+            Assert.Contains(handle.GetList().Tables[0].Rows.Cast<DataRow>(), r => (int)r["id"] == room.id);
+            Assert.Equal(1, handle.Delete(room.id));
+            Assert.Equal(0, handle.Delete(room.id));
+            Assert.Null(handle.GetModel(room.id));
+        }
+
+        [Fact]
+        public void RoomStatusByNameAndKind()
+        {
+            int kind = new Random().Next(1000000, int.MaxValue);
+            string name = Db.Key("")[..9], status = Db.Key("")[..9];
+            handle.Add(new M.RoomBscInfo { kd_id = kind, roomName = name, roomStatus = "0" });
+            Assert.True(handle.UpdateStatus(name, status));
+            Assert.False(handle.UpdateStatus(Db.Key(), status));
+            Assert.Equal(status, handle.GetStatusByName(name));
+            Assert.Equal(name, handle.GetStatusList(status).Tables[0].Rows.Cast<DataRow>().Single()["roomName"]);
+            Assert.Single(handle.GetStatusByType(status, kind.ToString()).Tables[0].Rows);
+            Assert.Equal(name, handle.GetRoomName(kind).Tables[0].Rows.Cast<DataRow>().Single()["roomName"]);
+        }
+    }
+
+    /// <summary>DeleteAdd takes back the newest room kind, so all RoomKdInfo tests are here.</summary>
+    public class RoomKdInfoTests
+    {
+        private readonly businessSetting.RoomKdInfo handle = new businessSetting.RoomKdInfo();
+
+        [Fact]
+        public void KindLifecycle()
+        {
+            string name = Db.Key("")[..9];
+            var kind = new M.RoomKdInfo { name = name, devInfo = "1,2", price = 188.5m, deposit = 100m };
+            kind.id = handle.Add(kind);
+            Assert.True(handle.Exists(name));
+            Assert.Equal(188.5m, handle.GetModel(kind.id).price);
+            kind.price = 199.25m;
+            Assert.True(handle.Update(kind));
+            Assert.Equal(199.25m, handle.GetModel(kind.id).price);
+            Assert.Contains(handle.GetList().Tables[0].Rows.Cast<DataRow>(), r => (int)r["id"] == kind.id);
+            Assert.True(handle.GetMaxId() >= kind.id);
+            Assert.Equal(1, handle.Delete(kind.id));
+            Assert.Null(handle.GetModel(kind.id));
+        }
+
+        [Fact]
+        public void DeleteAddTakesBackTheNewestKind()
+        {
+            int id = handle.Add(new M.RoomKdInfo { name = Db.Key("")[..9] });
+            Assert.Equal(id, handle.DeleteAdd());
+            Assert.Null(handle.GetModel(id));
+        }
+    }
+
+    /// <summary>DeleteAllTmp deletes every temporary card, so all TmpCdBscInfo tests are here.</summary>
+    public class TmpCdBscInfoSqlHandleTests
+    {
+        private readonly TmpCdBscInfoSqlHandle handle = new TmpCdBscInfoSqlHandle();
+
+        private TmpCdBscInfo Card()
+        {
+            return new TmpCdBscInfo { cdId = Db.Key("T"), cdCode = Db.Key("C"), kd_id = 5, IsOpen = 1, cdTag = 2,
+                st_tm = "2009-01-01 00:00:00", ov_tm = "2009-12-31 00:00:00", ParkID = "P1" };
+        }
+
+        private bool Listed(DataSet ds, string cdId)
+        {
+            return ds.Tables[0].Rows.Cast<DataRow>().Any(r => (string)r["cdId"] == cdId);
+        }
+
+        [Fact]
+        public void CardLifecycleAndLists()
+        {
+            TmpCdBscInfo card = Card();
+            Assert.Equal(0, handle.Add(card));
+            Assert.Equal(1, handle.Add(card));
+            Assert.True(handle.Exists("", card.cdCode));
+            card.ov_tm = "2010-06-30 00:00:00";
+            Assert.True(handle.Update(card));
+            Assert.Equal(("2010-06-30 00:00:00", 2, "0"), (handle.GetModel(card.cdId).ov_tm, handle.GetModel(card.cdId).cdTag, handle.GetModel(card.cdId).cdStatus));
+            Assert.True(Listed(handle.GetList(), card.cdId) && Listed(handle.GetList("en"), card.cdId) && Listed(handle.GetList("zh"), card.cdId));
+            Assert.True(Listed(handle.GetListBypage(5, card.cdId, 1, card.cdCode), card.cdId));
+            Assert.False(Listed(handle.GetListBypage(0, "", 0, card.cdCode), card.cdId));
+            Assert.Equal(0, handle.Delete(card.cdId, "c1"));
+            Assert.Equal(1, handle.Delete(card.cdId, "c1"));
+            Assert.False(handle.Update(card));
+            Assert.Null(handle.GetModel(card.cdId));
+        }
+
+        [Fact]
+        public void CloudCardIsAddedOnce()
+        {
+            TmpCdBscInfo card = Card();
+            card.MonKdID = "M9";
+            Assert.Equal(1, handle.Add_Cloud(card));
+            Assert.Equal(0, handle.Add_Cloud(card));
+            Assert.Equal(card.cdCode, handle.GetModel(card.cdId).cdCode);
+        }
+
+        [Fact]
+        public void StatusAndInit()
+        {
+            TmpCdBscInfo card = Card();
+            handle.Add(card);
+            Assert.True(handle.UpdateCdStatus(card.cdId, "3"));
+            Assert.Equal("3", handle.GetModel(card.cdId).cdStatus);
+            Assert.True(handle.InitCd(card.cdId));
+            Assert.Equal("0", handle.GetModel(card.cdId).cdStatus);
+            Assert.False(handle.InitCd(Db.Key()));
+            Assert.False(handle.UpdateCdStatus(Db.Key(), "3"));
+        }
+
+        [Fact]
+        public void ExportThenDeleteAll()
+        {
+            TmpCdBscInfo card = Card();
+            handle.Add(card);
+            string path = Path.Combine(Path.GetTempPath(), Db.Key("export") + ".txt");
+            try
+            {
+                Assert.True(Listed(handle.ExportTmpCdBscInfo(path), card.cdId));
+                Assert.Contains(card.cdId, File.ReadAllText(path));
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+            handle.DeleteAllTmp();
+            Assert.Empty(handle.GetList().Tables[0].Rows);
+        }
+    }
+
+    public class TmpCdKdInfoSqlHandleTests
+    {
+        private readonly TmpCdKdInfoSqlHandle handle = new TmpCdKdInfoSqlHandle();
+
+        [Fact]
+        public void KindLifecycleAndLists()
+        {
+            string name = Db.Key("")[..9];
+            var kind = new TmpCdKdInfo { name = name, rateId = 4, deposit = 10f };
+            kind.id = handle.Add(kind);
+            Assert.True(handle.Exists(name));
+            kind.rateId = 6;
+            Assert.True(handle.Update(kind));
+            Assert.Equal(6, handle.GetModel(kind.id).rateId);
+            foreach (DataSet ds in new[] { handle.GetList(name), handle.GetList(name, "en"), handle.GetList(name, "zh") })
+            {
+                Assert.Equal(kind.id, (int)ds.Tables[0].Rows.Cast<DataRow>().Single()["id"]);
+            }
+            Assert.Contains(handle.GetList().Tables[0].Rows.Cast<DataRow>(), r => (int)r["id"] == kind.id);
+            Assert.Single(handle.GetList(1, "name='" + name + "'", "id").Tables[0].Rows);
+            Assert.Single(handle.GetListZL(name, 0).Rows);
+            Assert.Empty(handle.GetListZL(name, 1).Rows);
+            Assert.Equal(0, handle.Delete(kind.id));
+            Assert.Equal(1, handle.Delete(kind.id));
+            Assert.Null(handle.GetModel(kind.id));
+        }
+
+        [Fact]
+        public void CloudKindComesWithItsLimits()
+        {
+            string name = Db.Key("K");
+            var limits = new M.MonCdLimitTmInfo { Sunday = "00:00-23:59", LimDay = "2", ParkID = "P1" };
+            Assert.Equal(1, handle.Add_Cloud(new TmpCdKdInfo { name = name, MonKdID = "M1", settle_tag = 1, deposit = 5f }, limits));
+            int id = (int)handle.GetListZL(name, 1).Rows[0]["id"];
+            Assert.Equal("00:00-23:59", new businessSetting.MonCdLimitTmInfo().GetModel(id).Sunday);
+        }
+    }
+
+    public class UserTypeTests
+    {
+        [Fact]
+        public void TypeLifecycle()
+        {
+            var handle = new businessSetting.UserType();
+            string name = Db.Key("")[..9];
+            Assert.True(handle.Add(new M.UserType { name = name, rateId = "1", feteDay_rateId = "2" }));
+            string typeId = handle.GetList("name='" + name + "'").Tables[0].Rows[0]["UserTypeID"].ToString();
+            Assert.True(handle.Exists(typeId));
+            Assert.True(handle.Update(new M.UserType { UserTypeID = typeId, name = name, rateId = "3" }));
+            M.UserType read = handle.GetModel(typeId);
+            Assert.Equal(("3", ""), (read.rateId, read.feteDay_rateId));
+            Assert.True(handle.Delete(typeId));
+            Assert.False(handle.Delete(typeId));
+            Assert.False(handle.Exists(typeId));
+            Assert.Null(handle.GetModel(typeId));
+        }
+    }
+
+    public class VIPCdBscInfoTests
+    {
+        private readonly businessSetting.VIPCdBscInfo handle = new businessSetting.VIPCdBscInfo();
+
+        [Fact]
+        public void CardLifecycle()
+        {
+            var card = new M.VIPCdBscInfo { cdId = Db.Key("V"), cdCode = "C1", cdStatus = "0", Msg1 = "a" };
+            Assert.Equal(1, handle.Add(card));
+            Assert.True(handle.Exists(card.cdId));
+            card.Msg2 = "b";
+            Assert.True(handle.Update(card));
+            Assert.Equal(("a", "b"), (handle.GetModel(card.cdId).Msg1, handle.GetModel(card.cdId).Msg2));
+            Assert.Contains(handle.GetList().Tables[0].Rows.Cast<DataRow>(), r => (string)r["cdId"] == card.cdId);
+            Assert.True(handle.Delete(card.cdId));
+            Assert.False(handle.Delete(card.cdId));
+            Assert.False(handle.Update(card));
+            Assert.Null(handle.GetModel(card.cdId));
+        }
+
+        [Fact]
+        public void CardStatus()
+        {
+            var card = new M.VIPCdBscInfo { cdId = Db.Key("V"), cdStatus = "0" };
+            handle.Add(card);
+            Assert.True(handle.UpdateVIPCdStatus(card.cdId, "2"));
+            Assert.Equal("2", handle.GetModel(card.cdId).cdStatus);
+            Assert.False(handle.UpdateVIPCdStatus(Db.Key(), "2"));
+        }
+    }
+
+    public class VIPCdKdInfoTests
+    {
+        [Fact]
+        public void LevelLifecycleAndLookUp()
+        {
+            var handle = new businessSetting.VIPCdKdInfo();
+            string name = Db.Key("L");
+            int from = new Random().Next(1000000, 2000000000);
+            var level = new M.VIPCdKdInfo { name = name, StIntegral = from, EndIntegral = from + 99, ExchangeInte = 100, ExchangeMoney = 1 };
+            Assert.Equal(1, handle.Add(level));
+            Assert.True(handle.Exists(name));
+            level.id = handle.GetModel(0, name).id;
+            Assert.Equal(level.id, handle.GetModel(from + 50, "").id);
+            Assert.Null(handle.GetModel(from + 100, Db.Key()));
+            Assert.True(handle.GetMaxId() >= level.id);
+            level.Msg1 = "金卡";
+            Assert.True(handle.Update(level));
+            Assert.Contains(handle.GetList().Tables[0].Rows.Cast<DataRow>(), r => (int)r["id"] == level.id && (string)r["Msg1"] == "金卡");
+            Assert.True(handle.Delete(level.id));
+            Assert.False(handle.Delete(level.id));
+        }
+    }
 }
