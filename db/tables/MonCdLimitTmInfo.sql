@@ -1,6 +1,6 @@
 CREATE TABLE MonCdLimitTmInfo (
     id int NOT NULL AUTO_INCREMENT,
-    kd_id int NOT NULL,
+    kd_id int,
     Sunday varchar(50),
     Monday varchar(50),
     Tuesday varchar(50),
@@ -9,7 +9,6 @@ CREATE TABLE MonCdLimitTmInfo (
     Friday varchar(50),
     Saturday varchar(50),
     LimDay varchar(50),
-    ParkID varchar(45),
-    PRIMARY KEY (id),
-    KEY (kd_id)
+    ParkID varchar(50),
+    PRIMARY KEY (id)
 );

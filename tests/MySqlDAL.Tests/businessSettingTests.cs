@@ -72,6 +72,15 @@ namespace MySqlDAL.Tests
             AddMonCdBscInfo read = handle.GetModel(card.cdId);
             Assert.Equal(("1", 30m, 70m), (read.cdStatus, read.allPayMon, read.leftMon));
         }
+
+        [Fact]
+        public void DeleteAllDevicesOfACard()
+        {
+            string cdId = Db.Key("S");
+            Db.Scalar("insert into CdToDevInfo (cdId, devAdr) values (@p0, '1'), (@p0, '2')", cdId);
+            Assert.Equal(2, handle.DeleteAllDev(cdId));
+            Assert.Equal(0, handle.DeleteAllDev(cdId));
+        }
     }
 
     public class AddMonCdKdInfoSqlHandleTests

@@ -55,4 +55,11 @@ BEGIN
     UPDATE AddMonCdBscInfo SET cdStatus = rstatus WHERE cdId = rcdId;
     SELECT ROW_COUNT();
 END$$
+
+-- also called by MonCdBscInfoSqlHandle.cs
+CREATE PROCEDURE CdToDevInfo_DeleteAll_Tao(rcdId varchar(50))
+BEGIN
+    DELETE FROM CdToDevInfo WHERE cdId = rcdId;
+    SELECT ROW_COUNT();
+END$$
 DELIMITER ;

@@ -29,7 +29,6 @@ END$$
 -- Also read by MonCdKdInfoSqlHandle.GetLimList (rkd_id, the whole row as a table).
 CREATE PROCEDURE MonCdLimitTmInfo_GetModel_Tao(rkd_id int)
 BEGIN
-    SELECT id, kd_id, Sunday, Monday, Tuesday, Wednesday, Thursday, Friday, Saturday, LimDay, ParkID
-    FROM MonCdLimitTmInfo WHERE kd_id = rkd_id ORDER BY id LIMIT 1;
+    SELECT * FROM MonCdLimitTmInfo WHERE kd_id = rkd_id ORDER BY id;
 END$$
 DELIMITER ;
