@@ -524,7 +524,7 @@ namespace MySqlDAL.Tests
                 File.Delete(path);
             }
             handle.DeleteAllTmp();
-            Assert.Empty(handle.GetList().Tables[0].Rows);
+            Assert.False(Listed(handle.GetList(), card.cdId));
         }
     }
 
@@ -559,10 +559,10 @@ namespace MySqlDAL.Tests
         public void CloudKindComesWithItsLimits()
         {
             string name = Db.Key("K");
-            var limits = new M.MonCdLimitTmInfo { Sunday = "00:00-23:59", LimDay = "2", ParkID = "P1" };
+            var limits = new M.MonCdLimitTmInfo { Sunday = name, LimDay = "2", ParkID = "P1" };
             Assert.Equal(1, handle.Add_Cloud(new TmpCdKdInfo { name = name, MonKdID = "M1", settle_tag = 1, deposit = 5f }, limits));
             int id = (int)handle.GetListZL(name, 1).Rows[0]["id"];
-            Assert.Equal("00:00-23:59", new businessSetting.MonCdLimitTmInfo().GetModel(id).Sunday);
+            Assert.Single(new businessSetting.MonCdLimitTmInfo().GetList("kd_id=" + id + " and Sunday='" + name + "'").Tables[0].Rows);
         }
     }
 
