@@ -17,5 +17,14 @@ CREATE TABLE TicketFormat (
     MTime datetime,
     downDevAdr varchar(10),
     ticketType int,
+    ticketHead1 varchar(50),
+    ticketHead2 varchar(50),
+    ticketNoTitle varchar(50),
+    entryTmTitle varchar(50),
+    payTmTitle varchar(50),
+    totalPayTitle varchar(50),
+    expirationTmTitle varchar(50),
+    ticFormat varchar(10),
+    addMsg4 varchar(50),
     PRIMARY KEY (id)
 );
