@@ -32,8 +32,7 @@ namespace MySqlDAL.businessSetting
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select count(1) from CouponBscInfo");
-            // The parameter name has no "?" prefix, so the text "rid" is not a placeholder here.
-            strSql.Append(" where id=rid ");
+            strSql.Append(" where id=?rid ");
             MySqlParameter[] parameters = {
 					new MySqlParameter("rid", MySqlDbType.Int32)			};
             parameters[0].Value = id;
@@ -333,13 +332,9 @@ namespace MySqlDAL.businessSetting
             MySqlParameter[] parameters = {
 					new MySqlParameter("rname", MySqlDbType.VarChar)};
             parameters[0].Value = name;
-            // RunProcedureC must return 0 here before the out value is inspected; any other return
-            // makes the name count as taken.
-            if (DbHelperMySQL.RunProcedureC("CouponBscInfo_Exists_ZL", ref Cmdresult, parameters) == 0)
+            if (DbHelperMySQL.RunProcedureC("CouponBscInfo_Exists_ZL", ref Cmdresult, parameters) >= 0)
             {
-                // Cmdresult is an int, so its string form is never empty and this branch never
-                // runs; the real test is the id comparison below.
-                if (Convert.ToString(Cmdresult) == "")
+                if (Cmdresult == 0)
                 {
                     return true;
                 }
@@ -424,9 +419,8 @@ namespace MySqlDAL.businessSetting
         {
 
             StringBuilder strSql = new StringBuilder();
-            // The query is built as text and run with the same helper as the MySQL queries above.
-            strSql.Append("select top 1 * from CouponBscInfo ");
-            strSql.Append(" where name = rname ");
+            strSql.Append("select * from CouponBscInfo ");
+            strSql.Append(" where name = ?rname limit 1 ");
             MySqlParameter[] parameters = {
 					new MySqlParameter("rname", MySqlDbType.VarChar,20)			};
             parameters[0].Value = name;
@@ -698,7 +692,7 @@ namespace MySqlDAL.businessSetting
             strSql.Append("SELECT DiscountID,invoiceCode,TckCode,Status FROM couponbscinfo_trans ");
             // Only unused entries (Status=0) are matched, and only the first one, so a ticket code
             // with several open entries yields one arbitrary DiscountID.
-            strSql.Append(" WHERE TckCode=rtckCode and Status=0 limit 1" );
+            strSql.Append(" WHERE TckCode=?rtckCode and Status=0 limit 1" );
             MySqlParameter[] parameters = {
 					new MySqlParameter("rtckCode", MySqlDbType.VarChar)	};
             parameters[0].Value = tckCode;
@@ -727,11 +721,11 @@ namespace MySqlDAL.businessSetting
             // takes the DiscountID branch and matches on null.
             if (DiscountID != "")
             {
-                strSql.Append(" where DiscountID=rDiscountID ");
+                strSql.Append(" where DiscountID=?rDiscountID ");
             }
             else
             {
-                strSql.Append(" where id=rid ");
+                strSql.Append(" where id=?rid ");
 
             }
             // Both parameters are always supplied, although the query text uses only one of them.

@@ -1,0 +1,13 @@
+CREATE TABLE SpecialRateInfoOne (
+    id int NOT NULL AUTO_INCREMENT,
+    name varchar(50),
+    freeTm int,
+    fstDayMon float,
+    thenDayMon float,
+    promotion float,
+    isForBuss int,
+    RateOneID varchar(20),
+    Status int NOT NULL DEFAULT 0,
+    ParkID varchar(45),
+    PRIMARY KEY (id)
+);

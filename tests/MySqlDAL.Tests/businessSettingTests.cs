@@ -1,0 +1,138 @@
+using System;
+using System.Data;
+using System.Linq;
+using MySqlDAL.businessSetting;
+using M = PMS.Model.businessSetting;
+using Xunit;
+
+namespace MySqlDAL.Tests
+{
+    public class CouponBscInfoTests
+    {
+        private readonly CouponBscInfo coupons = new CouponBscInfo();
+
+        /// <summary>A coupon type of a new name (10 characters, as the shortest parameter takes); returns its id.</summary>
+        private int NewType(out string name, string typeC = "T1")
+        {
+            name = Db.Key("C").Substring(0, 10);
+            Assert.Equal(0, coupons.Add(new M.CouponBscInfo { name = name, SendCompany = "S", Price = 5.5m, Time = 60,
+                Addmsg3 = 2, code = "123", IsFreeAll = true, rateId = 3, TotalTime = 90, DiscountID = "D" + name, typeC = typeC,
+                valueC = "10", StartTm = new DateTime(2020, 1, 2, 3, 4, 5), EndTm = new DateTime(2030, 1, 1) }));
+            return coupons.GetModelByname(name).id;
+        }
+
+        private string NewVoucher(int type, DateTime printed)
+        {
+            string number = Db.Key("N");
+            Assert.True(coupons.AddDiscount(new M.DiscountInfo { DiscountRateID = type, DiscountNumber = number, PrintTm = printed, AddMsg1 = "a" }) > 0);
+            return number;
+        }
+
+        [Fact]
+        public void CouponTypeAddFindUpdateDelete()
+        {
+            int id = NewType(out string name);
+            Assert.True(coupons.Exists(name));
+            Assert.True(coupons.Exists(id));
+            Assert.True(coupons.GetMaxId() >= id);
+            var model = coupons.GetModel(id);
+            Assert.Equal(5.5m, model.Price);
+            Assert.Equal(2, model.Addmsg3);
+            Assert.Equal(new DateTime(2020, 1, 2, 3, 4, 5), model.StartTm);
+            Assert.Equal("0", model.Status);
+            model.Price = 7m;
+            model.SendCompany = "S2";
+            Assert.Equal(0, coupons.Update(model));
+            Assert.Equal(7m, coupons.GetModel(0, "D" + name).Price);
+            Assert.Equal("S2", coupons.GetModel(id, "").SendCompany);
+            Assert.Equal(0, coupons.Delete(id));
+            Assert.Equal(1, coupons.Delete(id));
+            Assert.Equal(1, coupons.Update(model));
+            Assert.Null(coupons.GetModel(id));
+            Assert.Null(coupons.GetModelByname(name));
+            Assert.False(coupons.Exists(id));
+        }
+
+        [Fact]
+        public void ExistTellsWhetherANameIsFreeForTheRecord()
+        {
+            int id = NewType(out string name);
+            Assert.True(coupons.Exist(name, id));
+            Assert.False(coupons.Exist(name, id + 1));
+            Assert.True(coupons.Exist(Db.Key("F").Substring(0, 10), id));
+        }
+
+        [Fact]
+        public void CouponTypeLists()
+        {
+            int id = NewType(out string name);
+            Func<DataSet, DataRow> mine = ds => ds.Tables[0].Rows.Cast<DataRow>().Single(r => r["name"].ToString() == name);
+            Assert.Equal(id, Convert.ToInt32(mine(coupons.GetList())["id"]));
+            Assert.Equal("P1", mine(coupons.GetListByParkID("P1"))["ParkID"]);
+            mine(coupons.GetDistinctList());
+            Assert.Equal(id, Convert.ToInt32(mine(coupons.GetListbyname(name))["id"]));
+        }
+
+        [Fact]
+        public void CodeUsageAndPrintOfACouponType()
+        {
+            int id = NewType(out string name);
+            Assert.Equal("123", coupons.GetCodeByName(name));
+            Assert.Equal("0", coupons.GetCodeByName(Db.Key("X").Substring(0, 10)));
+            Assert.False(coupons.ExistPrint(id));
+            string number = NewVoucher(id, DateTime.Now);
+            Assert.True(coupons.ExistPrint(id));
+            Assert.Equal(0, coupons.GetuseState(id));
+            Assert.True(coupons.UpdateDiscount(number));
+            Assert.Equal(1, coupons.GetuseState(id));
+        }
+
+        [Fact]
+        public void VouchersIssueClaimUseListAndDelete()
+        {
+            string typeC = Db.Key("T");
+            int id = NewType(out string name, typeC);
+            DateTime day = new DateTime(2011, 3, 4, 5, 6, 7);
+            string number = NewVoucher(id, day);
+            NewVoucher(id, day.AddHours(1));
+            M.DiscountInfo model = coupons.GetDiscountModel(number);
+            Assert.Equal(id, model.DiscountRateID);
+            Assert.Equal(day, model.PrintTm);
+            Assert.Equal("a", model.AddMsg1);
+            Assert.Null(coupons.GetDiscountModel(Db.Key()));
+            Assert.Equal(0, coupons.UpdateDiscount(number, "粤A12345"));
+            Assert.Equal(1, coupons.UpdateDiscount(number, "粤A12345"));
+            Assert.True(coupons.UpdateDiscount(number));
+            Assert.False(coupons.UpdateDiscount(number));
+            DataSet page = coupons.GetDiscountList(0, day.AddDays(-1), day.AddDays(1), typeC, 1, 1);
+            Assert.Single(page.Tables[0].Rows);
+            Assert.Equal(1L, Convert.ToInt64(page.Tables[1].Rows[0][0]));
+            Assert.Equal(number, coupons.GetDiscountList(1, day.AddDays(-1), day.AddDays(1), typeC, 1, 10).Tables[0].Rows[0]["DiscountNumber"]);
+            Assert.True(coupons.DeleteDiscount(id));
+            Assert.False(coupons.DeleteDiscount(id));
+            Assert.Null(coupons.GetDiscountModel(number));
+        }
+
+        [Fact]
+        public void VoucherValidityIsExtendedAndResetAtStart()
+        {
+            string number = NewVoucher(NewType(out string name), DateTime.Now);
+            Assert.Equal(1, coupons.UpdateSmTm(number, 30));
+            Assert.Equal(0, coupons.UpdateSmTm(Db.Key(), 30));
+            Assert.Equal(30, Convert.ToInt32(Db.Scalar("select SmTm from DiscountInfo where DiscountNumber=@p0", number)));
+            Assert.True(coupons.ResetSmtm() >= 1);
+            Assert.Equal(0, Convert.ToInt32(Db.Scalar("select SmTm from DiscountInfo where DiscountNumber=@p0", number)));
+        }
+
+        [Fact]
+        public void TicketRedeemsItsVoucherOnce()
+        {
+            string tck = Db.Key("K"), discountId = Db.Key("D");
+            Db.Scalar("insert into couponbscinfo_trans (DiscountID, TckCode, Status) values (@p0, @p1, 0)", discountId, tck);
+            Assert.Equal(discountId, coupons.GetTckDiscountModel(tck));
+            Assert.True(coupons.UpdateCouponStatusAPP(discountId));
+            Assert.Equal("", coupons.GetTckDiscountModel(tck));
+            Assert.False(coupons.UpdateCouponStatusAPP(discountId));
+        }
+    }
+}
