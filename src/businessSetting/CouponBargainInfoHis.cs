@@ -15,7 +15,7 @@ namespace MySqlDAL.businessSetting
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select count(1) from CouponBargainInfoHis");
-            strSql.Append(" where serialNum=rserialNum ");
+            strSql.Append(" where serialNum=?rserialNum ");
             MySqlParameter[] parameters = {
 					new MySqlParameter("rserialNum", MySqlDbType.VarChar,50)			};
             parameters[0].Value = serialNum;
@@ -30,7 +30,7 @@ namespace MySqlDAL.businessSetting
             strSql.Append("insert into CouponBargainInfoHis(");
             strSql.Append("serialNum,tckCode,name,CouponNum,Price,TotalMoney,statDate,AddMsg1,AddMsg2,AddMsg3,AddMsg4,AddMsg5)");
             strSql.Append(" values (");
-            strSql.Append("rserialNum,rtckCode,rname,rCouponNum,rPrice,rTotalMoney,rstatDate,rAddMsg1,rAddMsg2,rAddMsg3,rAddMsg4,rAddMsg5)");
+            strSql.Append("?rserialNum,?rtckCode,?rname,?rCouponNum,?rPrice,?rTotalMoney,?rstatDate,?rAddMsg1,?rAddMsg2,?rAddMsg3,?rAddMsg4,?rAddMsg5)");
             MySqlParameter[] parameters = {
 					new MySqlParameter("rserialNum", MySqlDbType.VarChar,50),
 					new MySqlParameter("rtckCode", MySqlDbType.VarChar,50),
@@ -63,18 +63,18 @@ namespace MySqlDAL.businessSetting
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("update CouponBargainInfoHis set ");
-            strSql.Append("tckCode=rtckCode,");
-            strSql.Append("name=rname,");
-            strSql.Append("CouponNum=rCouponNum,");
-            strSql.Append("Price=rPrice,");
-            strSql.Append("TotalMoney=rTotalMoney,");
-            strSql.Append("statDate=rstatDate,");
-            strSql.Append("AddMsg1=rAddMsg1,");
-            strSql.Append("AddMsg2=rAddMsg2,");
-            strSql.Append("AddMsg3=rAddMsg3,");
-            strSql.Append("AddMsg4=rAddMsg4,");
-            strSql.Append("AddMsg5=rAddMsg5");
-            strSql.Append(" where serialNum=rserialNum ");
+            strSql.Append("tckCode=?rtckCode,");
+            strSql.Append("name=?rname,");
+            strSql.Append("CouponNum=?rCouponNum,");
+            strSql.Append("Price=?rPrice,");
+            strSql.Append("TotalMoney=?rTotalMoney,");
+            strSql.Append("statDate=?rstatDate,");
+            strSql.Append("AddMsg1=?rAddMsg1,");
+            strSql.Append("AddMsg2=?rAddMsg2,");
+            strSql.Append("AddMsg3=?rAddMsg3,");
+            strSql.Append("AddMsg4=?rAddMsg4,");
+            strSql.Append("AddMsg5=?rAddMsg5");
+            strSql.Append(" where serialNum=?rserialNum ");
             MySqlParameter[] parameters = {
 					new MySqlParameter("rserialNum", MySqlDbType.VarChar,50),
 					new MySqlParameter("rtckCode", MySqlDbType.VarChar,50),
@@ -109,7 +109,7 @@ namespace MySqlDAL.businessSetting
 
             StringBuilder strSql = new StringBuilder();
             strSql.Append("delete from CouponBargainInfoHis ");
-            strSql.Append(" where serialNum=rserialNum ");
+            strSql.Append(" where serialNum=?rserialNum ");
             MySqlParameter[] parameters = {
 					new MySqlParameter("rserialNum", MySqlDbType.VarChar,50)			};
             parameters[0].Value = serialNum;
@@ -129,7 +129,7 @@ namespace MySqlDAL.businessSetting
             strSql.Append("select ");
             strSql.Append(" serialNum,tckCode,name,CouponNum,Price,TotalMoney,statDate,AddMsg1,AddMsg2,AddMsg3,AddMsg4,AddMsg5");
             strSql.Append(" from CouponBargainInfoHis ");
-            strSql.Append(" where serialNum=rserialNum ");
+            strSql.Append(" where serialNum=?rserialNum ");
             strSql.Append(" limit 1");
 
             MySqlParameter[] parameters = {

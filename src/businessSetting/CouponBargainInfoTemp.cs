@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using PMS.DBUtility;
 using MySql.Data.MySqlClient;
+using System.Text;
 using PMS.Model.businessSetting;
 using IDAL.businessSetting;
 namespace MySqlDAL.businessSetting
@@ -166,7 +167,14 @@ namespace MySqlDAL.businessSetting
         /// </summary>
         public DataSet GetList(string strWhere)
         {
-            return null;
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select id,serialNum,tckCode,name,CouponNum,Price,TotalMoney,DealTime,StatTag,AddMsg1,AddMsg2,AddMsg3,AddMsg4,AddMsg5 ");
+            strSql.Append(" FROM CouponBargainInfoTemp ");
+            if (strWhere.Trim() != "")
+            {
+                strSql.Append(" where " + strWhere);
+            }
+            return DbHelperMySQL.Query(strSql.ToString());
         }
 
         #endregion

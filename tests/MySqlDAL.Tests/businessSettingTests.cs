@@ -135,4 +135,79 @@ namespace MySqlDAL.Tests
             Assert.False(coupons.UpdateCouponStatusAPP(discountId));
         }
     }
+
+    public class CouponBargainInfoHisTests
+    {
+        private readonly CouponBargainInfoHis his = new CouponBargainInfoHis();
+
+        [Fact]
+        public void SaleHistoryAddFindUpdateDelete()
+        {
+            string serial = Db.Key("S");
+            var model = new M.CouponBargainInfoHis { serialNum = serial, tckCode = "K1", name = "n", CouponNum = "3", Price = 2.5m, TotalMoney = 7.5m,
+                statDate = new DateTime(2012, 5, 6, 7, 8, 9), AddMsg2 = "m2" };
+            his.Add(model);
+            Assert.True(his.Exists(serial));
+            Assert.Equal(7.5m, his.GetModel(serial).TotalMoney);
+            Assert.Equal(new DateTime(2012, 5, 6, 7, 8, 9), his.GetModel(serial).statDate);
+            model.CouponNum = "4";
+            model.AddMsg2 = "m3";
+            his.Update(model);
+            Assert.Equal("m3", his.GetModel(serial).AddMsg2);
+            Assert.Equal("4", his.GetList("serialNum='" + serial + "'").Tables[0].Rows[0]["CouponNum"]);
+            Assert.Single(his.GetList(5, "serialNum='" + serial + "'", "statDate").Tables[0].Rows);
+            his.Delete(serial);
+            Assert.False(his.Exists(serial));
+            Assert.Null(his.GetModel(serial));
+        }
+    }
+
+    public class CouponBargainInfoTempTests
+    {
+        private readonly CouponBargainInfoTemp temp = new CouponBargainInfoTemp();
+
+        private static M.CouponBargainInfoTemp Coupon(string serial, int addMonId = 0)
+        {
+            return new M.CouponBargainInfoTemp { serialNum = serial, tckCode = "K", name = "n", CouponNum = 2, Price = 1.5m, TotalMoney = 3m,
+                DealTime = new DateTime(2013, 1, 1), StatTag = 2, AddMsg2 = "m", CouponId = 7, AddMonId = addMonId, ParkID = "P" };
+        }
+
+        [Fact]
+        public void ThreeWaysToAddACoupon()
+        {
+            string serial = Db.Key("S");
+            Assert.Equal(1, temp.AddCoupon(Coupon(serial)));
+            Assert.Equal(1, temp.AddTwo(Coupon(serial)));
+            Assert.True(temp.Add(Coupon(serial)));
+            DataRow[] rows = temp.GetListbySeriNum(serial).Tables[0].Rows.Cast<DataRow>().ToArray();
+            Assert.Equal(3, rows.Length);
+            Assert.Equal("P", rows[0]["parkid"]);
+            Assert.Equal(3m, rows[1]["TotalMoney"]);
+            Assert.Equal(2, rows[2]["StatTag"]);
+        }
+
+        [Fact]
+        public void CouponsFoundByTopUpAndByFilter()
+        {
+            string serial = Db.Key("S");
+            int addMonId = Random.Shared.Next(1, int.MaxValue);
+            Assert.Empty(temp.GetListByAddMonId(addMonId).Tables[0].Rows);
+            temp.AddCoupon(Coupon(serial, addMonId));
+            Assert.Equal(serial, temp.GetListByAddMonId(addMonId).Tables[0].Rows[0]["serialNum"]);
+            Assert.Equal(1.5m, temp.GetList("serialNum='" + serial + "'").Tables[0].Rows.Cast<DataRow>().Single()["Price"]);
+        }
+
+        [Fact]
+        public void CouponMarkedPrintedThenDeleted()
+        {
+            string serial = Db.Key("S");
+            temp.AddTwo(Coupon(serial));
+            int id = Convert.ToInt32(temp.GetListbySeriNum(serial).Tables[0].Rows[0]["id"]);
+            Assert.Equal(1, temp.UpdateById(id));
+            Assert.Equal(1, temp.GetListbySeriNum(serial).Tables[0].Rows[0]["StatTag"]);
+            Assert.Equal(1, temp.DeleteById(id));
+            Assert.Equal(0, temp.DeleteById(id));
+            Assert.Empty(temp.GetListbySeriNum(serial).Tables[0].Rows);
+        }
+    }
 }
