@@ -251,7 +251,7 @@ namespace MySqlDAL.businessSetting
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append(" UPDATE TradeCompany SET allPayMon = allPayMon + @rmoney, ");
-            strSql.Append(" leftMon = leftMon + @rmoney ");
+            strSql.Append(" leftMon = leftMon - @rmoney ");
             strSql.Append(" WHERE  code =@rcode ");
             MySqlParameter[] para = { new MySqlParameter("rcode",MySqlDbType.VarChar,10),
                                       new MySqlParameter("rmoney",MySqlDbType.Decimal,9)};

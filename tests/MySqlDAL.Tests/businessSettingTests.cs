@@ -210,4 +210,83 @@ namespace MySqlDAL.Tests
             Assert.Empty(temp.GetListbySeriNum(serial).Tables[0].Rows);
         }
     }
+
+    public class TradeCompanySqlHandleTests
+    {
+        private readonly TradeCompanySqlHandle companies = new TradeCompanySqlHandle();
+
+        private string NewCompany()
+        {
+            string code = Db.Key("T").Substring(0, 10);
+            Assert.True(companies.Add(new M.TradeCompany { code = code, name = "n", phone = "1", address = "a", getDiscount = 0.9m, discountReel = 2 }) > 0);
+            return code;
+        }
+
+        [Fact]
+        public void DistributorAddFindUpdateDelete()
+        {
+            string code = NewCompany();
+            Assert.True(companies.Exists(code));
+            M.TradeCompany model = companies.GetModel(code);
+            Assert.Equal(0.9m, model.getDiscount);
+            model.phone = "2";
+            Assert.Equal(1, companies.Update(model));
+            Assert.Equal("2", companies.GetModel(code).phone);
+            string where = "code='" + code + "'";
+            Assert.Single(companies.GetList(where).Tables[0].Rows);
+            Assert.Single(companies.GetList(1, where, "id").Tables[0].Rows);
+            Assert.Contains(companies.GetList().Tables[0].Rows.Cast<DataRow>(), r => r["code"].ToString() == code);
+            Assert.Equal(1, companies.Delete(model.id));
+            Assert.Equal(0, companies.Delete(model.id));
+            Assert.False(companies.Exists(code));
+            Assert.Null(companies.GetModel(code));
+        }
+
+        [Fact]
+        public void TopUpRaisesAndPaymentLowersTheBalance()
+        {
+            string code = NewCompany();
+            Assert.Equal(1, companies.AddTradeCompanyMon(code, 100m));
+            Assert.Equal(100m, companies.GetModel(code).leftMon);
+            Assert.Equal(1, companies.PayTradeCompanyMon(code, 30m));
+            Assert.Equal(70m, companies.GetModel(code).leftMon);
+            Assert.Equal(0, companies.PayTradeCompanyMon(Db.Key(), 30m));
+        }
+
+        [Fact]
+        public void TrialVouchersAddUp()
+        {
+            string code = NewCompany();
+            Assert.Equal(1, companies.AddDiscountReel(code, 5));
+            Assert.Equal(7, companies.GetModel(code).discountReel);
+        }
+    }
+
+    public class TradeCompanyAddMonTempSqlHandleTests
+    {
+        [Fact]
+        public void TopUpRecordAddedAndDeleted()
+        {
+            var handle = new TradeCompanyAddMonTempSqlHandle();
+            string code = Db.Key("T").Substring(0, 10);
+            int id = handle.Add(new M.TradeCompanyAddMonTemp { tcCode = code, addMon = 100m, presentPay = 10m, realPay = 90m, cashierCode = "c", statTag = 1 });
+            Assert.Equal(90m, Db.Scalar("select realPay from TradeCompanyAddMonTemp where id=@p0 and tcCode=@p1", id, code));
+            Assert.Equal(1, handle.Delete(id));
+            Assert.Equal(0, handle.Delete(id));
+        }
+    }
+
+    public class TradeCompanyDiscountReelSqlHandleTests
+    {
+        [Fact]
+        public void TrialVoucherAddedAndDeleted()
+        {
+            var handle = new TradeCompanyDiscountReelSqlHandle();
+            string drCode = Db.Key("R");
+            int id = handle.Add(new M.TradeCompanyDiscountReel { drCode = drCode, tcCode = "t", endTime = new DateTime(2030, 1, 1), discount = 5m, userCode = "u" });
+            Assert.Equal(drCode, Db.Scalar("select drCode from TradeCompanyDiscountReel where id=@p0", id));
+            handle.Delete(id, drCode);
+            Assert.Null(Db.Scalar("select drCode from TradeCompanyDiscountReel where id=@p0", id));
+        }
+    }
 }
