@@ -214,15 +214,13 @@ namespace MySqlDAL.businessSetting
             MySqlParameter[] paramet = new MySqlParameter[]{
 					new MySqlParameter("rid", MySqlDbType.Int32,4)};
             paramet[0].Value = id;
-            // Both branches set count to 0, so this method always returns 0 whatever the procedure
-            // reports.
             if (DbHelperMySQL.RunProcedure("RateInfoList2_Delete_Li", out count, paramet) == 1)
             {
                 count = 0;
             }
             else
             {
-                count = 0;
+                count = 1;
             }
             return count;
         }

@@ -199,6 +199,7 @@ namespace MySqlDAL.businessSetting
 					{
 						model.id = int.Parse(ds.Tables[0].Rows[0]["id"].ToString());
 						model.rateOneID = int.Parse(ds.Tables[0].Rows[0]["id"].ToString());
+						model.RateOneID = model.id.ToString();
 					}
 					model.name = ds.Tables[0].Rows[0]["name"].ToString();
 					if (ds.Tables[0].Rows[0]["freeTm"].ToString() != "")

@@ -289,4 +289,232 @@ namespace MySqlDAL.Tests
             Assert.Null(Db.Scalar("select drCode from TradeCompanyDiscountReel where id=@p0", id));
         }
     }
+
+    [Collection("RateLinks")]
+    public class RateInfoList1SqlHandleTests
+    {
+        private readonly RateInfoList1SqlHandle rules = new RateInfoList1SqlHandle();
+
+        internal static int NewRule(out string name, string park = "P")
+        {
+            name = Db.Key("R").Substring(0, 10);
+            return new RateInfoList1SqlHandle().Add(new M.RateInfoList1 { name = name, freeTm = 15, fstDayMon = 2.5f, thenDayMon = 1f, maxMon = 20f, isMaxMon = 1, ParkID = park });
+        }
+
+        [Fact]
+        public void RuleAddFindUpdateList()
+        {
+            string park = Db.Key("P");
+            int id = NewRule(out string name, park);
+            Assert.True(rules.Exists(name));
+            M.RateInfoList1 model = rules.GetModel(id);
+            Assert.Equal(2.5f, model.fstDayMon);
+            Assert.Equal(id.ToString(), model.RateOneID);
+            Assert.Equal(park, model.ParkID);
+            model.thenDayMon = 3f;
+            Assert.True(rules.Update(model));
+            Assert.True(rules.Update(model));
+            Assert.Equal(3f, rules.GetModel(id).thenDayMon);
+            Assert.False(rules.Update(new M.RateInfoList1 { id = -1 }));
+            Assert.Contains(rules.GetList().Tables[0].Rows.Cast<DataRow>(), r => (int)r["id"] == id);
+            Assert.Equal(id, rules.GetListByParkID(park).Tables[0].Rows.Cast<DataRow>().Single()["id"]);
+        }
+
+        [Fact]
+        public void DeleteKeepsALinkedRuleAndDropsAFreeOne()
+        {
+            int linked = NewRule(out string a), free = NewRule(out string b);
+            new RateInfoList2SqlHandle().Add(new M.RateInfoList2 { rate1_id = free, bgnTm = "00:00", overTm = "12:00" });
+            Db.Scalar("insert into T_PAK_Rate_ToSecRate (RateOneID_SecID, RateOneID) values (@p0, @p1)", Db.Key(), linked.ToString());
+            try
+            {
+                Assert.Equal(0, rules.Delete(linked));
+                Assert.NotNull(rules.GetModel(linked));
+                Assert.Equal(1, rules.Delete(free));
+                Assert.Null(rules.GetModel(free));
+                Assert.Empty(new RateInfoList2SqlHandle().GetList(free).Tables[0].Rows);
+            }
+            finally
+            {
+                Db.Scalar("delete from T_PAK_Rate_ToSecRate where RateOneID=@p0", linked.ToString());
+            }
+        }
+
+        [Fact]
+        public void CloudRulesKeepTheirRateOneID()
+        {
+            string cloudId = Db.Key("C");
+            var model = new M.RateInfoList1 { name = Db.Key("R"), RateOneID = cloudId, Status = 1, freeTimeCalType = 2, timePoint = "08:00", calWithFirstPeriod = 1, ParkID = "P" };
+            int id = rules.RateInfoList1_ADD_Cloud_Tao(model);
+            M.RateInfoList1 loaded = rules.GetModel(id);
+            Assert.Equal(2, loaded.freeTimeCalType);
+            Assert.Equal("08:00", loaded.timePoint);
+            Assert.Equal(1, loaded.calWithFirstPeriod);
+            Assert.Equal(id, rules.GetModelRateOneID(cloudId));
+            model.RateOneID = Db.Key("C");
+            Assert.Equal(rules.RateInfoList1_ADD_Cloud_Tao_WBM(model), rules.GetModelRateOneID(model.RateOneID));
+            Assert.Equal(0, rules.GetModelRateOneID(Db.Key()));
+        }
+
+        [Fact]
+        public void IdsAndNamesLookedUp()
+        {
+            int id = NewRule(out string name);
+            Assert.Equal(id, rules.GetId(name));
+            Assert.Equal(name, rules.GetName(id));
+            Assert.True(int.Parse(rules.GetTopId()) > 0);
+            string cloudId = Db.Key("C");
+            int special = new SpecialRateInfoOneSqlHandle().SpecialRateInfoOne_ADD_Cloud_Tao(new M.SpecialRateInfoOne { name = "s", RateOneID = cloudId });
+            Assert.Equal(special, rules.GetModelSpecialRateOneID(cloudId));
+            Assert.Equal(0, rules.GetModelSpecialRateOneID(Db.Key()));
+        }
+
+        [Fact]
+        public void SecondLevelLinksNameBothRules()
+        {
+            int sec = NewRule(out string secName), one = NewRule(out string oneName);
+            Db.Scalar("insert into T_PAK_Rate_ToSecRate (RateOneID_SecID, RateOneID) values (@p0, @p1)", sec.ToString(), one.ToString());
+            try
+            {
+                DataRow row = rules.GetListSecRate(sec.ToString()).Tables[0].Rows.Cast<DataRow>().Single();
+                Assert.Equal(secName, row["secName"]);
+                Assert.Equal(oneName, row["oneName"]);
+            }
+            finally
+            {
+                Db.Scalar("delete from T_PAK_Rate_ToSecRate where RateOneID_SecID=@p0", sec.ToString());
+            }
+        }
+    }
+
+    public class RateInfoList2SqlHandleTests
+    {
+        private readonly RateInfoList2SqlHandle bands = new RateInfoList2SqlHandle();
+
+        private int Band(int rule, string bgn, string end)
+        {
+            return bands.Add(new M.RateInfoList2 { rate1_id = rule, bgnTm = bgn, overTm = end, baseTm = 60, baseMon = 5f, addTm = 30, addMon = 2f, maxMon = 30f, isMaxMon = 1 });
+        }
+
+        [Fact]
+        public void BandAddFindUpdateDelete()
+        {
+            int rule = RateInfoList1SqlHandleTests.NewRule(out string name), id = Band(rule, "08:00", "12:00");
+            Assert.True(bands.Exists(rule, "08:00", "12:00"));
+            Assert.False(bands.Exists(rule, "08:00", "13:00"));
+            M.RateInfoList2 model = bands.GetModel(id);
+            Assert.Equal(5f, model.baseMon);
+            model.addMon = 3f;
+            Assert.True(bands.Update(model));
+            Assert.Equal(3f, bands.GetList(rule).Tables[0].Rows.Cast<DataRow>().Single()["addMon"]);
+            Assert.Equal(0, bands.Delete(id));
+            Assert.Equal(1, bands.Delete(id));
+            Assert.Null(bands.GetModel(id));
+        }
+
+        [Fact]
+        public void CloudBandsAdded()
+        {
+            int rule = RateInfoList1SqlHandleTests.NewRule(out string name);
+            var model = new M.RateInfoList2 { rate1_id = rule, bgnTm = "00:00", overTm = "23:59", RateOneID = "c", addTwoTm = 10, addTwoMon = 1.5f, freeTime = 5 };
+            M.RateInfoList2 loaded = bands.GetModel(bands.RateInfoList2_ADD_Cloud_Tao(model));
+            Assert.Equal(1.5f, loaded.addTwoMon);
+            Assert.Equal(5, loaded.freeTime);
+            Assert.Equal(1, bands.RateInfoList2_ADD_Cloud_Tao_WBM(model));
+            Assert.Equal(2, bands.GetList(rule).Tables[0].Rows.Count);
+        }
+
+        [Fact]
+        public void EntryTimeFindsItsBandAlsoOverMidnight()
+        {
+            int rule = RateInfoList1SqlHandleTests.NewRule(out string name), day = Band(rule, "08:00", "22:00"), night = Band(rule, "22:00", "08:00");
+            Assert.Equal(day, bands.GetInTime(rule, "2020-01-01 09:30:00").id);
+            Assert.Equal(night, bands.GetInTime(rule, "2020-01-01 03:00:00").id);
+            Assert.Equal(30f, bands.GetInTime(rule, "23:00").maxMon);
+            Assert.Null(bands.GetInTime(rule + 1000000, "09:30"));
+        }
+    }
+
+    [Collection("RateLinks")]
+    public class SpecialRateInfoOneSqlHandleTests
+    {
+        private readonly SpecialRateInfoOneSqlHandle rules = new SpecialRateInfoOneSqlHandle();
+
+        internal static int NewRule(out string name)
+        {
+            name = Db.Key("S").Substring(0, 10);
+            return new SpecialRateInfoOneSqlHandle().Add(new M.SpecialRateInfoOne { name = name, freeTm = 10, fstDayMon = 4f, thenDayMon = 2f, isForBuss = 1 });
+        }
+
+        [Fact]
+        public void SpecialRuleAddFindUpdateDelete()
+        {
+            int id = NewRule(out string name);
+            new SpecialRateOneConnInfoSqlHandle().Add(new M.SpecialRateOneConnInfo { father_id = id, perTm = 60, perMon = 1f, perOrder = 1 });
+            Assert.True(rules.Exists(name));
+            M.SpecialRateInfoOne model = rules.GetModel(id);
+            Assert.Equal(4f, model.fstDayMon);
+            model.promotion = 0.5f;
+            Assert.True(rules.Update(model));
+            Assert.Equal(0.5f, rules.GetList(1, "id=" + id, "id").Tables[0].Rows[0]["promotion"]);
+            Assert.Contains(rules.GetList().Tables[0].Rows.Cast<DataRow>(), r => (int)r["id"] == id);
+            Assert.Equal(1, rules.Delete(id));
+            Assert.Null(rules.GetModel(id));
+            Assert.Empty(new SpecialRateOneConnInfoSqlHandle().GetList(id).Tables[0].Rows);
+        }
+
+        [Fact]
+        public void IdAndNameLookedUp()
+        {
+            int id = NewRule(out string name);
+            Assert.Equal(id.ToString(), rules.GetId(name));
+            Assert.Equal(name, rules.GetName(id.ToString()));
+        }
+
+        [Fact]
+        public void CloudAddsKeepRateOneIDAlsoOfALoadedRule()
+        {
+            string park = Db.Key("P");
+            var model = new M.SpecialRateInfoOne { name = Db.Key("S"), RateOneID = Db.Key("C"), Status = 1, ParkID = park };
+            int id = rules.SpecialRateInfoOne_ADD_Cloud_Tao(model);
+            Assert.True(rules.SpecialRateInfoOne_ADD_Cloud_Tao_WBM(model) > id);
+            Assert.Equal(2, rules.GetListByParkID(park).Tables[0].Rows.Count);
+            int copy = rules.SpecialRateInfoOne_ADD_Cloud_Tao(rules.GetModel(id));
+            Assert.Equal(id.ToString(), Db.Scalar("select RateOneID from SpecialRateInfoOne where id=@p0", copy));
+        }
+    }
+
+    public class SpecialRateOneConnInfoSqlHandleTests
+    {
+        private readonly SpecialRateOneConnInfoSqlHandle periods = new SpecialRateOneConnInfoSqlHandle();
+
+        [Fact]
+        public void PeriodAddFindUpdateDelete()
+        {
+            int rule = SpecialRateInfoOneSqlHandleTests.NewRule(out string name);
+            var model = new M.SpecialRateOneConnInfo { father_id = rule, perTm = 60, perMon = 1.5f, perOrder = 1 };
+            model.id = periods.Add(model);
+            Assert.True(periods.Exists(rule, 1));
+            Assert.False(periods.Exists(rule, 2));
+            model.perMon = 2f;
+            Assert.True(periods.Update(model));
+            Assert.Equal(2f, periods.GetList(rule).Tables[0].Rows[0]["perMon"]);
+            Assert.Single(periods.GetList(5, "father_id=" + rule, "perOrder").Tables[0].Rows);
+            Assert.Equal(0, periods.Delete(model.id));
+            Assert.Equal(1, periods.Delete(model.id));
+        }
+
+        [Fact]
+        public void CloudPeriodsAdded()
+        {
+            int rule = SpecialRateInfoOneSqlHandleTests.NewRule(out string name);
+            var model = new M.SpecialRateOneConnInfo { father_id = rule, perTm = 30, perMon = 1f, perOrder = 1, RateOneId = "c1" };
+            Assert.True(periods.SpecialRateOneConnInfo_ADD_Cloud_Tao(model) > 0);
+            model.perOrder = 2;
+            Assert.Equal(1, periods.SpecialRateOneConnInfo_ADD_Cloud_Tao_WBM(model));
+            DataTable list = periods.GetList(rule).Tables[0];
+            Assert.Equal(2, list.Rows.Count);
+            Assert.Equal("c1", list.Rows[1]["RateOneId"]);
+        }
+    }
 }
