@@ -85,18 +85,18 @@ namespace MySqlDAL.hardwareSetting
             parameters[23].Value = model.addmsg2;
             parameters[24].Value = model.addmsg3;
             parameters[25].Value = model.CoinInCountWarn;
-            parameters[26].Value = model.CoinIn02Warn;
-            parameters[27].Value = model.CoinIn05Warn;
+            parameters[26].Value = model.CoinInCount02Warn;
+            parameters[27].Value = model.CoinInCount05Warn;
             parameters[28].Value = model.CoinInCountAlarm;
-            parameters[29].Value = model.CoinIn02Alarm;
-            parameters[30].Value = model.CoinIn05Alarm;
+            parameters[29].Value = model.CoinInCount02Alarm;
+            parameters[30].Value = model.CoinInCount05Alarm;
             parameters[31].Value = model.ExchangRate;
             parameters[32].Value = model.EnableBillTypes;
             parameters[33].Value = model.addmsg4;
             parameters[34].Value = model.addmsg5;
             parameters[35].Value = model.addmsg6;
-            parameters[36].Value = model.CashOutValue1;
-            parameters[37].Value = model.CashOutValue5;
+            parameters[36].Value = model.Cashoutvalue1;
+            parameters[37].Value = model.Cashoutvalue5;
 
             DataSet ds;
             int num;

@@ -76,7 +76,7 @@ namespace MySqlDAL.hardwareSetting
                                     
                                     };
                 parameters[0].Value = parkId;
-                DataSet data = DbHelperMySQL.RunProcedure("LedDevInfo_GetList_C_WJ", null, "ds");
+                DataSet data = DbHelperMySQL.RunProcedure("LedDevInfo_GetList_C_WJ", parameters, "ds");
                 DataTable table = data.Tables[0];
                 return table;
             }

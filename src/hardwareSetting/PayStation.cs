@@ -580,7 +580,7 @@ namespace MySqlDAL.hardwareSetting
             model.ParkInfoID = dataRow["ParkInfoID"].ToString();
             model.ParkingAreaID = dataRow["ParkingAreaID"].ToString();
             model.PayStationID = dataRow["PayStationID"].ToString();
-            model.SerialNumber = dataRow["PayStationID"].ToString();
+            model.SerialNumber = dataRow["SerialNumber"].ToString();
             // State, LeaveTm and IsCenter go through int.Parse on the text form. A NULL column
             // becomes an empty string and throws FormatException. In the lookup methods that
             // exception is caught, and they return null.

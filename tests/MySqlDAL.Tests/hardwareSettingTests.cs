@@ -412,4 +412,543 @@ namespace MySqlDAL.Tests
             Assert.Equal("622", Db.Scalar("select CardBin from Receive_Atm_Info_Tmp where serialNum=@p0", serial));
         }
     }
+
+    public class PayStationTests
+    {
+        private readonly Hw.PayStation stations = new Hw.PayStation();
+
+        private string AddCloud(string serial, string ip, string park)
+        {
+            string id = Db.Key("P");
+            Assert.Equal(1, stations.Add_Cloud(new M.PayStation { PayStationID = id, SerialNumber = serial, Name = "S", Type = "1", DevIP = ip, ParkInfoID = park, IsCenter = 1 }));
+            return id;
+        }
+
+        [Fact]
+        public void AddCloudThenFindByIdDeviceIpAndPark()
+        {
+            string serial = Db.Key("S"), ip = Db.Key("I"), park = Db.Key("K");
+            string id = AddCloud(serial, ip, park);
+            Assert.True(stations.Exits(serial));
+            Assert.False(stations.Exits(Db.Key()));
+            Assert.Equal(serial, stations.GetModel(id).SerialNumber);
+            Assert.Equal(1, stations.GetModel(id, 1).IsCenter);
+            Assert.Null(stations.GetModel(id, 0));
+            Assert.Equal(id, stations.GetPayStationInfo(ip).PayStationID);
+            Assert.Null(stations.GetPayStationInfo(Db.Key()));
+            Assert.Equal(id, stations.GetListByParkID("", "", "", "", park).Tables[0].Rows.Cast<DataRow>().Single()["PayStationID"]);
+        }
+
+        [Fact]
+        public void AddListUpdateAndDelete()
+        {
+            string serial = Db.Key("S"), area = Db.Key("A");
+            Assert.Equal(1, stations.AddTckInInfo(new M.PayStation { Name = "N1", SerialNumber = serial, Type = "2", ParkingAreaID = area, LeaveTm = 5 }));
+            DataRow row = stations.GetList("", "", area, "2").Tables[0].Rows.Cast<DataRow>().Single();
+            string id = row["PayStationID"].ToString();
+            Assert.Single(stations.GetList("N", serial, "", "").Tables[0].Rows);
+            Assert.Equal(1, stations.UpdateTckInInfo(new M.PayStation { PayStationID = id, Name = "N2", SerialNumber = serial, Type = "2", ParkingAreaID = area }));
+            Assert.Single(stations.GetList("N2", serial, "", "").Tables[0].Rows);
+            Assert.True(stations.DeleteTckInInfo(id));
+            Assert.False(stations.DeleteTckInInfo(id));
+            Assert.Equal(0, stations.UpdateTckInInfo(new M.PayStation { PayStationID = id }));
+        }
+
+        [Fact]
+        public void HeartbeatAndHardwareStatus()
+        {
+            string id = AddCloud(Db.Key("S"), "", "");
+            Assert.Equal(1, stations.Update(id));
+            Assert.Equal(0, stations.Update(Db.Key()));
+            Assert.Equal(1, stations.UpdateState(id, "E01"));
+            DataSet ds = stations.GetStatusOfPayStation(id, 1, 10);
+            Assert.Equal("E01", ds.Tables[0].Rows[0]["HardwareStatus"]);
+            Assert.NotEqual(DBNull.Value, ds.Tables[0].Rows[0]["HeartbeatTm"]);
+            Assert.Equal(1L, ds.Tables[1].Rows[0][0]);
+        }
+
+        [Fact]
+        public void ExtraPaymentItemsAndTheirPayments()
+        {
+            string name = Db.Key("E"), dev = Db.Key("D"), user = Db.Key("U");
+            Assert.Equal(1, stations.Add_ExtraPayment(new M.ExtraPayment { name = name, price = 3m }));
+            Assert.Equal(1, stations.GetList_GetRecord(new M.ExtraPayment { name = name + "b", price = 4m }));
+            DataSet items = stations.GetList_ExtraPayment(name, 1, 1);
+            Assert.Single(items.Tables[0].Rows);
+            Assert.Equal(2L, items.Tables[1].Rows[0][0]);
+            string paymentId = items.Tables[0].Rows[0]["id"].ToString();
+            Assert.Equal(1, stations.Add_ExtraPaymentSubmit(dev, paymentId, "3", user));
+            DataRow paid = stations.GetRecord_ExtraPayment(user, dev, 1, 10).Tables[0].Rows.Cast<DataRow>().Single();
+            Assert.Equal(3m, paid["price"]);
+            Assert.Equal(name, paid["name"]);
+        }
+
+        [Fact]
+        public void PaymentsTakenAtTheDevice()
+        {
+            string dev = Db.Key("D");
+            Db.Scalar("INSERT INTO PSPayDetil (PSPayDetilID, PayAdress, PayTm, RealPay) VALUES (@p0, @p1, NOW(), 7)", Db.Key(), dev);
+            DataRow row = stations.PayStationByCurrency(dev).Tables[0].Rows.Cast<DataRow>().Single();
+            Assert.Equal(7m, row["RealPay"]);
+            Assert.Empty(stations.PayStationByCurrency(Db.Key()).Tables[0].Rows);
+        }
+    }
+
+    public class DevConnDevInfoTests
+    {
+        private readonly Hw.DevConnDevInfo devices = new Hw.DevConnDevInfo();
+
+        internal static string Area()
+        {
+            return Random.Shared.Next(100000000, 999999999).ToString();
+        }
+
+        internal static M.DevConnDevInfo Device(string devAdr, string area)
+        {
+            return new M.DevConnDevInfo { devAdr = devAdr, areaName = area, AreaId = int.Parse(area), devName = "N", devWay = "1", tckDevAdr = "T" + devAdr, devTag = "1", AlarmIP = "A" + devAdr };
+        }
+
+        [Fact]
+        public void AddCloudThenLookUpTheDevice()
+        {
+            string dev = Db.Key("D"), area = Area(), park = Db.Key("K");
+            M.DevConnDevInfo model = Device(dev, area);
+            model.ParkID = park;
+            model.ServerPC = "S1";
+            Assert.True(devices.Add_Cloud(model));
+            Assert.False(devices.Add_Cloud(model));
+            M.DevConnDevInfo read = devices.GetModel(dev);
+            Assert.Equal(int.Parse(area), read.AreaId);
+            Assert.Equal("T" + dev, read.tckDevAdr);
+            Assert.Equal(park, read.ParkID);
+            Assert.Equal("S1", read.ServerPC);
+            Assert.Null(devices.GetModel(Db.Key()));
+            Assert.Equal(area, devices.GetAreaIDByDevAdr(dev));
+            Assert.Equal("", devices.GetAreaIDByDevAdr(Db.Key()));
+            Assert.Equal(park, devices.GetParkIdByDev(dev).Rows[0]["ParkID"]);
+            Assert.Equal(dev, devices.GetAllDevAdrByParkID(park).Tables[0].Rows.Cast<DataRow>().Single()["devAdr"]);
+        }
+
+        [Fact]
+        public void AddEntryAndExitUpdateAndDelete()
+        {
+            string exit = Db.Key("O"), entry = Db.Key("I"), area = Area();
+            Assert.True(devices.AddTckOutInfo(Device(exit, area)));
+            Assert.True(devices.AddTckInInfo(Device(entry, area)));
+            Assert.False(devices.AddTckInInfo(Device(entry, area)));
+            Assert.Equal(entry, devices.GetDevInSameArea(exit).Rows.Cast<DataRow>().Single()["devAdr"]);
+            Assert.Contains(devices.GetAllDevAdrInTck().Tables[0].Rows.Cast<DataRow>(), r => r["devAdr"].ToString() == entry);
+            DataRow[] isIn = devices.GetDevAdrIsIn().Tables["DevConnDevInfo"].Select("devAdr in ('" + exit + "','" + entry + "')", "IsIn");
+            Assert.Equal(new[] { exit, entry }, isIn.Select(r => r["devAdr"].ToString()));
+            M.DevConnDevInfo model = Device(exit, area);
+            model.devName = "New";
+            Assert.True(devices.Update(model));
+            Assert.Equal("New", devices.GetModel(exit).devName);
+            Assert.True(devices.DeleteTckOutInfo(exit));
+            Assert.True(devices.DeleteTckInInfo(entry));
+            Assert.False(devices.DeleteTckOutInfo(exit));
+            Assert.False(devices.Update(model));
+            Assert.Null(devices.GetDevInSameArea(exit));
+        }
+
+        [Fact]
+        public void DisplayLinesOfAnExitAndAnEntry()
+        {
+            string exit = Db.Key("O"), entry = Db.Key("I"), area = Area();
+            devices.AddTckOutInfo(Device(exit, area));
+            devices.AddTckInInfo(Device(entry, area));
+            Db.Scalar("UPDATE TckOutInfo SET line1 = 'out', line29 = 'end' WHERE devAdr = @p0", exit);
+            Db.Scalar("UPDATE TckInInfo SET line1 = 'in' WHERE devAdr = @p0", entry);
+            M.TckOutInfo lines = devices.TckOutInfo_GetLine(exit);
+            Assert.Equal("T" + exit, lines.devAdr);
+            Assert.Equal("out", lines.line1);
+            Assert.Equal("end", lines.line29);
+            Assert.Equal("in", devices.TckInInfo_GetLine(entry).line1);
+            Assert.Null(devices.TckInInfo_GetLine(exit));
+            Assert.Null(devices.TckOutInfo_GetLine(entry));
+        }
+
+        [Fact]
+        public void DeviceListsAndStatus()
+        {
+            string dev = Db.Key("D");
+            devices.Add_Cloud(Device(dev, Area()));
+            devices.UpdateStatus(dev, 3);
+            Assert.Contains(devices.GetDevAdr_TKK().Tables[0].Rows.Cast<DataRow>(), r => r["devAdr"].ToString() == dev);
+            Assert.Contains(devices.GetAllDevAdr().Tables[0].Rows.Cast<DataRow>(), r => r["devAdr"].ToString() == dev);
+            DataRow row = devices.GetDevAdrInfo().Rows.Cast<DataRow>().Single(r => r["devAdr"].ToString() == dev);
+            Assert.Equal(3, row["Status"]);
+        }
+
+        [Fact]
+        public void PlateCameraAndInternetModuleLookups()
+        {
+            string dev = Db.Key("D").Substring(0, 10), ip = Db.Key("M");
+            devices.Add_Cloud(Device(dev, Area()));
+            Db.Scalar("INSERT INTO PcPlateIdentify (devAdr, devIP) VALUES (@p0, '10.0.0.9')", dev);
+            Db.Scalar("UPDATE DevConnDevInfo SET InternetModuleIp = @p0, callIp = '10.0.0.8' WHERE devAdr = @p1", ip, dev);
+            Assert.Equal("10.0.0.9|" + dev, devices.GetPlateIP("A" + dev));
+            Assert.Equal("", devices.GetPlateIP(Db.Key()));
+            M.DevConnDevInfo model = devices.GetModelByInternetModule(ip);
+            Assert.Equal(dev, model.devAdr);
+            Assert.Equal("10.0.0.8", model.callIp);
+            Assert.Equal("A" + dev, model.AlarmIP);
+            Assert.Null(devices.GetModelByInternetModule(Db.Key()));
+        }
+
+        [Fact]
+        public void FaultsArePagedWithTheirTotal()
+        {
+            string dev = Db.Key("D");
+            DateTime day = new DateTime(2011, 1, 1).AddDays(Random.Shared.Next(3000));
+            for (int i = 0; i < 3; i++)
+            {
+                Assert.True(devices.AddFaultInfo(new M.FaultMsg { DevAdr = dev, DevName = "N", FaultType = "1", FaultName = "F" + i, FaultTm = day }));
+            }
+            DataSet page = devices.GetFaultInfo(dev, day, day.AddDays(1), 2, 2, out int count);
+            Assert.Equal(3, count);
+            Assert.Single(page.Tables[0].Rows);
+            devices.GetFaultInfo(dev, day.AddDays(1), day.AddDays(2), 1, 2, out count);
+            Assert.Equal(0, count);
+        }
+    }
+
+    /// <summary>
+    /// configurationinfo holds one settings row that every test here replaces or reads, so all its tests stay in this class.
+    /// </summary>
+    public class ConfigurationInfoTests
+    {
+        private readonly Hw.ConfigurationInfo config = new Hw.ConfigurationInfo();
+
+        private string AddSettings()
+        {
+            string text = Db.Key("L");
+            Assert.Equal(1, config.Add(new M.ConfigurationInfo { LedNormal = text, OperatTime = 30, CashOut1Warn = 4, addmsg5 = "m5", CoinInCount02Warn = 12, CoinInCount05Warn = 13, CoinInCount02Alarm = 2, CoinInCount05Alarm = 3, Cashoutvalue1 = 100, Cashoutvalue5 = 500 }));
+            return text;
+        }
+
+        [Fact]
+        public void AddedSettingsReadBackWhole()
+        {
+            string text = AddSettings();
+            M.ConfigurationInfo read = config.GetModel();
+            Assert.Equal(text, read.LedNormal);
+            Assert.Equal(30, read.OperatTime);
+            Assert.Null(read.CashOut01Warn);
+            Assert.Equal(new int?[] { 12, 13, 2, 3, 100, 500 }, new[] { read.CoinInCount02Warn, read.CoinInCount05Warn, read.CoinInCount02Alarm, read.CoinInCount05Alarm, read.Cashoutvalue1, read.Cashoutvalue5 });
+            Assert.Equal(1, config.GetRecordCount(""));
+        }
+
+        [Fact]
+        public void UpdateChangesTheOneRow()
+        {
+            AddSettings();
+            M.ConfigurationInfo model = config.GetModel();
+            model.LedMaintain = "它's";
+            model.CoinInCount05Alarm = 9;
+            model.Cashoutvalue5 = null;
+            Assert.True(config.Update(model));
+            M.ConfigurationInfo read = config.GetModel();
+            Assert.Equal("它's", read.LedMaintain);
+            Assert.Equal(9, read.CoinInCount05Alarm);
+            Assert.Null(read.Cashoutvalue5);
+            Assert.Equal(100, read.Cashoutvalue1);
+        }
+
+        [Fact]
+        public void ListsCountAndPage()
+        {
+            string text = AddSettings();
+            Assert.Equal("m5", config.GetList("LedNormal='" + text + "'").Tables[0].Rows[0]["addmsg5"]);
+            Assert.Empty(config.GetList("LedNormal='x'").Tables[0].Rows);
+            Assert.Equal(text, config.GetList(1, "", "addmsg5").Tables[0].Rows[0]["LedNormal"]);
+            Assert.Equal(0, config.GetRecordCount("LedNormal='x'"));
+            DataTable page = config.GetListByPage("", "", 1, 1).Tables[0];
+            Assert.Equal(text, page.Rows.Cast<DataRow>().Single()["LedNormal"]);
+            Assert.Empty(config.GetListByPage("", "LedNormal", 2, 3).Tables[0].Rows);
+        }
+
+        [Fact]
+        public void EmailRecipientsAndParkLedTexts()
+        {
+            string sender = Db.Key("E"), type = Db.Key("T"), park = Db.Key("K");
+            Db.Scalar("INSERT INTO emailinfo (SenderAddress, RecipientAddress) VALUES (@p0, 'to@x')", sender);
+            Assert.Equal("to@x", config.GetEmailinfoList(5, "SenderAddress='" + sender + "'", "SenderAddress").Tables[0].Rows[0]["RecipientAddress"]);
+            new Hw.LedDevInfo().Update(type, "in", "out", "3rd", "2nd", park);
+            Assert.Equal("3rd", config.GetLeddevinfoList(type, park).Tables[0].Rows.Cast<DataRow>().Single()["thirdWord"]);
+            Assert.Empty(config.GetLeddevinfoList(type, Db.Key()).Tables[0].Rows);
+        }
+    }
+
+    public class LedDevInfoTests
+    {
+        private readonly Hw.LedDevInfo leds = new Hw.LedDevInfo();
+
+        [Fact]
+        public void TextsOfADisplayType()
+        {
+            string type = Db.Key("T").Substring(0, 10);
+            Assert.True(leds.Update(type, "in", "out"));
+            Assert.True(leds.Update(type, "in2", "out"));
+            Assert.Equal("in2", leds.GetList(type).Tables[0].Rows.Cast<DataRow>().Single()["inWord"]);
+            Assert.Contains(leds.GetList().Rows.Cast<DataRow>(), r => r["showType"].ToString() == type);
+        }
+
+        [Fact]
+        public void TextsOfACarPark()
+        {
+            string type = Db.Key("T").Substring(0, 10), park = Db.Key("K");
+            Assert.True(leds.Update(type, "in", "out", "3rd", "2nd", park));
+            Assert.Equal("2nd", leds.GetListByParkId(park).Rows.Cast<DataRow>().Single()["insecondWord"]);
+            Assert.Equal("3rd", leds.GetListByParkID(type, park).Tables[0].Rows.Cast<DataRow>().Single()["thirdWord"]);
+            Assert.Empty(leds.GetListByParkId(Db.Key()).Rows);
+        }
+
+        [Fact]
+        public void ControllerSettingsAddListDelete()
+        {
+            string card = Db.Key("C").Substring(0, 10);
+            Assert.Equal(1, leds.Add(new M.LED { Adr = card, Name = "N", CommunicationMode = "1", ScreemWidth = "64", ScreemHeight = "32", SerialBaud = "9600", SerialNum = "1", IpAddress = "10.0.0.1" }));
+            Assert.Contains(leds.GetListLedInfo("en").Tables["LedSettingInfo"].Rows.Cast<DataRow>(), r => r["cardNum"].ToString() == card);
+            DataRow row = leds.GetListLedInfo("zh").Tables["LedSettingInfo"].Rows.Cast<DataRow>().Single(r => r["cardNum"].ToString() == card);
+            Assert.Equal("64", row["screenWidth"]);
+            Assert.Equal(1, leds.Delete(card));
+            Assert.Equal(0, leds.Delete(card));
+            Assert.NotNull(leds.Getled_dictionary().Tables["ds"]);
+        }
+    }
+
+    public class LEDInfoSqlHandleTests
+    {
+        private readonly Hw.LEDInfoSqlHandle screens = new Hw.LEDInfoSqlHandle();
+
+        internal static int Card()
+        {
+            return Random.Shared.Next(100000000, int.MaxValue);
+        }
+
+        /// <summary>A new control card of the device, at the IP.</summary>
+        internal static int ControlCard(string devAdr, string ip)
+        {
+            M.ControlCard card = new M.ControlCard { addStr2 = devAdr, IpAddress = ip, NetPort = 5005 };
+            Assert.True(new Hw.ControlCardSqlHandle().Add(card));
+            return card.CardAddress;
+        }
+
+        internal static int Area(int max, int cur)
+        {
+            return Convert.ToInt32(Db.Scalar("INSERT INTO AreaKd1 (name, maxCarNum, curCarNum) VALUES ('A', @p0, @p1); SELECT LAST_INSERT_ID()", max, cur));
+        }
+
+        internal static M.LEDInfo Screen(int card, string area)
+        {
+            return new M.LEDInfo { cardAdr = card, screeWidth = 64, screeHeight = 32, name = "S", direction = 1, area = area, x_index = 2, y_index = 1 };
+        }
+
+        [Fact]
+        public void AddThenTheExistenceChecks()
+        {
+            int card = Card();
+            Assert.True(screens.Add(Screen(card, "3,5")));
+            Assert.True(screens.Exists(card));
+            Assert.False(screens.Exists(Card()));
+            Assert.True(screens.ExistsByIndex(card, 2));
+            Assert.False(screens.ExistsByIndex(card, 3));
+            Assert.True(screens.ExistsByArea(card, 2, 3));
+            Assert.False(screens.ExistsByArea(card, 2, 5));
+            Assert.True(screens.ExistsByDir(card, 2, 3, 1));
+            Assert.False(screens.ExistsByDir(card, 2, 3, 0));
+            Assert.True(screens.Add(Screen(card, ",5")));
+            Assert.True(screens.ExistsByArea(card, 2, 0));
+        }
+
+        [Fact]
+        public void ListUpdateAndDelete()
+        {
+            int card = Card();
+            screens.Add(Screen(card, "3"));
+            Assert.Contains(screens.GetCardAdrList().Rows.Cast<DataRow>(), r => (int)r["cardAdr"] == card);
+            M.LEDInfo model = Screen(card, "4");
+            model.id = (int)screens.GetListByCardAdr(card).Rows.Cast<DataRow>().Single()["id"];
+            model.name = "New";
+            Assert.True(screens.Update(model));
+            DataRow row = screens.GetList().Rows.Cast<DataRow>().Single(r => (int)r["id"] == model.id);
+            Assert.Equal("New", row["name"]);
+            Assert.Equal(4, row["area"]);
+            Assert.Equal(0, screens.Delete(model.id.ToString()));
+            Assert.Equal(1, screens.Delete(model.id.ToString()));
+            Assert.False(screens.Update(model));
+            Assert.Empty(screens.GetListByCardAdr(card).Rows);
+        }
+
+        [Fact]
+        public void ScreensOfADeviceAndTheirSpaces()
+        {
+            int area = Area(50, 20);
+            string dev = Db.Key("D");
+            int card = ControlCard(dev, "10.1.1.1");
+            screens.Add(Screen(card, area.ToString()));
+            Assert.Equal(area.ToString(), screens.GetModel(dev).area);
+            Assert.Null(screens.GetModel(Db.Key()));
+            Assert.Equal(card, screens.GetCardAdrListByDev(dev).Rows[0]["cardAdr"]);
+            Assert.Equal(30, Convert.ToInt32(screens.GetSpaces_LED().Rows.Cast<DataRow>().Single(r => (int)r["cardAdr"] == card)["spaces"]));
+        }
+
+        [Fact]
+        public void DeleteTheScreensOfADevice()
+        {
+            string dev = Db.Key("D").Substring(0, 10), exit = Db.Key("X").Substring(0, 10);
+            int card = ControlCard(dev, ""), other = ControlCard(exit, "");
+            screens.Add(Screen(card, "1"));
+            screens.Add(Screen(other, "1"));
+            Assert.Equal(1, screens.DeleteAllLED(dev));
+            Assert.False(screens.Exists(card));
+            Assert.Equal(2, screens.DeleteAllLED_EntryExit(exit));
+            Assert.False(screens.Exists(other));
+            Assert.Empty(screens.GetCardAdrListByDev(exit).Rows);
+        }
+    }
+
+    public class PcInfoTests
+    {
+        private readonly Hw.PcInfo pcs = new Hw.PcInfo();
+
+        private M.PcInfo Pc(string pcAdr, string park)
+        {
+            return new M.PcInfo { pcAdr = pcAdr, pcName = "PC", leaveTm = 10, LEDCom = "COM1", hasTckIn = 1, videoModel = 2, CreateRFIDCom = "COM5", ParkID = park };
+        }
+
+        [Fact]
+        public void AddReadAndUpdateAPc()
+        {
+            string pc = Db.Key("P"), park = Db.Key("K");
+            Assert.True(pcs.Add(Pc(pc, park)));
+            M.PcInfo read = pcs.GetModel(pc, park);
+            Assert.Equal(10, read.leaveTm);
+            Assert.Equal("COM5", read.CreateRFIDCom);
+            Assert.Null(pcs.GetModel(pc, Db.Key()));
+            M.PcInfo model = Pc(pc, park);
+            model.pcName = "New";
+            Assert.True(pcs.Update(model));
+            Assert.Equal("New", pcs.GetModel(pc, park).pcName);
+            Assert.False(pcs.Update(Pc(Db.Key(), park)));
+            Assert.Contains(pcs.GetListPcAdr().Tables[0].Rows.Cast<DataRow>(), r => r["pcAdr"].ToString() == pc);
+            Assert.Equal(pc, pcs.GetListPcAdrByParkID(park).Tables[0].Rows.Cast<DataRow>().Single()["pcAdr"]);
+            Assert.Contains(pcs.GetListPcAdrByParkID().Tables[0].Rows.Cast<DataRow>(), r => r["pcAdr"].ToString() == pc);
+        }
+
+        [Fact]
+        public void PcOfACommunicationMachineIp()
+        {
+            string pc = Db.Key("P").Substring(0, 10), ip = Db.Key("I");
+            pcs.Add(Pc(pc, ""));
+            Db.Scalar("INSERT INTO CommunicateDevManager (devAdr, devIP, devType) VALUES (@p0, @p1, '1')", pc, ip);
+            Assert.Equal(pc, pcs.GetTypeByIP(ip).pcAdr);
+            Assert.Null(pcs.GetTypeByIP(Db.Key()));
+        }
+
+        [Fact]
+        public void LedDataForTheClient()
+        {
+            int area = LEDInfoSqlHandleTests.Area(40, 15);
+            string dev = Db.Key("D"), ip = Db.Key("I");
+            int card = LEDInfoSqlHandleTests.ControlCard(dev, ip);
+            new Hw.LEDInfoSqlHandle().Add(LEDInfoSqlHandleTests.Screen(card, area.ToString()));
+            new Hw.LEDInfoSqlHandle().Add(LEDInfoSqlHandleTests.Screen(card, ""));
+            Assert.Equal(ip, pcs.GetLEDIPModel(dev).Rows[0]["IpAddress"]);
+            DataTable counts = pcs.GetCurNumByIP(ip, out DataTable direction);
+            Assert.Equal(25, Convert.ToInt32(counts.Rows.Cast<DataRow>().Single()["spaces"]));
+            Assert.Equal(2, direction.Rows.Count);
+            DataTable summary = pcs.GetSummaryLED(out DataTable left);
+            Assert.Equal(ip, summary.Rows.Cast<DataRow>().Single(r => (int)r["cardAdr"] == card)["IpAddress"]);
+            Assert.True(Convert.ToInt32(left.Rows[0]["LeftCarNum"]) >= 25);
+        }
+
+        [Fact]
+        public void ModelOfADeviceType()
+        {
+            string type = Db.Key("T");
+            Assert.True(pcs.DevTypeMoedelUpdate(type, "M1"));
+            Assert.True(pcs.DevTypeMoedelUpdate(type, "M2"));
+            Assert.Equal("M2", pcs.DevTypeModelGetList(type).Tables[0].Rows.Cast<DataRow>().Single()["DevModel"]);
+        }
+    }
+
+    public class PcPlateIdentifyTests
+    {
+        private readonly Hw.PcPlateIdentify cameras = new Hw.PcPlateIdentify();
+
+        private int Camera(string devAdr, string pcAdr, string park)
+        {
+            return Convert.ToInt32(Db.Scalar("INSERT INTO PcPlateIdentify (devAdr, pcAdr, ParkID, CameraType) VALUES (@p0, @p1, @p2, 1); SELECT LAST_INSERT_ID()", devAdr, pcAdr, park));
+        }
+
+        private static string Key10()
+        {
+            return Db.Key("K").Substring(0, 10);
+        }
+
+        [Fact]
+        public void UpdateThenReadTheCamera()
+        {
+            string dev = Key10(), park = Db.Key("K");
+            int id = Camera(dev, "P1", park);
+            Assert.Equal(1, cameras.Update(new M.PcPlateIdentify { id = id, devAdr = dev, videoCode = "V1", devIP = "10.2.0.1", CameraSerialno = "ABC", status = 1 }));
+            M.PcPlateIdentify read = cameras.GetModel(dev);
+            Assert.Equal("10.2.0.1", read.devIP);
+            Assert.Equal("abc", read.CameraSerialno);
+            Assert.Equal(park, read.ParkID);
+            Assert.Equal(1, read.CameraType);
+            Assert.Null(cameras.GetModel(Key10()));
+            Assert.Equal(0, cameras.Update(new M.PcPlateIdentify { id = -1 }));
+        }
+
+        [Fact]
+        public void ListsByPcParkAndDevice()
+        {
+            string dev = Key10(), pc = Key10(), park = Db.Key("K");
+            int id = Camera(dev, pc, park);
+            Assert.Contains(cameras.GetList().Tables[0].Rows.Cast<DataRow>(), r => (int)r["id"] == id);
+            Assert.Single(cameras.GetListByParkID(park).Tables[0].Rows);
+            Assert.Equal(dev, cameras.GetListIP(pc).Tables[0].Rows.Cast<DataRow>().Single()["devAdr"]);
+            Assert.Equal(dev, cameras.GetListIP_ZZW(park).Tables[0].Rows.Cast<DataRow>().Single()["devAdr"]);
+            Assert.Equal(id, cameras.GetList(dev).Tables[0].Rows.Cast<DataRow>().Single()["id"]);
+        }
+
+        [Fact]
+        public void DeviceAndParkOfACamera()
+        {
+            string dev = Key10(), park = Db.Key("K"), ip = Db.Key("I");
+            int id = Camera(dev, "P2", park);
+            cameras.Update(new M.PcPlateIdentify { id = id, devAdr = dev, videoCode = "V2", devIP = ip, CameraSerialno = "S9" });
+            Assert.Equal(dev, cameras.GetDevAdr(ip, "V2", "P2", "S9").Tables[0].Rows.Cast<DataRow>().Single()["devAdr"]);
+            Assert.Equal(dev, cameras.GetDevAdr(ip, null, "", null).Tables[0].Rows.Cast<DataRow>().Single()["devAdr"]);
+            Assert.Empty(cameras.GetDevAdr(ip, "V3", "", "").Tables[0].Rows);
+            Assert.Equal(park, cameras.GerParkIdByDevIP(ip));
+            Assert.Equal("", cameras.GerParkIdByDevIP(Db.Key()));
+        }
+
+        [Fact]
+        public void DeleteByDeviceAndPc()
+        {
+            string dev = Key10(), pc = Key10();
+            Camera(dev, pc, "");
+            Assert.Equal(1, cameras.Delete(dev, pc));
+            Assert.Equal(0, cameras.Delete(dev, pc));
+        }
+
+        [Fact]
+        public void DeviceGoesOffline()
+        {
+            string dev = Key10(), ip = Db.Key("I");
+            new Hw.DevConnDevInfo().Add_Cloud(DevConnDevInfoTests.Device(dev, DevConnDevInfoTests.Area()));
+            Assert.Equal(1, cameras.UpdateDevDownTime(dev));
+            Assert.Equal(0, cameras.UpdateDevDownTime(Key10()));
+            Db.Scalar("UPDATE DevConnDevInfo SET DownTime = NULL WHERE devAdr = @p0", dev);
+            int id = Camera(dev, "P3", "");
+            cameras.Update(new M.PcPlateIdentify { id = id, devAdr = dev, devIP = ip });
+            cameras.UpdateDevDownTime(ip, "none");
+            Assert.NotNull(Db.Scalar("SELECT DownTime FROM DevConnDevInfo WHERE devAdr = @p0", dev));
+        }
+    }
 }

@@ -1,0 +1,20 @@
+CREATE TABLE PcInfo (
+    pcAdr varchar(50) NOT NULL,
+    ParkID varchar(20) NOT NULL DEFAULT '',
+    pcName varchar(50),
+    leaveTm int NOT NULL DEFAULT 0,
+    LEDCom varchar(50),
+    devCom varchar(50),
+    scanCom varchar(50),
+    createCdCom varchar(50),
+    hasTckIn int NOT NULL DEFAULT 0,
+    readCdCom varchar(50),
+    readCdDev varchar(50),
+    tckInOffline int NOT NULL DEFAULT 0,
+    videoModel int NOT NULL DEFAULT 0,
+    createRFIDCom varchar(50),
+    readRFIDCom varchar(50),
+    readCitizenCom varchar(50),
+    readICCom varchar(50),
+    PRIMARY KEY (pcAdr, ParkID)
+);
