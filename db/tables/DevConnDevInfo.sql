@@ -7,7 +7,7 @@ CREATE TABLE DevConnDevInfo (
     devStatus int NOT NULL DEFAULT 0,
     tckDevAdr varchar(50),
     cdDevAdr varchar(50),
-    areaKd1_id int NOT NULL DEFAULT 0,
+    areaKd1_id int,
     ParkingAreaID varchar(20),
     devTag varchar(20),
     ServerPC varchar(20),
