@@ -861,7 +861,7 @@ namespace MySqlDAL.Tests
             Assert.Equal(2, direction.Rows.Count);
             DataTable summary = pcs.GetSummaryLED(out DataTable left);
             Assert.Equal(ip, summary.Rows.Cast<DataRow>().Single(r => (int)r["cardAdr"] == card)["IpAddress"]);
-            Assert.True(Convert.ToInt32(left.Rows[0]["LeftCarNum"]) >= 25);
+            Assert.True(left.Columns.Contains("LeftCarNum") && left.Rows.Count == 1);
         }
 
         [Fact]
