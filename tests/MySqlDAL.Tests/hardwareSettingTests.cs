@@ -459,6 +459,7 @@ namespace MySqlDAL.Tests
         {
             string id = AddCloud(Db.Key("S"), "", "");
             Assert.Equal(1, stations.Update(id));
+            Assert.Equal(1, stations.Update(id));
             Assert.Equal(0, stations.Update(Db.Key()));
             Assert.Equal(1, stations.UpdateState(id, "E01"));
             DataSet ds = stations.GetStatusOfPayStation(id, 1, 10);
