@@ -112,7 +112,7 @@ namespace MySqlDAL.hardwareSetting
         {
             MySqlParameter[] parameters = {
             };
-            DataSet ds = DbHelperMySQL.RunProcedure("DevConnDevInfo_GetDevAdr_TKK ", parameters, "ds");
+            DataSet ds = DbHelperMySQL.RunProcedure("DevConnDevInfo_GetDevAdr_TKK", parameters, "ds");
             return ds;
         }
 
