@@ -711,7 +711,8 @@ namespace MySqlDAL.businessSetting
             MySqlParameter[] parameters = {
 					new MySqlParameter("rid", MySqlDbType.Int32),
 					new MySqlParameter("rcdId", MySqlDbType.VarChar,50),
-                    new MySqlParameter("rdevAdr", MySqlDbType.VarChar,50)					
+                    new MySqlParameter("rdevAdr", MySqlDbType.VarChar,50),
+                    new MySqlParameter("risCharge", MySqlDbType.Int32)
 					};
             // rid is output only. It stays at index 0 so the cast below reads the right parameter.
             parameters[0].Direction = ParameterDirection.Output;
@@ -1000,17 +1001,15 @@ namespace MySqlDAL.businessSetting
         }
 
          /// <summary>
-         /// Overload that passes an area flag. It calls the same procedure as
-         /// GetDevConnList(string) but adds rIsArea, and limits the id to 20 characters.
+         /// Overload that takes an area flag. It calls the same procedure as
+         /// GetDevConnList(string), which takes no area flag, and limits the id to 20 characters.
          /// </summary>
          public DataSet GetDevConnList(string MonKdId, Int16 IsArea)
          {
              MySqlParameter[] parameters = {
-					new MySqlParameter("rcdId", MySqlDbType.VarChar, 20),
-                    new MySqlParameter("rIsArea", MySqlDbType.Int32)
+					new MySqlParameter("rcdId", MySqlDbType.VarChar, 20)
 					};
              parameters[0].Value = MonKdId;
-             parameters[1].Value = IsArea;
 
              string sqlStr = "CdToDevInfo_GetList_Li";
              return DbHelperMySQL.RunProcedure(sqlStr, parameters, "CdToDevInfo");
@@ -1304,13 +1303,17 @@ namespace MySqlDAL.businessSetting
 
         public DataSet GetDownLoadWhiteList()
         {
-            // Always returns null.
-            return null;
+            // The white list to download is every monthly card, as GetList gives it.
+            return DbHelperMySQL.RunProcedure("MonCdBscInfo_GetList_Li", null, "MonCdBscInfo");
         }
         public PMS.Model.businessSetting.MonCdBscInfo DataRowToModelNew(DataRow row)
         {
-            // Always returns null, whatever row is passed.
-            return null;
+            // Maps the row as DataRowToModel_Mon maps a first row: columns that only some procedures
+            // return are checked by name, and a row with an empty cdId gives null.
+            DataSet ds = new DataSet();
+            ds.Tables.Add(row.Table.Clone());
+            ds.Tables[0].ImportRow(row);
+            return DataRowToModel_Mon(ds);
         }
 
         public int AddDevConn_AddMon(string cdId, string devAdr,int tag)
@@ -1364,8 +1367,9 @@ namespace MySqlDAL.businessSetting
         /// <returns></returns>
         public int Add_Qf_MonCardOpenInfo(Newtonsoft.Json.Linq.JObject obj1)
         {
-            // Always returns 0, without touching the database.
-            return 0;
+            // The object's keys are the card's member names; the card is added as Add adds one, so
+            // the new id comes back, or 0.
+            return Add(obj1.ToObject<PMS.Model.businessSetting.MonCdBscInfo>());
         }
 
         public int Add_Cloud_New(PMS.Model.businessSetting.MonCdBscInfo model)

@@ -344,7 +344,19 @@ namespace MySqlDAL.businessSetting
         /// </summary>
         public PMS.Model.businessSetting.MonCdKdInfo GetModel(string name)
         {
-            return null;
+            MySqlParameter[] parameters = {
+                    new MySqlParameter("@rname", MySqlDbType.VarChar,50)
+                    };
+            parameters[0].Value = name;
+            DataSet ds = DbHelperMySQL.Query("SELECT * FROM moncdkdinfo where name=@rname limit 1", parameters);
+            if (ds.Tables[0].Rows.Count > 0)
+            {
+                return DataRowToModel(ds.Tables[0].Rows[0]);
+            }
+            else
+            {
+                return null;
+            }
         }
 
 
