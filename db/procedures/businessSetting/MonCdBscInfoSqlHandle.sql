@@ -175,14 +175,6 @@ BEGIN
     SELECT ROW_COUNT();
 END$$
 
--- Every link of the card; the number removed, as the first cell and as the rows affected (the callers read either).
--- Also called by AddMonCdBscInfoSqlHandle.cs.
-CREATE PROCEDURE CdToDevInfo_DeleteAll_Tao(rcdId varchar(50))
-BEGIN
-    DELETE FROM CdToDevInfo WHERE cdId = rcdId;
-    SELECT ROW_COUNT();
-END$$
-
 CREATE PROCEDURE CdToDevInfo_Exist_Li(rMonKdID varchar(50), rdevAdr varchar(50))
 BEGIN
     SELECT IF(COUNT(*) > 0, 1, 0) FROM CdToDevInfo WHERE cdId = rMonKdID AND devAdr = rdevAdr;

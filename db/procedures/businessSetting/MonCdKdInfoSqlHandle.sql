@@ -109,12 +109,6 @@ BEGIN
     ORDER BY b.id;
 END$$
 
--- The time limits of a card kind; also called by MonCdLimitTmInfo.cs.
-CREATE PROCEDURE MonCdLimitTmInfo_GetModel_Tao(rkd_id int)
-BEGIN
-    SELECT * FROM MonCdLimitTmInfo WHERE kd_id = rkd_id ORDER BY id;
-END$$
-
 -- A package from the Qf platform, keyed by its Id (MonKdID): added or replaced. Face value, cars, parking lot and term
 -- are kept; 1.
 CREATE PROCEDURE Add_Qf_MonCardType_Tao(rid varchar(45), rname varchar(45), raccountType varchar(45),
