@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.IO;
 using System.Linq;
 using MySql.Data.MySqlClient;
 using MySqlDAL.parkCharges;
@@ -564,6 +565,336 @@ namespace MySqlDAL.Tests
                 DbHelperMySQL.connectionString_Sec = second;
             }
             Assert.Equal(0, dal.GetModelDescId_Sec(m.inCarNo, park).payTag);
+        }
+    }
+
+    public class AddMonCdConsumeInfoPersonalTempTests
+    {
+        [Fact]
+        public void AddThenGetByCardOrSerialAndUpdate()
+        {
+            AddMonCdConsumeInfoPersonalTemp dal = new AddMonCdConsumeInfoPersonalTemp();
+            M.AddMonCdConsumeInfoPersonalTemp m = new M.AddMonCdConsumeInfoPersonalTemp { cdId = Db.Key("C"), serialNum = Db.Key("S"),
+                inTm = new DateTime(2011, 3, 4, 5, 6, 7), inCarNo = "粤B1", inDevAdr = "D1", inUserCode = "u1" };
+            Assert.True(dal.Add(m));
+            M.AddMonCdConsumeInfoPersonalTemp read = dal.GetModel(m.cdId);
+            Assert.Equal((m.serialNum, m.inTm, "粤B1", 0), (read.serialNum, read.inTm, read.inCarNo, read.dealTag));
+            read.outTm = read.inTm.AddHours(2);
+            read.payMon = 12.5m;
+            read.dealTag = 1;
+            Assert.True(dal.Update(read));
+            read = dal.GetModel(m.serialNum);
+            Assert.Equal((12.5m, 1, m.inTm.AddHours(2)), (read.payMon, read.dealTag, read.outTm));
+            Assert.Null(dal.GetModel(Db.Key()));
+            read.id = -1;
+            Assert.False(dal.Update(read));
+        }
+    }
+
+    public class AddMonToTckDealInfoTests
+    {
+        [Fact]
+        public void AddRecordsTheTicketsPayment()
+        {
+            string tck = Db.Key("T");
+            Assert.True(new AddMonToTckDealInfo().Add(new M.AddMonToTckDealInfo { tckCode = tck, addMonLater = 8.5m, addMonUserCode = "u2" }));
+            Assert.Equal(8.5m, Db.Scalar("select addMonLater from AddMonToTckDealInfo where tckCode=@p0", tck));
+        }
+    }
+
+    public class AreaCarInfoTests
+    {
+        private static bool Has(DataSet ds, string cd)
+        {
+            return ds.Tables[0].Rows.Cast<DataRow>().Any(r => r["cdId"].Equals(cd));
+        }
+
+        [Fact]
+        public void CarsStillInAZoneAreListed()
+        {
+            int one = Math.Abs(Guid.NewGuid().GetHashCode() % 100000000) + 1, two = one + 1;
+            string dev = Db.Key("D"), tmp = Db.Key("C"), num = Db.Key("N"), mon = Db.Key("M");
+            Db.Scalar("insert into DevConnDevInfo (devAdr, areaKd1_id, areaId) values (@p0, @p1, @p2)", dev, one, two.ToString());
+            Db.Scalar("insert into TmpCdInOutInfoTemp (cd_id, inCarNo, inTm, inDevAdr) values (@p0, 'A', now(), @p1)", tmp, dev);
+            new NumCdInOutInfoTempSqlHandle().Add(new M.NumCdInOutInfoTemp { cdId = num, inTm = DateTime.Now, inDevAdr = dev });
+            new MonCdInOutInAreaInfoTemp().Add(new M.MonCdInOutInAreaInfoTemp { cdId = mon, inTm = DateTime.Now, inDevAdr = dev });
+            AreaCarInfo dal = new AreaCarInfo();
+            DataSet zone = dal.GetAreaOneCarInfo(one);
+            Assert.True(Has(zone, tmp) && Has(zone, num) && !Has(zone, mon));
+            Assert.False(Has(dal.GetAreaOneCarInfo(two), tmp));
+            Assert.True(Has(dal.GetAreaOneCarInfoLed(), num));
+            Assert.Equal(mon, Assert.Single(dal.GetInAreaCarInfo(two).Tables[0].Rows.Cast<DataRow>())["cdId"]);
+            Db.Scalar("update TmpCdInOutInfoTemp set dealTag = 1 where cd_id=@p0", tmp);
+            Assert.False(Has(dal.GetAreaOneCarInfo(one), tmp));
+        }
+    }
+
+    public class Catc_t_collector_operationLogTests
+    {
+        [Fact]
+        public void AddGivesTheNewId()
+        {
+            string collector = Db.Key("K");
+            int id = new Catc_t_collector_operationLog().Add(new M.Catc_t_collector_operationLog { collector_id = collector, type = 2, OperationMode = 1 });
+            Assert.True(id > 0);
+            Assert.Equal(collector, Db.Scalar("select collector_id from Catc_t_collector_operationLog where id=@p0", id));
+        }
+    }
+
+    public class CitizenInOutInfoHisTests
+    {
+        [Fact]
+        public void AddFindUpdateListAndDelete()
+        {
+            CitizenInOutInfoHis dal = new CitizenInOutInfoHis();
+            string cd = Db.Key("Z");
+            dal.Add(new M.CitizenInOutInfoHis { cd_id = cd, inTm = new DateTime(2012, 1, 2, 3, 4, 5), shouldPay = 5m, statDate = new DateTime(2012, 1, 2) });
+            int id = Convert.ToInt32(dal.GetList("cd_id='" + cd + "'").Tables[0].Rows[0]["id"]);
+            Assert.True(dal.Exists(id) && dal.GetMaxId() >= id);
+            M.CitizenInOutInfoHis m = dal.GetModel(id);
+            Assert.Equal((cd, 5m, new DateTime(2012, 1, 2)), (m.cd_id, m.shouldPay, m.statDate));
+            m.realPay = 4m;
+            dal.Update(m);
+            Assert.Equal(4m, dal.GetList(1, "cd_id='" + cd + "'", "id desc").Tables[0].Rows[0]["realPay"]);
+            dal.Delete(id);
+            Assert.False(dal.Exists(id));
+            Assert.Null(dal.GetModel(id));
+        }
+    }
+
+    public class CitizenInOutInfoTempTests
+    {
+        [Fact]
+        public void AddFindUpdateListAndDelete()
+        {
+            CitizenInOutInfoTemp dal = new CitizenInOutInfoTemp();
+            DateTime inTm = new DateTime(2012, 2, 3, 4, 5, 6);
+            string cd = Db.Key("Z");
+            dal.Add(new M.CitizenInOutInfoTemp { cd_id = cd, inTm = inTm, phone = "139", inCarNo = "粤C1" });
+            M.CitizenInOutInfoTemp m = dal.GetModel(cd, inTm);
+            Assert.True(dal.Exists(m.id) && dal.GetMaxId() >= m.id);
+            Assert.Equal(("139", 0), (m.phone, m.dealTag));
+            Assert.Null(dal.GetModel(cd, inTm.AddSeconds(1)));
+            m.outTm = inTm.AddHours(1);
+            m.realPay = 3m;
+            m.dealTag = 1;
+            dal.Update(m);
+            Assert.Equal((3m, 1), (dal.GetModel(cd, inTm).realPay, dal.GetModel(cd, inTm).dealTag));
+            Assert.Single(dal.GetList(0, "cd_id='" + cd + "'", "id").Tables[0].Rows);
+            dal.Delete(m.id);
+            Assert.False(dal.Exists(m.id));
+            Assert.Empty(dal.GetList("cd_id='" + cd + "'").Tables[0].Rows);
+        }
+    }
+
+    public class ForceOpenBanisterTests
+    {
+        private readonly ForceOpenBanister dal = new ForceOpenBanister();
+
+        private string Open(string dev)
+        {
+            string user = Db.Key("U").Substring(0, 10);
+            Assert.True(dal.Add(new M.ForceOpenBanister { userCode = user, devAdr = dev, devPic = "p.jpg", openReason = "故障" }));
+            return user;
+        }
+
+        [Fact]
+        public void AddLogsTheOpeningWithItsTime()
+        {
+            string dev = Db.Key("D"), user = Open(dev);
+            DataRow row = Assert.Single(dal.GetForceOpenBanister(user, DateTime.Now.AddMinutes(-5), DateTime.Now.AddMinutes(5)).Rows.Cast<DataRow>());
+            Assert.Equal((dev, "故障"), (row["devAdr"], row["openReason"]));
+            Assert.Empty(dal.GetForceOpenBanister(user, DateTime.Now.AddMinutes(1), DateTime.Now.AddMinutes(5)).Rows);
+        }
+
+        [Fact]
+        public void ListAndExportOfAnOperator()
+        {
+            string dev = Db.Key("D"), user = Open(dev), path = Path.Combine(Path.GetTempPath(), Db.Key("export") + ".txt");
+            Open(dev);
+            DateTime bgn = DateTime.Now.AddMinutes(-5), end = DateTime.Now.AddMinutes(5);
+            Assert.Equal(2, dal.GetForceOpenBanister("", bgn, end).Rows.Cast<DataRow>().Count(r => r["devAdr"].Equals(dev)));
+            try
+            {
+                Assert.Equal(user, Assert.Single(dal.ExportForceOpenBanister(user, bgn, end, path).Rows.Cast<DataRow>())["userCode"]);
+                Assert.Contains(user + "\t" + dev, File.ReadAllText(path));
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+    }
+
+    public class MonCdAddMonInfoTempSqlHandleTests
+    {
+        [Fact]
+        public void AddRecordsTheTopUpAndItsPeriod()
+        {
+            string cd = Db.Key("M");
+            M.MonCdAddMonInfoTemp m = new M.MonCdAddMonInfoTemp { cdId = cd, doTm = DateTime.Now, shouldPay = 300, realPay = 280, cashierCode = "c1" };
+            Assert.Equal(0, new MonCdAddMonInfoTempSqlHandle().Add(m, new DateTime(2013, 1, 1), new DateTime(2013, 4, 1)));
+            Assert.Equal(new DateTime(2013, 4, 1), Db.Scalar("select ov_tm from MonCdAddMonInfoTemp where cdId=@p0 and realPay=280", cd));
+        }
+    }
+
+    public class MonCdInOutInAreaInfoTempTests
+    {
+        [Fact]
+        public void EnterLookUpAndLeaveTheInnerArea()
+        {
+            MonCdInOutInAreaInfoTemp dal = new MonCdInOutInAreaInfoTemp();
+            DateTime inTm = new DateTime(2014, 5, 6, 7, 8, 9);
+            string cd = Db.Key("M");
+            Assert.True(dal.Add(new M.MonCdInOutInAreaInfoTemp { cdId = cd, inTm = inTm, inCarNo = "粤D1", ParkID = "P1" }));
+            Assert.True(dal.Add(new M.MonCdInOutInAreaInfoTemp { cdId = cd, inTm = inTm.AddHours(1) }));
+            Assert.Equal(inTm.AddHours(1), dal.GetModel(cd).inTm);
+            M.MonCdInOutInAreaInfoTemp m = dal.GetInAreaModelByInTm(cd, inTm);
+            Assert.Equal(("粤D1", "P1"), (m.inCarNo, m.ParkID));
+            Assert.Equal(inTm, (DateTime)Assert.Single(dal.GetModelNew(cd, inTm).Rows.Cast<DataRow>())["inTm"]);
+            M.MonCdInOutInAreaInfoTemp last = dal.GetModelTY(cd);
+            last.dealTag = 1;
+            last.is_stat = 1;
+            last.outTm = inTm.AddHours(2);
+            Assert.True(dal.Update(last));
+            Assert.Equal(inTm, dal.GetModel(cd).inTm);
+            Assert.Equal((1, 1), (dal.GetModelDescId(cd).dealTag, dal.GetModelDescId(cd).is_stat));
+            Assert.Null(dal.GetModelTY(Db.Key()));
+            last.id = -1;
+            Assert.False(dal.Update(last));
+        }
+    }
+
+    public class MonCdPassbackInOutInfoTempTests
+    {
+        [Fact]
+        public void AddThenListTheCardsPassbacks()
+        {
+            MonCdPassbackInOutInfoTemp dal = new MonCdPassbackInOutInfoTemp();
+            string cd = Db.Key("M");
+            Assert.True(dal.Add(new M.MonCdPassbackInOutInfoTemp { cdId = cd, dealTm = DateTime.Now, dealCarNo = "粤E1", dealDevAdr = "D2" }));
+            Assert.Equal("粤E1", Assert.Single(dal.GetMonCdPassbackInOutInfoTempByCdId(cd).Rows.Cast<DataRow>())["dealCarNo"]);
+            Assert.Empty(dal.GetMonCdPassbackInOutInfoTempByCdId(Db.Key()).Rows);
+        }
+    }
+
+    public class NumCdAddMonInfoTempSqlHandleTests
+    {
+        [Fact]
+        public void AddRecordsTheTopUp()
+        {
+            string cd = Db.Key("N");
+            M.NumCdAddMonInfoTemp m = new M.NumCdAddMonInfoTemp { cdId = cd, doTm = DateTime.Now, shouldPay = 50m, realPay = 45.5m };
+            Assert.True(new NumCdAddMonInfoTempSqlHandle().Add(m, new DateTime(2015, 1, 1), new DateTime(2015, 2, 1)) > 0);
+            Assert.Equal(45.5m, Db.Scalar("select realPay from NumCdAddMonInfoTemp where cdId=@p0", cd));
+        }
+    }
+
+    public class NumCdInOutInAreaInfoTempSqlHandleTests
+    {
+        [Fact]
+        public void EnterFindAndLeaveTheInnerArea()
+        {
+            NumCdInOutInAreaInfoTempSqlHandle dal = new NumCdInOutInAreaInfoTempSqlHandle();
+            string cd = Db.Key("N");
+            Assert.True(dal.Add(new M.NumCdInOutInAreaInfoTemp { cdId = cd, inTm = new DateTime(2015, 3, 4, 5, 6, 7), inCarNo = "粤F1" }));
+            M.NumCdInOutInAreaInfoTemp m = dal.GetModel(cd);
+            Assert.Equal(("粤F1", new DateTime(2015, 3, 4, 5, 6, 7)), (m.inCarNo, m.inTm));
+            m.dealTag = 1;
+            m.outTm = m.inTm.AddHours(1);
+            Assert.True(dal.Update(m));
+            Assert.Null(dal.GetModel(cd));
+            Assert.Equal(1, Db.Scalar("select dealTag from NumCdInOutInAreaInfoTemp where id=@p0", m.id));
+            m.id = -1;
+            Assert.False(dal.Update(m));
+        }
+    }
+
+    public class NumCdInOutInfoTempSqlHandleTests
+    {
+        [Fact]
+        public void EnterFindAndLeave()
+        {
+            NumCdInOutInfoTempSqlHandle dal = new NumCdInOutInfoTempSqlHandle();
+            string cd = Db.Key("N"), serial = Db.Key("S");
+            Assert.True(dal.Add(new M.NumCdInOutInfoTemp { cdId = cd, serialNum = serial, inTm = new DateTime(2015, 6, 7, 8, 9, 10), inCarNo = "粤G1", outUserCode = "o1" }));
+            M.NumCdInOutInfoTemp m = dal.GetModel(cd);
+            Assert.Equal(("粤G1", "o1", serial), (m.inCarNo, m.outUserCode, m.serialNum));
+            m.dealTag = 1;
+            m.statTag = 1;
+            m.outCarNo = "粤G1";
+            m.outTm = m.inTm.AddHours(1);
+            Assert.True(dal.Update(m));
+            Assert.Null(dal.GetModel(cd));
+            m = dal.GetModelBySerialNum(serial);
+            Assert.Equal((1, 1, "粤G1"), (m.dealTag, m.statTag, m.outCarNo));
+            Assert.Null(dal.GetModelBySerialNum(Db.Key()));
+            m.id = -1;
+            Assert.False(dal.Update(m));
+        }
+    }
+
+    public class NumCdPassbackInOutInfoTempSqlHandleTests
+    {
+        [Fact]
+        public void AddLogsThePassback()
+        {
+            string cd = Db.Key("N");
+            Assert.True(new NumCdPassbackInOutInfoTempSqlHandle().Add(new M.NumCdPassbackInOutInfoTemp { cdId = cd, dealTm = DateTime.Now, dealCarNo = "粤H1" }));
+            Assert.Equal("粤H1", Db.Scalar("select dealCarNo from NumCdPassbackInOutInfoTemp where cdId=@p0", cd));
+        }
+    }
+
+    /// <summary>Deletes every expired package, so it runs in the collection that runs alone.</summary>
+    [Collection("MonCdBscInfo whole table")]
+    public class ParkDataOperateTests
+    {
+        [Fact]
+        public void ExpiredMonthlyPackagesAreDeleted()
+        {
+            string old = Db.Key("K"), valid = Db.Key("K");
+            Db.Scalar("insert into MonCdKdInfo (name, ov_tm) values (@p0, @p1), (@p2, @p3)", old, DateTime.Now.AddDays(-1), valid, DateTime.Now.AddDays(1));
+            Assert.True(new ParkDataOperate().MonthPackage_Delete());
+            Assert.Null(Db.Scalar("select id from MonCdKdInfo where name=@p0", old));
+            Assert.NotNull(Db.Scalar("select id from MonCdKdInfo where name=@p0", valid));
+        }
+    }
+
+    public class ParkingNumberManageTests
+    {
+        [Fact]
+        public void AddSetFindListAndDeleteAZonesCounters()
+        {
+            ParkingNumberManage dal = new ParkingNumberManage();
+            int area = Math.Abs(Guid.NewGuid().GetHashCode() % 100000000) + 1;
+            Assert.False(dal.Exists(area));
+            Assert.Equal(1, dal.Add(area));
+            Assert.Equal(0, dal.Add(area));
+            Assert.True(dal.Exists(area) && dal.GetMaxId() >= area);
+            Assert.Equal(0, dal.Update(new M.ParkingNumberManage { AreaKd1Id = area, TmpCdCarsNumber = 3, MonCdCarsNumber = 2, CityCdCars = 1 }));
+            M.ParkingNumberManage m = dal.GetModel(area);
+            Assert.Equal((3, 2, 1, 0), (m.TmpCdCarsNumber, m.MonCdCarsNumber, m.CityCdCars, m.NumCdCars));
+            Assert.Equal(3, dal.GetList(1, "AreaKd1Id=" + area, "AreaKd1Id").Tables[0].Rows[0]["TmpCdCarsNumber"]);
+            Assert.Equal(1, dal.Delete(area));
+            Assert.Null(dal.GetModel(area));
+            Assert.Empty(dal.GetList("AreaKd1Id=" + area).Tables[0].Rows);
+            Assert.Equal(1, dal.Update(m));
+        }
+    }
+
+    public class PcVideoDevDetailViewYSTests
+    {
+        [Fact]
+        public void VideosOfAPcByLaneKind()
+        {
+            string pc = Db.Key("PC"), entry = Db.Key("D"), exit = Db.Key("D"), other = Db.Key("D");
+            Db.Scalar("insert into DevConnDevInfo (devAdr, devTag) values (@p0, '出票机'), (@p1, '验票机'), (@p2, '屏')", entry, exit, other);
+            Db.Scalar("insert into PcVideoConnDev (pcAdr, videoCode, devAdr) values (@p0, 'v1', @p1), (@p0, 'v2', @p2), (@p0, 'v3', @p3)", pc, entry, exit, other);
+            PcVideoDevDetailViewYS dal = new PcVideoDevDetailViewYS();
+            Assert.Equal(3, dal.GetAllInVideo(pc).Tables[0].Rows.Count);
+            Assert.Equal(2, dal.GetAllVideo(pc).Tables[0].Rows.Count);
+            Assert.Equal(exit, Assert.Single(dal.GetAllOutVideo(pc).Tables[0].Rows.Cast<DataRow>())["devAdr"]);
+            Assert.Equal("v1", Assert.Single(dal.GetVideoID(entry).Tables[0].Rows.Cast<DataRow>())["videoCode"]);
         }
     }
 }
