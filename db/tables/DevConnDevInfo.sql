@@ -3,5 +3,6 @@ CREATE TABLE DevConnDevInfo (
     ParkID varchar(20),
     devName varchar(50),
     areaKd1_id int,
+    devTag varchar(20),
     PRIMARY KEY (devAdr)
 );

@@ -227,11 +227,6 @@ namespace MySqlDAL.ThirdService
 		{
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select ");
-			if(Top>0)
-			{
-				// TOP is written only when Top is positive; zero or less returns all rows.
-				strSql.Append(" top "+Top.ToString());
-			}
 			strSql.Append(" * ");
 			strSql.Append(" FROM PushInfoDetailHis ");
 			if(strWhere.Trim()!="")
@@ -241,6 +236,11 @@ namespace MySqlDAL.ThirdService
 			// filedOrder is always appended after "order by", so an empty value yields invalid
 			// SQL.
 			strSql.Append(" order by " + filedOrder);
+			if(Top>0)
+			{
+				// LIMIT is written only when Top is positive; zero or less returns all rows.
+				strSql.Append(" limit "+Top.ToString());
+			}
 			return DbHelperSQL.Query(strSql.ToString());
 		}
 

@@ -29,14 +29,12 @@ namespace MySqlDAL.ThirdService
             else {
                 model.parkingId = "";
             }
-            MySqlDAL.parkCharges.AddMonToTmpDealTemp addMonToTmpDealTempHandle = new MySqlDAL.parkCharges.AddMonToTmpDealTemp();
-
             // The window is yesterday from 00:00:00 to today 23:59:59 minus a day, excluding both
             // ends: for a run today, rows strictly after yesterday 00:00:00 and before yesterday
             // 23:59:59.
             string strWhere = " AddMsg3 >'" + System.DateTime.Now.AddDays(-1).Date.ToString("yyyy-MM-dd HH:mm:ss") + "' and  AddMsg3<'" + System.DateTime.Now.Date.AddSeconds(-1).ToString("yyyy-MM-dd HH:mm:ss") + "'";
 
-            DataSet dsAddMonToTmpDealTemp = addMonToTmpDealTempHandle.GetList(strWhere);
+            DataSet dsAddMonToTmpDealTemp = DbHelperMySQL.Query("select * from AddMonToTmpDealTemp where" + strWhere);
             if (dsAddMonToTmpDealTemp != null && dsAddMonToTmpDealTemp.Tables[0].Rows.Count > 0)
             {
                 PMS.Model.PushInfo.AddMonToTmpDealTemp[] list = new PMS.Model.PushInfo.AddMonToTmpDealTemp[dsAddMonToTmpDealTemp.Tables[0].Rows.Count];
@@ -46,11 +44,10 @@ namespace MySqlDAL.ThirdService
                     list[i].carNo = dsAddMonToTmpDealTemp.Tables[0].Rows[i]["cd_id"].ToString();
                     list[i].recordId = "";
                     string discountFee = dsAddMonToTmpDealTemp.Tables[0].Rows[i]["addMonLater"].ToString();
-                    // Amounts are multiplied by 100, so 15 becomes 1500; a non-integer amount like
-                    // "15.5" makes Convert.ToInt32 throw.
-                    list[i].fullFee = Convert.ToInt32(discountFee) * 100;
+                    // Amounts are multiplied by 100, so 15.50 becomes 1550.
+                    list[i].fullFee = Convert.ToInt32(decimal.Parse(discountFee) * 100);
                     string money = dsAddMonToTmpDealTemp.Tables[0].Rows[i]["addMonReal"].ToString();
-                    list[i].payFee = Convert.ToInt32(money) * 100;
+                    list[i].payFee = Convert.ToInt32(decimal.Parse(money) * 100);
                     string payTime = dsAddMonToTmpDealTemp.Tables[0].Rows[i]["AddMsg3"].ToString();
                     list[i].payTime = GetTimeStamp(Convert.ToDateTime(payTime));
 

@@ -399,10 +399,6 @@ namespace MySqlDAL.ThirdService
         {
             StringBuilder strSql=new StringBuilder();
             strSql.Append("select ");
-            if(Top>0)
-            {
-                strSql.Append(" top "+Top.ToString());
-            }
             strSql.Append(" * ");
             strSql.Append(" FROM TempTradingInfo ");
             if(strWhere.Trim()!="")
@@ -410,6 +406,10 @@ namespace MySqlDAL.ThirdService
                 strSql.Append(" where "+strWhere);
             }
             strSql.Append(" order by " + filedOrder);
+            if(Top>0)
+            {
+                strSql.Append(" limit "+Top.ToString());
+            }
             return DbHelperSQL.Query(strSql.ToString());
         }
 

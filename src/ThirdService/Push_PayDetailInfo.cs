@@ -83,11 +83,9 @@ namespace MySqlDAL.ThirdService
                     {
                         push_PayDetailInfo.AddMsg2 = ds.Tables[0].Rows[0]["AddMsg2"].ToString();
                     }
-                    // The AddMsg3 value is stored in AddMsg2, replacing the AddMsg2 value read
-                    // just above when both are non-empty.
                     if (ds.Tables[0].Rows[0]["AddMsg3"].ToString() != "")
                     {
-                        push_PayDetailInfo.AddMsg2 = ds.Tables[0].Rows[0]["AddMsg3"].ToString();
+                        push_PayDetailInfo.AddMsg3 = ds.Tables[0].Rows[0]["AddMsg3"].ToString();
                     }
                     if (ds.Tables[0].Rows[0]["AddMsg4"].ToString() != "")
                     {

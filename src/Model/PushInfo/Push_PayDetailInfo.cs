@@ -23,6 +23,7 @@ namespace PMS.Model.PushInfo
         public DateTime AddMsg { get; set; }
         public string AddMsg1 { get; set; }
         public string AddMsg2 { get; set; }
+        public string AddMsg3 { get; set; }
         public string AddMsg4 { get; set; }
         public string AddMsg5 { get; set; }
         public decimal AddMonChange { get; set; }
