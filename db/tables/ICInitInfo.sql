@@ -4,5 +4,6 @@ CREATE TABLE ICInitInfo (
     use1 varchar(50),
     use2 varchar(50),
     use3 varchar(50),
+    downDevAdr varchar(50),
     PRIMARY KEY (userTag)
 );

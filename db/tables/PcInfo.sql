@@ -16,5 +16,6 @@ CREATE TABLE PcInfo (
     readRFIDCom varchar(50),
     readCitizenCom varchar(50),
     readICCom varchar(50),
+    IsDown int NOT NULL DEFAULT 0,
     PRIMARY KEY (pcAdr, ParkID)
 );

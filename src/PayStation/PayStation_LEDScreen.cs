@@ -17,11 +17,9 @@ namespace MySqlDAL.PayStation
         {
             DataSet ds = new DataSet();
             SqlParameter[] parameters = {                                    
-                                     new SqlParameter("@ID", SqlDbType.VarChar,50)
+                                     new SqlParameter("@rID", SqlDbType.VarChar,50)
                                       };
             parameters[0].Value = id;
-            // The "@ID" name follows SqlClient parameter naming. The MySQL classes use the bare
-            // "r" prefix instead.
             ds = DbHelperSQL.RunProcedure("PayStation_LEDConfig_LK", parameters, "ds");
             // An empty result gives null, not an empty table.
             if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
