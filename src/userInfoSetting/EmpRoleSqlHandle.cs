@@ -130,7 +130,7 @@ namespace MySqlDAL.userInfoSetting
         /// </summary>
         public string GetPmt(int roleId)
         {
-            return DbHelperMySQL.GetSingle("select [name] from parkpmt where id=(select pmt_id from EmpRole where id=" + roleId.ToString() + ")").ToString();
+            return DbHelperMySQL.GetSingle("select name from parkpmt where id=(select pmt_id from EmpRole where id=" + roleId.ToString() + ")").ToString();
         }
 
         /// <summary>
@@ -140,10 +140,6 @@ namespace MySqlDAL.userInfoSetting
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select ");
-            if (Top > 0)
-            {
-                strSql.Append(" top " + Top.ToString());
-            }
             strSql.Append(" id,pmt_id,name,rValues ");
             strSql.Append(" FROM EmpRole ");
             if (strWhere.Trim() != "")
@@ -151,6 +147,10 @@ namespace MySqlDAL.userInfoSetting
                 strSql.Append(" where " + strWhere);
             }
             strSql.Append(" order by " + filedOrder);
+            if (Top > 0)
+            {
+                strSql.Append(" limit " + Top.ToString());
+            }
             return DbHelperMySQL.Query(strSql.ToString());
         }
     }
