@@ -1,5 +1,27 @@
 CREATE TABLE park (
     PMSID varchar(30) NOT NULL,
     name varchar(50),
-    PRIMARY KEY (PMSID)
+    id int NOT NULL AUTO_INCREMENT,
+    addr varchar(50),
+    phone varchar(200),
+    ScanPayUrl varchar(100),
+    UploadUrl varchar(200),
+    UnSenseServer varchar(50),
+    WxChangeUrl varchar(100),
+    OnlinePayUrl varchar(100),
+    VIPServer varchar(50),
+    ClientAPIUrl varchar(100),
+    VideoAPIUrl varchar(100),
+    PhotoUrl varchar(50),
+    ETCUrl varchar(100),
+    ETC_ParkCode varchar(100),
+    ETC_CertPwd varchar(50),
+    CompanyID varchar(50),
+    OSSEndpoint varchar(200),
+    OSSBucket varchar(100),
+    OSSAccessKeyId varchar(100),
+    OSSAccessKeySecret varchar(200),
+    PushUrl varchar(200),
+    PRIMARY KEY (PMSID),
+    UNIQUE KEY (id)
 );
