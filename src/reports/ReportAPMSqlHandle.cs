@@ -399,7 +399,7 @@ namespace MySqlDAL.reports
             parameters[3].Value = PayPC;
             parameters[4].Value = IsAPM;
             DataSet ds = new DataSet();
-            ds = DbHelperMySQL.RunProcedure("", parameters, "ds");
+            ds = DbHelperMySQL.RunProcedure("FaultMsg_His_GetReport_ZL", parameters, "ds");
             return ds.Tables[0];
         }
 

@@ -325,10 +325,7 @@ namespace MySqlDAL.reports
         }
 
         /// <summary>
-        /// Unlike the other reports, the two times are passed as DateTime values rather than text
-        /// from GetTimeFormat. The connector converts them for the VarChar parameters, so their
-        /// text form is set there and not by GetTimeFormat. p1 and p2 fill the cashier and lane
-        /// slots in that order.
+        /// p1 and p2 fill the cashier and lane slots in that order.
         /// </summary>
         public DataSet GetShiftSummary(DateTime STtime, DateTime EDtime, string p1, string p2)
         {
@@ -337,8 +334,8 @@ namespace MySqlDAL.reports
                     new MySqlParameter("rdealTm_most", MySqlDbType.VarChar),
                     new MySqlParameter("rchshier",MySqlDbType.VarChar),
                     new MySqlParameter("rlane",MySqlDbType.VarChar)};
-            parameters[0].Value = STtime;
-            parameters[1].Value = EDtime;
+            parameters[0].Value = GetTimeFormat(STtime);
+            parameters[1].Value = GetTimeFormat(EDtime);
             parameters[2].Value = p1;
             parameters[3].Value = p2;
             DataSet SysUser = new DataSet();

@@ -32,10 +32,8 @@ namespace MySqlDAL.reports
                                           new MySqlParameter("rPayPC",    MySqlDbType.VarChar),
                                           new MySqlParameter("rType",     MySqlDbType.VarChar)
                                          };
-            // StartTm and EndTm are assigned as DateTime, not through GetTimeFormat. The VarChar
-            // text for these two is therefore not fixed by this class.
-            parameters[0].Value = StartTm;
-            parameters[1].Value = EndTm;
+            parameters[0].Value = GetTimeFormat(StartTm);
+            parameters[1].Value = GetTimeFormat(EndTm);
             parameters[2].Value = Ucode;
             parameters[3].Value = PayPC;
             parameters[4].Value = CarNumber;
@@ -67,10 +65,8 @@ namespace MySqlDAL.reports
                                           new MySqlParameter("rPayPC",    MySqlDbType.VarChar),
                                           new MySqlParameter("rType",     MySqlDbType.VarChar)
                                          };
-            // Like the current-data version, the raw DateTime values go into VarChar parameters
-            // here.
-            parameters[0].Value = StartTm;
-            parameters[1].Value = EndTm;
+            parameters[0].Value = GetTimeFormat(StartTm);
+            parameters[1].Value = GetTimeFormat(EndTm);
             parameters[2].Value = Ucode;
             parameters[3].Value = PayPC;
             parameters[4].Value = CarNumber;
@@ -98,10 +94,8 @@ namespace MySqlDAL.reports
                                           new MySqlParameter("rUcode",    MySqlDbType.VarChar),
                                           new MySqlParameter("rPayPC",    MySqlDbType.VarChar)
                                          };
-            // The raw DateTime values are set here too, not the formatted strings that most
-            // methods below use.
-            parameters[0].Value = StartTm;
-            parameters[1].Value = EndTm;
+            parameters[0].Value = GetTimeFormat(StartTm);
+            parameters[1].Value = GetTimeFormat(EndTm);
             parameters[2].Value = Ucode;
             parameters[3].Value = PayPC;
             DataSet ds = new DataSet();
@@ -819,11 +813,8 @@ namespace MySqlDAL.reports
                     new MySqlParameter("rtckCode",MySqlDbType.VarChar)
                 
                 };
-            // These two times are passed as DateTime? values, not through GetTimeFormat. A null
-            // bound is set directly as the parameter value, and the text the procedure sees is
-            // left to the connector.
-            parameters[0].Value = beginOutTm;
-            parameters[1].Value = endOutTm;
+            parameters[0].Value = GetTimeFormat(beginOutTm);
+            parameters[1].Value = GetTimeFormat(endOutTm);
             parameters[2].Value = payPcAdr;
             parameters[3].Value = PageIndex;
             parameters[4].Value = PageSize;

@@ -60,10 +60,10 @@ namespace MySqlDAL.reports
                     string s = dt.Rows[i][j].ToString();
                     // Source column j fills target column j + 1 by position, not by name. The
                     // query must return columns in the order listed above. A source with more
-                    // columns than the target has, minus one, throws. The value is written as text
-                    // and the DataTable converts it to the column type, so text that will not
-                    // convert to DateTime, int or decimal throws.
-                    table.Rows[i][j + 1] = dt.Rows[i][j].ToString();
+                    // columns than the target has, minus one, throws. The DataTable converts the
+                    // value to the column type, so text that will not convert to DateTime, int or
+                    // decimal throws; a NULL stays NULL.
+                    table.Rows[i][j + 1] = dt.Rows[i][j];
                 }
             }
             return table;
@@ -114,7 +114,7 @@ namespace MySqlDAL.reports
 
                     // The order of the income columns must match the query output, as with the
                     // entry and exit table.
-                    table.Rows[i][j + 1] = dt.Rows[i][j].ToString(); 
+                    table.Rows[i][j + 1] = dt.Rows[i][j]; 
                 }
             }
             return table;
@@ -161,7 +161,7 @@ namespace MySqlDAL.reports
                     string s = dt.Rows[i][j].ToString();
                     // Here payTm is last and carNo is third, so this query's column order differs
                     // from the other two.
-                    table.Rows[i][j + 1] = dt.Rows[i][j].ToString();
+                    table.Rows[i][j + 1] = dt.Rows[i][j];
                 }
             }
             return table;

@@ -1,0 +1,23 @@
+CREATE TABLE CouponBargainInfoTemp (
+    id int NOT NULL AUTO_INCREMENT,
+    serialNum varchar(50),
+    tckCode varchar(50),
+    name varchar(50),
+    CouponNum int,
+    Price decimal(18,2),
+    TotalMoney decimal(18,2),
+    DealTime datetime,
+    Time int,
+    StatTag int NOT NULL DEFAULT 0,
+    AddMsg1 varchar(50),
+    AddMsg2 varchar(70),
+    AddMsg3 varchar(50),
+    AddMsg4 varchar(50),
+    AddMsg5 varchar(50),
+    couponId int,
+    addMonId int,
+    vipcardid varchar(20),
+    parkid varchar(45),
+    PRIMARY KEY (id),
+    KEY (serialNum)
+);

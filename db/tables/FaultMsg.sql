@@ -1,0 +1,13 @@
+CREATE TABLE FaultMsg (
+    id int NOT NULL AUTO_INCREMENT,
+    DevAdr varchar(20),
+    DevName varchar(50),
+    FaultType varchar(20),
+    FaultName varchar(50),
+    FaultInfo varchar(50),
+    FaultTm datetime,
+    AddMsg1 varchar(50),
+    AddMsg2 varchar(50),
+    DealUserCode varchar(50),
+    PRIMARY KEY (id)
+);

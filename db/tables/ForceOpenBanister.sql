@@ -1,0 +1,9 @@
+CREATE TABLE ForceOpenBanister (
+    id int NOT NULL AUTO_INCREMENT,
+    userCode varchar(50),
+    devAdr varchar(50),
+    devPic varchar(50),
+    openReason varchar(100),
+    openTm datetime NOT NULL DEFAULT CURRENT_TIMESTAMP,
+    PRIMARY KEY (id)
+);
