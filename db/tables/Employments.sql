@@ -1,7 +1,7 @@
 CREATE TABLE Employments (
     uCode varchar(50) NOT NULL,
-    RoleID varchar(50),
     uName varchar(50),
+    RoleID varchar(50),
     uRole_id int,
     uPwd varchar(20),
     uPhoto varchar(100),

@@ -1,6 +1,7 @@
 CREATE TABLE MonCdLimitTmInfo (
     id int NOT NULL AUTO_INCREMENT,
     kd_id int,
+    RuleId varchar(50),
     Sunday varchar(50),
     Monday varchar(50),
     Tuesday varchar(50),
@@ -9,6 +10,7 @@ CREATE TABLE MonCdLimitTmInfo (
     Friday varchar(50),
     Saturday varchar(50),
     LimDay varchar(50),
+    IsFreeHolidays varchar(2),
     ParkID varchar(50),
     PRIMARY KEY (id)
 );
