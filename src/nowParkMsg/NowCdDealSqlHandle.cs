@@ -440,7 +440,7 @@ namespace MySqlDAL.nowParkMsg
 					new MySqlParameter("rcdCode",  MySqlDbType.VarChar,50),
 					new MySqlParameter("rinDevName", MySqlDbType.VarChar,10),
 					new MySqlParameter("rinUName",MySqlDbType.VarChar,10),
-					new MySqlParameter("rUserName ",MySqlDbType.VarChar,20),
+					new MySqlParameter("rUserName",MySqlDbType.VarChar,20),
 					new MySqlParameter("rADdr",MySqlDbType.VarChar,100),
 					new MySqlParameter("rCarNo",MySqlDbType.VarChar,20),
 					new MySqlParameter("rinTMBgTm", MySqlDbType.DateTime),
@@ -472,13 +472,12 @@ namespace MySqlDAL.nowParkMsg
             DateTime bgnTm, DateTime endTm, string path, string carType)
         {
             int count = 0;
-            // This has the same layout, including the trailing-space name, as
-            // ExportMonCdInInfoTemp.
+            // This has the same layout as ExportMonCdInInfoTemp.
             MySqlParameter[] parameters = {
 					new MySqlParameter("rcdCode",  MySqlDbType.VarChar,50),
 					new MySqlParameter("rinDevName", MySqlDbType.VarChar,10),
 					new MySqlParameter("rinUName",MySqlDbType.VarChar,10),
-					new MySqlParameter("rUserName ",MySqlDbType.VarChar,20),
+					new MySqlParameter("rUserName",MySqlDbType.VarChar,20),
 					new MySqlParameter("rADdr",MySqlDbType.VarChar,100),
 					new MySqlParameter("rCarNo",MySqlDbType.VarChar,20),
 					new MySqlParameter("rinTMBgTm", MySqlDbType.DateTime),
@@ -523,7 +522,7 @@ namespace MySqlDAL.nowParkMsg
 					new MySqlParameter("rcdCode",  MySqlDbType.VarChar,50),
 					new MySqlParameter("rinDevName", MySqlDbType.VarChar,10),
 					new MySqlParameter("rinUName",MySqlDbType.VarChar,10),
-					new MySqlParameter("rUserName ",MySqlDbType.VarChar,20),
+					new MySqlParameter("rUserName",MySqlDbType.VarChar,20),
 					new MySqlParameter("rADdr",MySqlDbType.VarChar,100),
 					new MySqlParameter("rCarNo",MySqlDbType.VarChar,20),
 					new MySqlParameter("rinTMBgTm", MySqlDbType.DateTime),
@@ -2195,8 +2194,6 @@ namespace MySqlDAL.nowParkMsg
 
         public DataTable GetTmpCdOutInfoTempOut_ZT(string cdKdName, string cdCode, string outDevName, string outUName, string carNum, DateTime bgnTm, DateTime endTm, int chargeError)
         {
-            // It calls the same procedure name as GetTmpCdOutInfoTemp_ZT with only eight
-            // parameters. The procedure must accept this shorter list.
             MySqlParameter[] parameters = {
 					new MySqlParameter("rcdKdName",  MySqlDbType.VarChar,10),
                     new MySqlParameter("rcdCode", MySqlDbType.VarChar,50),
@@ -2216,7 +2213,7 @@ namespace MySqlDAL.nowParkMsg
             parameters[5].Value = bgnTm;
             parameters[6].Value = endTm;
             parameters[7].Value = chargeError;
-            string proc = "TmpCdOutInfoTemp_GetList_ZT";
+            string proc = "TmpCdOutInfoTempOut_GetList_ZT";
             // Returns only the table named "ds". No paging summary is read.
             return DbHelperMySQL.RunProcedure(proc, parameters, "ds").Tables["ds"];
         }
