@@ -18,6 +18,8 @@ CREATE TABLE MonCdInOutInAreaInfoTemp (
     payTm datetime,
     deadline datetime,
     ParkID varchar(45),
+    shouldPay decimal(18,2) NOT NULL DEFAULT 0,
+    realPay decimal(18,2) NOT NULL DEFAULT 0,
     PRIMARY KEY (id),
     KEY (cdId),
     KEY (serialNum)
