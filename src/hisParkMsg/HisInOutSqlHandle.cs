@@ -192,7 +192,8 @@ namespace MySqlDAL.hisParkMsg
                 new MySqlParameter("routTmEndTm",MySqlDbType.DateTime),
                 new MySqlParameter("rcdType", MySqlDbType.VarChar,10),
                 new MySqlParameter("rpath",MySqlDbType.VarChar),
-                new MySqlParameter("rchargeError",MySqlDbType.Int16)
+                new MySqlParameter("rchargeError",MySqlDbType.Int16),
+                new MySqlParameter("rGateNo",MySqlDbType.VarChar,10)
             };
             parm[0].Value = cdCode;
             parm[1].Value = outDevName;
@@ -205,6 +206,7 @@ namespace MySqlDAL.hisParkMsg
             parm[8].Value = cdType;
             parm[9].Value = path;
             parm[10].Value = Abnormal;
+            parm[11].Value = GateNo;
             // Any nonzero status from RunProcedure counts as failure. Only a zero status lets the
             // out count through.
             if (DbHelperMySQL.RunProcedure("MonCdInOutInfoHis_Export_Tao", out RecordCount, parm) != 0)
@@ -232,7 +234,8 @@ namespace MySqlDAL.hisParkMsg
                 new MySqlParameter("routTmEndTm",MySqlDbType.DateTime),
                 new MySqlParameter("rcdType", MySqlDbType.VarChar,10),
                 new MySqlParameter("rpath",MySqlDbType.VarChar),
-                new MySqlParameter("rchargeError",MySqlDbType.Int16)
+                new MySqlParameter("rchargeError",MySqlDbType.Int16),
+                new MySqlParameter("rGateNo",MySqlDbType.VarChar,10)
             };
             parm[0].Value = cdCode;
             parm[1].Value = outDevName;
@@ -245,6 +248,7 @@ namespace MySqlDAL.hisParkMsg
             parm[8].Value = cdType;
             parm[9].Value = path;
             parm[10].Value = Abnormal;
+            parm[11].Value = GateNo;
             // A nonzero status gives 0. Otherwise the count the procedure produced is returned.
             if (DbHelperMySQL.RunProcedure("MonCdInOutInAreaInfoHis_Export_Tao", out RecordCount, parm) != 0)
             {

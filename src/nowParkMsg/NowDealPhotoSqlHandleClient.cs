@@ -74,7 +74,10 @@ namespace MySqlDAL.nowParkMsg
                     new MySqlParameter("rinTmEndTm"     ,MySqlDbType.DateTime),
                     new MySqlParameter("routDevName"    ,MySqlDbType.VarChar,10),
                     new MySqlParameter("routTmBgTm"     ,MySqlDbType.DateTime),
-                    new MySqlParameter("routTmEndTm"     ,MySqlDbType.DateTime)
+                    new MySqlParameter("routTmEndTm"     ,MySqlDbType.DateTime),
+                    new MySqlParameter("rADdr"     ,MySqlDbType.VarChar,100),
+                    new MySqlParameter("ruserName"     ,MySqlDbType.VarChar,20),
+                    new MySqlParameter("rcarNo"     ,MySqlDbType.VarChar,20)
             };
             parameters[0].Value = inDevName;
             parameters[1].Value = inTmBgTm;
@@ -268,7 +271,9 @@ namespace MySqlDAL.nowParkMsg
                     new MySqlParameter("rinTmEndTm"     ,MySqlDbType.DateTime),
                     new MySqlParameter("routDevName"    ,MySqlDbType.VarChar,10),
                     new MySqlParameter("routTmBgTm"     ,MySqlDbType.DateTime),
-                    new MySqlParameter("routTmEndTm"     ,MySqlDbType.DateTime)
+                    new MySqlParameter("routTmEndTm"     ,MySqlDbType.DateTime),
+                    new MySqlParameter("routCarNo"     ,MySqlDbType.VarChar,10),
+                    new MySqlParameter("routticcode"     ,MySqlDbType.VarChar,10)
             };
             parameters[0].Value = inDevName;
             parameters[1].Value = inTmBgTm;
@@ -431,7 +436,8 @@ namespace MySqlDAL.nowParkMsg
                     new MySqlParameter("rinTmEndTm"     ,MySqlDbType.DateTime),
                     new MySqlParameter("routDevName"    ,MySqlDbType.VarChar,10),
                     new MySqlParameter("routTmBgTm"     ,MySqlDbType.DateTime),
-                    new MySqlParameter("routTmEndTm"     ,MySqlDbType.DateTime)
+                    new MySqlParameter("routTmEndTm"     ,MySqlDbType.DateTime),
+                    new MySqlParameter("rtckCode"     ,MySqlDbType.VarChar,50)
             };
             parameters[0].Value = inDevName;
             parameters[1].Value = inTmBgTm;

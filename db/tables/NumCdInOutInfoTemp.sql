@@ -1,0 +1,20 @@
+CREATE TABLE NumCdInOutInfoTemp (
+    id int NOT NULL AUTO_INCREMENT,
+    cdId varchar(50),
+    serialNum varchar(50),
+    inTm datetime,
+    inPic varchar(255),
+    inDevAdr varchar(50),
+    inUserCode varchar(10),
+    inCarNo varchar(20),
+    outTm datetime,
+    outPic varchar(255),
+    outDevAdr varchar(50),
+    outUserCode varchar(10),
+    outCarNo varchar(20),
+    leaveTm int,
+    dealTag int NOT NULL DEFAULT 0,
+    statTag int NOT NULL DEFAULT 0,
+    PRIMARY KEY (id),
+    KEY (cdId)
+);

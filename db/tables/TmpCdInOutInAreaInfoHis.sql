@@ -1,0 +1,23 @@
+CREATE TABLE TmpCdInOutInAreaInfoHis (
+    id int NOT NULL AUTO_INCREMENT,
+    cd_id varchar(50),
+    serialNum varchar(50),
+    inTm datetime,
+    inPic varchar(255),
+    inCarNo varchar(20),
+    inDevAdr varchar(50),
+    outTm datetime,
+    outPic varchar(255),
+    outCarNo varchar(20),
+    outDevAdr varchar(50),
+    outUserCode varchar(50),
+    leaveTm int,
+    shouldPay decimal(18,2),
+    realPay decimal(18,2),
+    payPcAdr varchar(50),
+    abnormal int NOT NULL DEFAULT 0,
+    payTag int NOT NULL DEFAULT 0,
+    statDate datetime,
+    PRIMARY KEY (id),
+    KEY (cd_id)
+);
