@@ -16,6 +16,12 @@ namespace MySqlDAL.logs
 	/// </summary>
 	public class LogsSqlHandle : ILogsSqlHandle
 	{
+		static LogsSqlHandle()
+		{
+			// GB2312, the data-operation log's encoding, is known on .NET only once the code-page provider is registered.
+			Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
+		}
+
 		/// <summary>
 		/// 获得登录信息
 		/// </summary>
