@@ -41,10 +41,11 @@ CREATE PROCEDURE MonCdInOutInfoHis_Export_Tao(rcdCode varchar(50), routDevName v
     rADdr varchar(100), ruserName varchar(20), rcarNo varchar(20), routTmBgTm datetime, routTmEndTm datetime,
     rcdType varchar(10), rpath varchar(255), rchargeError smallint, rGateNo varchar(10))
 BEGIN
-    CREATE OR REPLACE TEMPORARY TABLE MonCdInOutInfoHisExport AS
-    SELECT h.id, h.cdId, h.inCarNo, h.inTm, h.outCarNo, h.outTm, do.devName AS outDevName, h.outUserCode, h.shouldPay,
+    SET @hisExport = CONCAT("SELECT h.id, h.cdId, h.inCarNo, h.inTm, h.outCarNo, h.outTm, do.devName AS outDevName, h.outUserCode, h.shouldPay,
         h.realPay, b.name, b.carType, k.name AS cdType
-    FROM MonCdInOutInfoHis h LEFT JOIN MonCdBscInfo b ON b.cdId = h.cdId LEFT JOIN MonCdKdInfo k ON k.id = b.kd_id
+    FROM (SELECT ? AS rcdCode, ? AS routDevName, ? AS routUName, ? AS rADdr, ? AS ruserName, ? AS rcarNo,
+        ? AS routTmBgTm, ? AS routTmEndTm, ? AS rcdType, ? AS rchargeError, ? AS rGateNo) p,
+        MonCdInOutInfoHis h LEFT JOIN MonCdBscInfo b ON b.cdId = h.cdId LEFT JOIN MonCdKdInfo k ON k.id = b.kd_id
         LEFT JOIN DevConnDevInfo do ON do.devAdr = h.outDevAdr
     WHERE h.outTm BETWEEN routTmBgTm AND routTmEndTm AND (IFNULL(rcdCode, '') = '' OR h.cdId = rcdCode)
       AND (IFNULL(routDevName, '') = '' OR do.devName = routDevName) AND (IFNULL(routUName, '') = '' OR h.outUserCode = routUName)
@@ -52,10 +53,12 @@ BEGIN
       AND (IFNULL(ruserName, '') = '' OR b.name LIKE CONCAT('%', ruserName, '%'))
       AND (IFNULL(rcarNo, '') = '' OR h.outCarNo LIKE CONCAT('%', rcarNo, '%') OR h.inCarNo LIKE CONCAT('%', rcarNo, '%'))
       AND (IFNULL(rcdType, '') = '' OR k.name = rcdType) AND (IFNULL(rGateNo, '') = '' OR b.carType = rGateNo)
-      AND (IFNULL(rchargeError, 0) <> 1 OR h.realPay < h.shouldPay);
-    SET @hisExport = CONCAT('SELECT * FROM MonCdInOutInfoHisExport ORDER BY outTm DESC INTO OUTFILE ', QUOTE(rpath));
+      AND (IFNULL(rchargeError, 0) <> 1 OR h.realPay < h.shouldPay)
+    ORDER BY h.outTm DESC INTO OUTFILE ", QUOTE(rpath));
     PREPARE hisExportStmt FROM @hisExport;
-    EXECUTE hisExportStmt;
+    EXECUTE hisExportStmt USING rcdCode, routDevName, routUName, rADdr, ruserName, rcarNo, routTmBgTm, routTmEndTm,
+        rcdType, rchargeError, rGateNo;
+    DEALLOCATE PREPARE hisExportStmt;
 END$$
 
 -- Monthly cards in the inner areas (their abnormal mark is the charge error).
@@ -82,10 +85,11 @@ CREATE PROCEDURE MonCdInOutInAreaInfoHis_Export_Tao(rcdCode varchar(50), routDev
     rADdr varchar(100), ruserName varchar(20), rcarNo varchar(20), routTmBgTm datetime, routTmEndTm datetime,
     rcdType varchar(10), rpath varchar(255), rchargeError smallint, rGateNo varchar(10))
 BEGIN
-    CREATE OR REPLACE TEMPORARY TABLE MonCdInOutInAreaInfoHisExport AS
-    SELECT h.id, h.cdId, h.inCarNo, h.inTm, h.outTm, do.devName AS outDevName, h.outUserCode, h.abnormal, b.name,
+    SET @hisExport = CONCAT("SELECT h.id, h.cdId, h.inCarNo, h.inTm, h.outTm, do.devName AS outDevName, h.outUserCode, h.abnormal, b.name,
         b.carType, k.name AS cdType
-    FROM MonCdInOutInAreaInfoHis h LEFT JOIN MonCdBscInfo b ON b.cdId = h.cdId LEFT JOIN MonCdKdInfo k ON k.id = b.kd_id
+    FROM (SELECT ? AS rcdCode, ? AS routDevName, ? AS routUName, ? AS rADdr, ? AS ruserName, ? AS rcarNo,
+        ? AS routTmBgTm, ? AS routTmEndTm, ? AS rcdType, ? AS rchargeError, ? AS rGateNo) p,
+        MonCdInOutInAreaInfoHis h LEFT JOIN MonCdBscInfo b ON b.cdId = h.cdId LEFT JOIN MonCdKdInfo k ON k.id = b.kd_id
         LEFT JOIN DevConnDevInfo do ON do.devAdr = h.outDevAdr
     WHERE h.outTm BETWEEN routTmBgTm AND routTmEndTm AND (IFNULL(rcdCode, '') = '' OR h.cdId = rcdCode)
       AND (IFNULL(routDevName, '') = '' OR do.devName = routDevName) AND (IFNULL(routUName, '') = '' OR h.outUserCode = routUName)
@@ -93,10 +97,12 @@ BEGIN
       AND (IFNULL(ruserName, '') = '' OR b.name LIKE CONCAT('%', ruserName, '%'))
       AND (IFNULL(rcarNo, '') = '' OR h.inCarNo LIKE CONCAT('%', rcarNo, '%'))
       AND (IFNULL(rcdType, '') = '' OR k.name = rcdType) AND (IFNULL(rGateNo, '') = '' OR b.carType = rGateNo)
-      AND (IFNULL(rchargeError, 0) <> 1 OR h.abnormal <> 0);
-    SET @hisExport = CONCAT('SELECT * FROM MonCdInOutInAreaInfoHisExport ORDER BY outTm DESC INTO OUTFILE ', QUOTE(rpath));
+      AND (IFNULL(rchargeError, 0) <> 1 OR h.abnormal <> 0)
+    ORDER BY h.outTm DESC INTO OUTFILE ", QUOTE(rpath));
     PREPARE hisExportStmt FROM @hisExport;
-    EXECUTE hisExportStmt;
+    EXECUTE hisExportStmt USING rcdCode, routDevName, routUName, rADdr, ruserName, rcarNo, routTmBgTm, routTmEndTm,
+        rcdType, rchargeError, rGateNo;
+    DEALLOCATE PREPARE hisExportStmt;
 END$$
 
 -- Monthly-card passbacks, by the time, device and operator of the passback.
@@ -359,20 +365,23 @@ CREATE PROCEDURE NumCdInOutInfoHis_Export_Tao(rcdCode varchar(50), routDevName v
     rKindName varchar(50), ruserName varchar(10), ruserAddress varchar(10), rCarNum varchar(50), routTmBgTm datetime,
     routTmEndTm datetime, rpath varchar(255))
 BEGIN
-    CREATE OR REPLACE TEMPORARY TABLE NumCdInOutInfoHisExport AS
-    SELECT h.id, h.cdId, b.name, k.name AS KindName, h.inCarNo, h.inTm, h.outCarNo, h.outTm, do.devName AS outDevName,
+    SET @hisExport = CONCAT("SELECT h.id, h.cdId, b.name, k.name AS KindName, h.inCarNo, h.inTm, h.outCarNo, h.outTm, do.devName AS outDevName,
         h.outUserCode
-    FROM NumCdInOutInfoHis h LEFT JOIN NumCdBscInfo b ON b.cdId = h.cdId LEFT JOIN NumCdKdInfo k ON k.id = b.kd_id
+    FROM (SELECT ? AS rcdCode, ? AS routDevName, ? AS routUName, ? AS rKindName, ? AS ruserName, ? AS ruserAddress,
+        ? AS rCarNum, ? AS routTmBgTm, ? AS routTmEndTm) p,
+        NumCdInOutInfoHis h LEFT JOIN NumCdBscInfo b ON b.cdId = h.cdId LEFT JOIN NumCdKdInfo k ON k.id = b.kd_id
         LEFT JOIN DevConnDevInfo do ON do.devAdr = h.outDevAdr
     WHERE h.outTm BETWEEN routTmBgTm AND routTmEndTm AND (IFNULL(rcdCode, '') = '' OR h.cdId = rcdCode)
       AND (IFNULL(routDevName, '') = '' OR do.devName = routDevName) AND (IFNULL(routUName, '') = '' OR h.outUserCode = routUName)
       AND (IFNULL(rKindName, '') = '' OR k.name = rKindName)
       AND (IFNULL(ruserName, '') = '' OR b.name LIKE CONCAT('%', ruserName, '%'))
       AND (IFNULL(ruserAddress, '') = '' OR b.uAddr LIKE CONCAT('%', ruserAddress, '%'))
-      AND (IFNULL(rCarNum, '') = '' OR h.outCarNo LIKE CONCAT('%', rCarNum, '%') OR h.inCarNo LIKE CONCAT('%', rCarNum, '%'));
-    SET @hisExport = CONCAT('SELECT * FROM NumCdInOutInfoHisExport ORDER BY outTm DESC INTO OUTFILE ', QUOTE(rpath));
+      AND (IFNULL(rCarNum, '') = '' OR h.outCarNo LIKE CONCAT('%', rCarNum, '%') OR h.inCarNo LIKE CONCAT('%', rCarNum, '%'))
+    ORDER BY h.outTm DESC INTO OUTFILE ", QUOTE(rpath));
     PREPARE hisExportStmt FROM @hisExport;
-    EXECUTE hisExportStmt;
+    EXECUTE hisExportStmt USING rcdCode, routDevName, routUName, rKindName, ruserName, ruserAddress, rCarNum,
+        routTmBgTm, routTmEndTm;
+    DEALLOCATE PREPARE hisExportStmt;
 END$$
 
 -- Count-card passbacks; rcdType is the card kind.
