@@ -1,9 +1,9 @@
 CREATE TABLE AddMonToTckDealInfo (
     id int NOT NULL AUTO_INCREMENT,
     tckCode varchar(50),
-    addMonLater decimal(18,2) NOT NULL DEFAULT 0,
-    addMonUserCode varchar(50),
+    addMonLater decimal(18,2),
+    addMonUserCode varchar(10),
     offLineTckNum varchar(50),
-    dealTm datetime,
+    dealTm datetime DEFAULT CURRENT_TIMESTAMP,
     PRIMARY KEY (id)
 );

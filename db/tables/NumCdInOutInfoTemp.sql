@@ -3,12 +3,12 @@ CREATE TABLE NumCdInOutInfoTemp (
     cdId varchar(50),
     serialNum varchar(50),
     inTm datetime,
-    inPic varchar(255),
+    inPic varchar(50),
     inDevAdr varchar(50),
     inUserCode varchar(10),
     inCarNo varchar(20),
     outTm datetime,
-    outPic varchar(255),
+    outPic varchar(50),
     outDevAdr varchar(50),
     outUserCode varchar(10),
     outCarNo varchar(20),
@@ -16,5 +16,6 @@ CREATE TABLE NumCdInOutInfoTemp (
     dealTag int NOT NULL DEFAULT 0,
     statTag int NOT NULL DEFAULT 0,
     PRIMARY KEY (id),
-    KEY (cdId)
+    KEY (cdId),
+    KEY (serialNum)
 );

@@ -3,10 +3,10 @@ CREATE TABLE NumCdPassbackInOutInfoTemp (
     cdId varchar(50),
     serialNum varchar(50),
     dealTm datetime,
-    dealPic varchar(255),
+    dealPic varchar(100),
     dealCarNo varchar(20),
     dealDevAdr varchar(50),
-    userCode varchar(10),
+    userCode varchar(50),
     statTag int NOT NULL DEFAULT 0,
     PRIMARY KEY (id),
     KEY (cdId)

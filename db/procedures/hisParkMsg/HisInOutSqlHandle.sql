@@ -22,7 +22,7 @@ BEGIN
       AND (IFNULL(ruserName, '') = '' OR b.name LIKE CONCAT('%', ruserName, '%'))
       AND (IFNULL(rcarNo, '') = '' OR h.outCarNo LIKE CONCAT('%', rcarNo, '%') OR h.inCarNo LIKE CONCAT('%', rcarNo, '%'))
       AND (IFNULL(rcdType, '') = '' OR k.name = rcdType) AND (IFNULL(rGateNo, '') = '' OR b.carType = rGateNo)
-      AND (IFNULL(rchargeError, 0) <> 1 OR h.realPay < h.shouldPay)
+      AND (IFNULL(rchargeError, 0) <> 1 OR IFNULL(h.realPay, 0) < h.shouldPay)
     ORDER BY h.outTm DESC LIMIT skip, rPageSize;
     SELECT FOUND_ROWS() AS RecordCount;
 END$$
@@ -53,7 +53,7 @@ BEGIN
       AND (IFNULL(ruserName, '') = '' OR b.name LIKE CONCAT('%', ruserName, '%'))
       AND (IFNULL(rcarNo, '') = '' OR h.outCarNo LIKE CONCAT('%', rcarNo, '%') OR h.inCarNo LIKE CONCAT('%', rcarNo, '%'))
       AND (IFNULL(rcdType, '') = '' OR k.name = rcdType) AND (IFNULL(rGateNo, '') = '' OR b.carType = rGateNo)
-      AND (IFNULL(rchargeError, 0) <> 1 OR h.realPay < h.shouldPay)
+      AND (IFNULL(rchargeError, 0) <> 1 OR IFNULL(h.realPay, 0) < h.shouldPay)
     ORDER BY h.outTm DESC INTO OUTFILE ", QUOTE(rpath));
     PREPARE hisExportStmt FROM @hisExport;
     EXECUTE hisExportStmt USING rcdCode, routDevName, routUName, rADdr, ruserName, rcarNo, routTmBgTm, routTmEndTm,
@@ -216,7 +216,7 @@ BEGIN
     FROM TckBargainInfoHis h LEFT JOIN DevConnDevInfo do ON do.devAdr = h.outDevAdr
     WHERE h.outTm BETWEEN routTmBgTm AND routTmEndTm AND (IFNULL(rtckCode, '') = '' OR h.tckCode = rtckCode)
       AND (IFNULL(routDevName, '') = '' OR do.devName = routDevName) AND (IFNULL(routUName, '') = '' OR h.outUserCode = routUName)
-      AND (IFNULL(rchargeError, 0) <> 1 OR h.realPay < h.shouldPay)
+      AND (IFNULL(rchargeError, 0) <> 1 OR IFNULL(h.realPay, 0) < h.shouldPay)
     ORDER BY h.outTm DESC;
 END$$
 
@@ -229,7 +229,7 @@ BEGIN
     FROM TckBargainInfoHis h LEFT JOIN DevConnDevInfo do ON do.devAdr = h.outDevAdr
     WHERE h.outTm BETWEEN routTmBgTm AND routTmEndTm AND (IFNULL(rtckCode, '') = '' OR h.tckCode = rtckCode)
       AND (IFNULL(routDevName, '') = '' OR do.devName = routDevName) AND (IFNULL(routUName, '') = '' OR h.outUserCode = routUName)
-      AND (IFNULL(rchargeError, 0) <> 1 OR h.realPay < h.shouldPay);
+      AND (IFNULL(rchargeError, 0) <> 1 OR IFNULL(h.realPay, 0) < h.shouldPay);
     SET @hisExport = CONCAT('SELECT * FROM TckBargainInfoHisExport ORDER BY outTm DESC INTO OUTFILE ', QUOTE(rpath));
     PREPARE hisExportStmt FROM @hisExport;
     EXECUTE hisExportStmt;
@@ -251,7 +251,7 @@ BEGIN
       AND (IFNULL(ruserName, '') = '' OR b.name LIKE CONCAT('%', ruserName, '%'))
       AND (IFNULL(ruserAddress, '') = '' OR b.uAddr LIKE CONCAT('%', ruserAddress, '%'))
       AND (IFNULL(rCarNum, '') = '' OR h.outCarNo LIKE CONCAT('%', rCarNum, '%') OR h.inCarNo LIKE CONCAT('%', rCarNum, '%'))
-      AND (IFNULL(rchargeError, 0) <> 1 OR h.realPay < h.payMon)
+      AND (IFNULL(rchargeError, 0) <> 1 OR IFNULL(h.realPay, 0) < h.payMon)
     ORDER BY h.outTm DESC LIMIT skip, rPageSize;
     SELECT FOUND_ROWS() AS RecordCount;
 END$$
@@ -280,7 +280,7 @@ BEGIN
       AND (IFNULL(ruserName, '') = '' OR b.name LIKE CONCAT('%', ruserName, '%'))
       AND (IFNULL(ruserAddress, '') = '' OR b.uAddr LIKE CONCAT('%', ruserAddress, '%'))
       AND (IFNULL(rCarNum, '') = '' OR h.outCarNo LIKE CONCAT('%', rCarNum, '%') OR h.inCarNo LIKE CONCAT('%', rCarNum, '%'))
-      AND (IFNULL(rchargeError, 0) <> 1 OR h.realPay < h.payMon);
+      AND (IFNULL(rchargeError, 0) <> 1 OR IFNULL(h.realPay, 0) < h.payMon);
     SET @hisExport = CONCAT('SELECT * FROM AddMonCdConsumeInfoPersonalHisExport ORDER BY outTm DESC INTO OUTFILE ', QUOTE(rpath));
     PREPARE hisExportStmt FROM @hisExport;
     EXECUTE hisExportStmt;
@@ -492,7 +492,8 @@ BEGIN
     WHERE h.outTm BETWEEN routTmBgn AND routTmEnd AND (IFNULL(rcdId, '') = '' OR h.cdId = rcdId)
       AND (IFNULL(routDevName, '') = '' OR do.devName = routDevName) AND (IFNULL(ruName, '') = '' OR h.outUserCode = ruName)
       AND (IFNULL(rname, '') = '' OR h.name LIKE CONCAT('%', rname, '%'))
-      AND (IFNULL(rAbnormal, 0) <> 1 OR h.realPay < h.shouldPay) AND (IFNULL(rCash, 0) <> 1 OR h.realPay > 0)
+      AND (IFNULL(rAbnormal, 0) <> 1 OR IFNULL(h.realPay, 0) < h.shouldPay)
+      AND (IFNULL(rCash, 0) <> 1 OR IFNULL(h.realPay, 0) > 0)
     ORDER BY h.outTm DESC;
 END$$
 
@@ -505,7 +506,8 @@ BEGIN
     FROM CitizenInOutInfoHis h LEFT JOIN DevConnDevInfo do ON do.devAdr = h.outDevAdr
     WHERE h.outTm BETWEEN routTMBgTm AND routTmEndTm
       AND (IFNULL(routDevName, '') = '' OR do.devName = routDevName) AND (IFNULL(routUName, '') = '' OR h.outUserCode = routUName)
-      AND (IFNULL(rchargeError, 0) <> 1 OR h.realPay < h.shouldPay) AND (IFNULL(rcash, 0) <> 1 OR h.realPay > 0)
+      AND (IFNULL(rchargeError, 0) <> 1 OR IFNULL(h.realPay, 0) < h.shouldPay)
+      AND (IFNULL(rcash, 0) <> 1 OR IFNULL(h.realPay, 0) > 0)
     ORDER BY h.outTm DESC LIMIT skip, rPageSize;
     SELECT FOUND_ROWS() AS RecordCount;
 END$$
