@@ -303,10 +303,10 @@ namespace MySqlDAL.Tests
     {
         private readonly StatInfoSqlHandle handle = new StatInfoSqlHandle();
 
-        /// <summary>A time in a past year no other test uses, for the sums of a day end.</summary>
-        private static DateTime Unused()
+        /// <summary>A day in the decade from the year given, which only one test uses, for the sums of a day end.</summary>
+        private static DateTime Unused(int year)
         {
-            return new DateTime(1980, 1, 1).AddDays(new Random().Next(3000) * 2);
+            return new DateTime(year, 1, 1).AddDays(new Random().Next(1800) * 2);
         }
 
         private static void Add(string table, string cols, params object[] v)
@@ -351,7 +351,7 @@ namespace MySqlDAL.Tests
         public void CouponsOfAShift()
         {
             string user = HisInOutSqlHandleTests.K("U"), serial = Db.Key("S"), kind = Db.Key("券");
-            DateTime day = Unused();
+            DateTime day = Unused(1960);
             Add("TmpCdInOutInfoTemp", "serialNum, inTm, outTm, outUserCode, dealTag", serial, day, day.AddHours(2), user, 1);
             Add("CouponBargainInfoTemp", "serialNum, name, CouponNum, TotalMoney, DealTime", serial, kind, 2, 10m, day.AddHours(2));
             Add("CouponBargainInfoTemp", "serialNum, name, CouponNum, TotalMoney, DealTime", serial, kind, 1, 5m, day.AddHours(3));
@@ -368,16 +368,16 @@ namespace MySqlDAL.Tests
         public void RenewalTakingsOfACashier()
         {
             string user = HisInOutSqlHandleTests.K("U");
-            DateTime day = HisInOutSqlHandleTests.Day;
-            Add("AddMonToTckDealInfo", "tckCode, addMonLater, addMonUserCode, dealTm", "t1", 20m, user, day);
-            Assert.Equal(new[] { "t1" }, Col(handle.GetPsChargeInfo(user, day, day.AddHours(1)), "tckCode"));
+            Add("AddMonToTckDealInfo", "tckCode, addMonLater, addMonUserCode", "t1", 20m, user);
+            Assert.Equal(new[] { "t1" }, Col(handle.GetPsChargeInfo(user, DateTime.Now.AddHours(-1), DateTime.Now.AddHours(1)), "tckCode"));
+            Assert.Empty(handle.GetPsChargeInfo(user, DateTime.Now.AddHours(1), DateTime.Now.AddHours(2)).Rows);
             Assert.Contains(user, Col(handle.GetPsName(), "addMonUserCode"));
         }
 
         [Fact]
         public void TicketFiguresOfADayEnd()
         {
-            DateTime t0 = Unused(), t1 = t0.AddDays(1);
+            DateTime t0 = Unused(1970), t1 = t0.AddDays(1);
             string user = HisInOutSqlHandleTests.K("U");
             Add("DayStatInfo", "statTm, empCode", t0, user);
             Add("DayStatInfo", "statTm, empCode", t1, user);
@@ -397,7 +397,7 @@ namespace MySqlDAL.Tests
         [Fact]
         public void CouponsAndAbnormalCarsOfADayEnd()
         {
-            DateTime t0 = Unused();
+            DateTime t0 = Unused(1980);
             string kind = Db.Key("券"), plate = Db.Key("粤");
             Add("DayStatInfo", "statTm", t0);
             Add("CouponBargainInfoTemp", "name, CouponNum, TotalMoney, DealTime", kind, 1, 5m, t0.AddHours(1));
