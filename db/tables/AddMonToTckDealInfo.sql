@@ -4,5 +4,6 @@ CREATE TABLE AddMonToTckDealInfo (
     addMonLater decimal(18,2),
     addMonUserCode varchar(10),
     offLineTckNum varchar(50),
+    dealTm datetime DEFAULT CURRENT_TIMESTAMP,
     PRIMARY KEY (id)
 );

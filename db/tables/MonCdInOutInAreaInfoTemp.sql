@@ -15,6 +15,7 @@ CREATE TABLE MonCdInOutInAreaInfoTemp (
     leaveTm int,
     dealTag int NOT NULL DEFAULT 0,
     statTag int NOT NULL DEFAULT 0,
+    abnormal int NOT NULL DEFAULT 0,
     payTm datetime,
     deadline datetime,
     ParkID varchar(45),

@@ -10,6 +10,17 @@ CREATE TABLE TmpCdInOutInfoHis (
     shouldPay decimal(18,2),
     realPay decimal(18,2),
     ParkID varchar(50),
+    serialNum varchar(50),
+    inPic varchar(255),
+    outPic varchar(255),
+    outCarNo varchar(20),
+    outDevAdr varchar(50),
+    outUserCode varchar(50),
+    leaveTm int,
+    payPcAdr varchar(50),
+    abnormal int NOT NULL DEFAULT 0,
+    payTag int NOT NULL DEFAULT 0,
+    statDate datetime,
     PRIMARY KEY (id),
     KEY (inCarNo)
 );

@@ -10,6 +10,9 @@ CREATE TABLE VIPCdDealInfoTemp (
     outUserCode varchar(50),
     shouldPay decimal(18,2) NOT NULL DEFAULT 0,
     realPay decimal(18,2) NOT NULL DEFAULT 0,
+    inPic varchar(255),
+    outPic varchar(255),
+    dealTag int NOT NULL DEFAULT 0,
     PRIMARY KEY (id),
     KEY (cdId)
 );
