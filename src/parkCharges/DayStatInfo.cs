@@ -676,10 +676,27 @@ namespace MySqlDAL.parkCharges
         /// <returns>bool</returns>
         public bool DayEndOperateToHis_Coupon()
         {
-            // This method runs no procedure and always returns false, so a caller that requires
-            // every move to history to succeed will always see this step as failed.
-            return false;
+            DataSet ds;
+            int rows = 0;
 
+            ds = DbHelperMySQL.RunProcedureSW("DayEndOperateToHis_Coupon_Tao", out rows, null);
+            if (ds == null)
+            {
+                return false;
+            }
+            else
+            {
+                if (ds.Tables[0].Rows[0][0].ToString() == "0")
+                {
+
+                    return true;
+                }
+                else
+                {
+                    return false;
+                }
+
+            }
         }
         /// <summary>
         /// 功能:日结统计

@@ -532,18 +532,57 @@ namespace MySqlDAL.parkCharges
        
 
         /// <summary>
-        /// This always returns null.
+        /// This finds the record for the card that has the given exit time.
         /// </summary>
         public PMS.Model.parkCharges.MonCdInOutInfoTemp GetModelByOutTm(string cd_id, DateTime outTm)
         {
-            return null;
+            try
+            {
+                MySqlParameter[] parameters = {
+					    new MySqlParameter("rcdId", MySqlDbType.VarChar,50),new MySqlParameter("routTm",MySqlDbType.DateTime)			};
+                parameters[0].Value = cd_id;
+                parameters[1].Value = outTm;
+                PMS.Model.parkCharges.MonCdInOutInfoTemp model = new PMS.Model.parkCharges.MonCdInOutInfoTemp();
+                DataSet ds = DbHelperMySQL.RunProcedure("MonCdInOutInfoTemp_GetModelByOutTm_Tao", parameters, "ds");
+                if (ds.Tables[0].Rows.Count > 0)
+                {
+                    return DataRowToModel(model, ds);
+                }
+                else
+                    return null;
+            }
+            catch (Exception ex)
+            {
+                ExLog.ExceptionLog(ex.ToString());
+
+                return null;
+            }
         }
         /// <summary>
-        /// This always returns null.
+        /// This finds the newest record whose entry or exit picture is the given URL.
         /// </summary>
         public PMS.Model.parkCharges.MonCdInOutInfoTemp GetModelByUrl(string url)
         {
-            return null;
+            try
+            {
+                MySqlParameter[] parameters = {
+					    new MySqlParameter("rurl", MySqlDbType.VarChar,255)			};
+                parameters[0].Value = url;
+                PMS.Model.parkCharges.MonCdInOutInfoTemp model = new PMS.Model.parkCharges.MonCdInOutInfoTemp();
+                DataSet ds = DbHelperMySQL.RunProcedure("MonCdInOutInfoTemp_GetModelByUrl_Tao", parameters, "ds");
+                if (ds.Tables[0].Rows.Count > 0)
+                {
+                    return DataRowToModel(model, ds);
+                }
+                else
+                    return null;
+            }
+            catch (Exception ex)
+            {
+                ExLog.ExceptionLog(ex.ToString());
+
+                return null;
+            }
         }
         public PMS.Model.parkCharges.MonCdInOutInfoTemp GetModelBySerialNumAsTmp(string serialNum)
         {
@@ -659,20 +698,29 @@ namespace MySqlDAL.parkCharges
         }
 
         /// <summary>
-        /// This always returns null, unlike GetModelBySerialNumAsTmp.
+        /// The same lookup by serial number as GetModelBySerialNumAsTmp.
         /// </summary>
         public PMS.Model.parkCharges.MonCdInOutInfoTemp GetModelBySerialNum(string serialNum)
         {
-            return null;
+            return GetModelBySerialNumAsTmp(serialNum);
         }
 
         /// <summary>
-        /// This explicit interface version always returns null. It is separate from the public
-        /// GetModelBySerialNumAsTmp, which queries by serial number.
+        /// This explicit interface version gives the record found by GetModelBySerialNumAsTmp as a
+        /// temporary-card model: cdId goes to cd_id and is_stat to statTag, as UpdateAllAsTmp maps
+        /// them the other way.
         /// </summary>
         PMS.Model.parkCharges.TmpCdInOutInfoTemp IDAL.parkCharges.IMonCdInOutInfoTemp.GetModelBySerialNumAsTmp(string serialNum)
         {
-            return null;
+            PMS.Model.parkCharges.MonCdInOutInfoTemp mon = GetModelBySerialNumAsTmp(serialNum);
+            if (mon == null) return null;
+            return new PMS.Model.parkCharges.TmpCdInOutInfoTemp
+            {
+                id = mon.id, cd_id = mon.cdId, serialNum = mon.serialNum, inTm = mon.inTm, inPic = mon.inPic, inDevAdr = mon.inDevAdr,
+                inUserCode = mon.inUserCode, outTm = mon.outTm, outPic = mon.outPic, outDevAdr = mon.outDevAdr,
+                outUserCode = mon.outUserCode, leaveTm = mon.leaveTm, dealTag = mon.dealTag, statTag = mon.is_stat,
+                inCarNo = mon.inCarNo, outCarNo = mon.outCarNo, shouldPay = mon.shouldPay, parkId = mon.ParkID
+            };
         }
 
        

@@ -32,7 +32,7 @@ namespace MySqlDAL.parkCharges
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select count(1) from PressInfo");
-            strSql.Append(" where id=rid ");
+            strSql.Append(" where id=@rid ");
             MySqlParameter[] parameters = {
 					new MySqlParameter("rid", MySqlDbType.Int32)			};
             parameters[0].Value = id;
@@ -64,7 +64,7 @@ namespace MySqlDAL.parkCharges
             parameters[5].Value = model.addMsg2;
             parameters[6].Value = model.addMsg3;
             parameters[7].Value = model.addMsg4;
-            object obj = DbHelperMySQL.GetSingle("", parameters);
+            object obj = DbHelperMySQL.GetSingle("insert into PressInfo(devAdr,picAdr,carNum,addMsg,addMsg1,addMsg2,addMsg3,addMsg4) values(@rdevAdr,@rpicAdr,@rcarNum,@raddMsg,@raddMsg1,@raddMsg2,@raddMsg3,@raddMsg4);select @@IDENTITY", parameters);
             if (obj == null)
             {
                 return 1;
@@ -103,7 +103,7 @@ namespace MySqlDAL.parkCharges
 					new MySqlParameter("rid", MySqlDbType.Int32)			};
             parameters[0].Value = id;
 
-            DbHelperMySQL.RunProcedure("".ToString(), parameters, "");
+            DbHelperMySQL.RunProcedure("UP_PressInfo_Delete", parameters, "");
         }
 
         /// <summary>
