@@ -27,6 +27,7 @@ CREATE TABLE TmpCdInOutInforTemp (
     dealTag int NOT NULL DEFAULT 0,
     statTag int NOT NULL DEFAULT 0,
     deadline datetime,
+    depositTag int,
     ParkID varchar(45),
     PRIMARY KEY (Id),
     KEY (cd_id)
