@@ -33,6 +33,7 @@ CREATE TABLE TmpCdInOutInfoTemp (
     other decimal(18,2),
     HouseHolds varchar(50),
     ParkID varchar(50),
+    RoomNo varchar(50),
     PRIMARY KEY (id),
     KEY (cd_id),
     KEY (inCarNo),

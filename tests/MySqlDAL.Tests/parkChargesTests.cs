@@ -659,6 +659,44 @@ namespace MySqlDAL.Tests
             Assert.Equal(4, t.payTag);
             Assert.Null(dal.GetTransferModelBySerialNum(Db.Key()));
         }
+
+        [Fact]
+        public void ExitPushesTheGroundTimeToTheSecondPark()
+        {
+            string card = Db.Key("C"), plate = Db.Key("粤");
+            M.MonCdInOutInfoTemp m = Enter(card, Db.Key("S"), plate);
+            MySqlHelper.ExecuteNonQuery(DbHelperMySQL.connectionString_Sec, "insert into TmpCdInOutInfoTemp (cd_id, inCarNo, inTm, ParkID) values (@p0, @p0, @p1, 'P1')",
+                new MySqlParameter("@p0", plate), new MySqlParameter("@p1", DateTime.Now.AddHours(-3)));
+            m.outTm = DateTime.Now; m.dealTag = 1;
+            Assert.True(dal.Update(m));
+            TmpCdInOutInfoTemp tmp = new TmpCdInOutInfoTemp();
+            M.TmpCdInOutInfoTemp ground = tmp.GetModelDescId_Sec(plate, "P1");
+            Assert.Equal(996, ground.payTag);
+            // 180 minutes on the ground and none in this park's finished stays: the ground time counts from 180 minutes ago.
+            Assert.InRange((DateTime.Now - ground.deadline).TotalMinutes, 178, 182);
+            DateTime paid = DateTime.Today.AddDays(2);
+            Assert.True(tmp.Update_Sec(plate, 1, paid));
+            Assert.True(dal.Update(m));
+            Assert.Equal(paid, tmp.GetModelDescId_Sec(plate, "P1").deadline);
+        }
+
+        [Fact]
+        public void ASecondExitWithinFiveMinutesIsTheSameExit()
+        {
+            string card = Db.Key("C"), plate = Db.Key("粤"), order = Db.Key("O"), cd = null;
+            M.MonCdInOutInfoTemp m = Enter(card, Db.Key("S"), plate);
+            DateTime outTm = In.AddHours(1);
+            m.outTm = outTm; m.dealTag = 1;
+            Assert.True(dal.UpdateAll(m));
+            Assert.True(dal.UpdateMorethanSpaces("", plate, outTm.AddMinutes(3), ref cd, Db.Key("S")));
+            Assert.Equal(card, cd);
+            Assert.Equal(outTm.AddMinutes(3), dal.GetModel(card).outTm);
+            Assert.False(dal.UpdateMorethanSpaces("", plate, outTm.AddHours(1), ref cd, Db.Key("S")));
+            Assert.Equal("", cd);
+            Db.Scalar("insert into MonCdBscInfo (cdId, orderId) values (@p0, @p1)", card, order);
+            Assert.True(dal.UpdateMorethanSpaces(order, plate, outTm.AddMinutes(4), ref cd, ""));
+            Assert.False(dal.UpdateMorethanSpaces(Db.Key("O"), plate, outTm.AddMinutes(5), ref cd, ""));
+        }
     }
 
     public class TmpCdInOutInforTempTests
@@ -836,6 +874,18 @@ namespace MySqlDAL.Tests
             Assert.Equal("S1", row["PaySerialNum"]);
             Assert.Empty(dal.GetInvoiceModel(Db.Key()).Tables[0].Rows);
         }
+
+        [Fact]
+        public void PaymentFromAMonthlyBalance()
+        {
+            string card = Db.Key("C");
+            Db.Scalar("insert into MonCdBscInfo (cdId, leftMon) values (@p0, 20)", card);
+            PMS.Model.businessSetting.MonCdKdInfo kind = new PMS.Model.businessSetting.MonCdKdInfo { MonKdID = "K1", RowID = "1" };
+            Assert.True(dal.UpdateLeftMonOfMonthly(kind, 15m, card, "O1"));
+            Assert.False(dal.UpdateLeftMonOfMonthly(kind, 15m, card, "O1"));
+            Assert.Equal(5m, Db.Scalar("select leftMon from MonCdBscInfo where cdId = @p0", card));
+            Assert.False(dal.UpdateLeftMonOfMonthly(kind, 1m, Db.Key(), "O1"));
+        }
     }
 
     public class CardImpowerInfoTests
@@ -873,6 +923,16 @@ namespace MySqlDAL.Tests
             Assert.Single(dal.GetCardInPowerInfo("", user, In, In.AddDays(1), null, null).Rows);
             Assert.Single(dal.GetCardInPowerInfo("", user, null, null, In.AddDays(5), null).Rows);
         }
+
+        [Fact]
+        public void EntriesOfACardNewestFirst()
+        {
+            string code = Db.Key("K");
+            Db.Scalar("insert into TmpCdInOutInfoTemp (cd_id, inTm) values (@p0, @p1), (@p0, @p2)", code, In, In.AddDays(1));
+            DataTable t = dal.CardInOutInfo_Tao(code).Tables["CardImpowerInfo"];
+            Assert.Equal(2, t.Rows.Count);
+            Assert.Equal(In.AddDays(1), t.Rows[0]["inTm"]);
+        }
     }
 
     public class CardImpowerInfoNewTests
@@ -907,6 +967,22 @@ namespace MySqlDAL.Tests
             int id = dal.Add(new M.CardImpowerInfo { OpreateType = "续住", CardCode = code });
             Assert.Equal("续住", dal.GetOperateType(code));
             Assert.Equal(id, dal.GetModel(code).id);
+        }
+
+        [Fact]
+        public void RoomNumberAndTheKindOfCar()
+        {
+            string car = Db.Key("粤"), monthly = Db.Key("粤");
+            Assert.False(dal.IsCarContain(car));
+            Assert.False(dal.IsTempCard(car));
+            Db.Scalar("insert into TmpCdInOutInfoTemp (cd_id, inTm) values (@p0, now()), (@p1, now())", car, monthly);
+            Assert.True(dal.IsCarContain(car));
+            Assert.True(dal.IsTempCard(car));
+            dal.Update(car, "R101");
+            Assert.Equal("R101", Db.Scalar("select RoomNo from TmpCdInOutInfoTemp where cd_id = @p0", car));
+            Db.Scalar("insert into AllCdInfo (cdId, cdKdTag) values (@p0, 2)", monthly);
+            Assert.False(dal.IsTempCard(monthly));
+            Assert.True(dal.IsCarContain(monthly));
         }
     }
 
@@ -1008,6 +1084,105 @@ namespace MySqlDAL.Tests
             Assert.Equal(1, dal.GetPressVehiclesModel(dev));
             dal.DeletePressVehicles(dev);
             Assert.Equal(0, dal.GetPressVehiclesModel(dev));
+        }
+    }
+
+    /// <summary>
+    /// The day end settles and moves every finished record, so these tests run alone, after all others.
+    /// </summary>
+    [Collection("DayEnd")]
+    public class DayStatInfoTests
+    {
+        [CollectionDefinition("DayEnd", DisableParallelization = true)]
+        public class DayEnd { }
+
+        private readonly DayStatInfo dal = new DayStatInfo();
+
+        [Fact]
+        public void AddSavesTheSummary()
+        {
+            string emp = Db.Key("E").Substring(0, 10);
+            Assert.True(dal.Add(new M.DayStatInfo { empCode = emp, tckDealNum = 3, tckRealMon = 4.5m, roomCdDealNum = 6.25m }));
+            Assert.Equal("3|4.50|6.25", Db.Scalar("select concat(tckDealNum, '|', tckRealMon, '|', roomCdDealNum) from DayStatInfo where empCode = @p0", emp));
+        }
+
+        [Fact]
+        public void MonthlyExitsAndPaymentsAreCountedSettledAndMoved()
+        {
+            MonCdInOutInfoTemp mon = new MonCdInOutInfoTemp();
+            AddMonToTmpDealTemp pay = new AddMonToTmpDealTemp();
+            string card = Db.Key("C");
+            M.DayStatInfo before = dal.DayEndGetInfo();
+            mon.Add(new M.MonCdInOutInfoTemp { cdId = card, inTm = DateTime.Now.AddHours(-1) });
+            M.MonCdInOutInfoTemp m = mon.GetModel(card);
+            m.outTm = DateTime.Now; m.dealTag = 1; m.leaveTm = 60; m.realPay = 3m;
+            Assert.True(mon.UpdateAll(m));
+            int id = pay.Add(new M.AddMonToTmpDealTemp { cd_id = card, addMonLater = 8m, addMonReal = 7m, Remark = "12" });
+            M.DayStatInfo after = dal.DayEndGetInfo();
+            Assert.Equal(before.monCdDealNum + 1, after.monCdDealNum);
+            Assert.Equal(before.monCdParkTm + 60, after.monCdParkTm);
+            Assert.Equal(before.addMonRealMon + 7m, after.addMonRealMon);
+            Assert.True(dal.DayEndOperate_Mon());
+            Assert.True(dal.DayEndOperate_Pay());
+            Assert.Equal(1, mon.GetModel(card).is_stat);
+            Assert.Equal(0, dal.DayEndGetInfo().addMonCdDealNum);
+            Assert.True(dal.DayEndOperateToHis_Mon());
+            Assert.True(dal.DayEndOperateToHis_Pay());
+            Assert.Null(mon.GetModel(card));
+            Assert.Null(pay.GetModel(id.ToString()));
+            Assert.Equal(1L, Db.Scalar("select count(*) from MonCdInOutInfoHis where cdId = @p0", card));
+        }
+
+        [Fact]
+        public void TicketsAndTemporaryCardsAreCountedSettledAndMoved()
+        {
+            string tck = Db.Key("T"), card = Db.Key("C");
+            M.DayStatInfo before = dal.DayEndGetInfo();
+            Db.Scalar("insert into TckBargainInfoTemp (tckCode, tmSum, shouldPay, realPay, dealTag) values (@p0, 40, 6, 5, 1)", tck);
+            Db.Scalar("insert into TmpCdInOutInfoTemp (cd_id, leaveTm, shouldPay, realPay, dealTag) values (@p0, 30, 4, 4, 1)", card);
+            M.DayStatInfo after = dal.DayEndGetInfo();
+            Assert.Equal(before.tckParkTm + 40, after.tckParkTm);
+            Assert.Equal(before.tckRealMon + 5m, after.tckRealMon);
+            Assert.Equal(before.tmpCdDealNum + 1, after.tmpCdDealNum);
+            Assert.Equal(before.tmpCdShouldMon + 4m, after.tmpCdShouldMon);
+            Assert.True(dal.DayEndOperate());
+            Assert.True(dal.DayEndOperate_Tmp());
+            M.DayStatInfo settled = dal.DayEndGetInfo();
+            Assert.Equal(0, settled.tckDealNum);
+            Assert.Equal(0, settled.tmpCdDealNum);
+            Assert.True(dal.DayEndOperateToHis_Tmp());
+            Assert.Equal(0L, Db.Scalar("select count(*) from TmpCdInOutInfoTemp where cd_id = @p0", card));
+            Assert.Equal(30, Db.Scalar("select leaveTm from TmpCdInOutInfoHis where cd_id = @p0", card));
+        }
+
+        [Fact]
+        public void CouponsAreReportedSettledAndMoved()
+        {
+            T_Trade_CouponInfo coupons = new T_Trade_CouponInfo();
+            string trans = Db.Key("T"), merchant = Db.Key("M");
+            coupons.Add_Cloud(new M.T_Trade_CouponInfo { serialNum = Db.Key("S"), trans_serialNum = trans, MerchantName = merchant, actual_coupon_amount = 2m });
+            Func<int, DataRow> report = flag => dal.ChangeUserGetCouponInfo(flag).Rows.Cast<DataRow>().SingleOrDefault(r => r["MerchantName"].ToString() == merchant);
+            Assert.Equal(2m, report(0)["couponAmount"]);
+            Assert.True(dal.DayEndOperate_Coupon());
+            Assert.Null(report(0));
+            Assert.Equal(1L, report(1)["couponNum"]);
+            Assert.True(dal.DayEndOperateToHis_Coupon());
+            Assert.Null(coupons.GetModel(trans));
+        }
+
+        [Fact]
+        public void AFailedStepIsReportedAndLeavesItsRecords()
+        {
+            AddMonToTmpDealTemp pay = new AddMonToTmpDealTemp();
+            int id = pay.Add(new M.AddMonToTmpDealTemp { cd_id = Db.Key("C"), Remark = "12" });
+            Assert.True(dal.DayEndOperate_Pay());
+            Db.Scalar("insert into AddMonToTmpDealHis (id) values (@p0)", id);
+            Assert.False(dal.DayEndOperateToHis_Pay());
+            Assert.Equal("DayEndOperateToHis_Pay_Tao", dal.DayEndGetErrorInfo_Tao().Rows[0]["procName"]);
+            Assert.NotNull(pay.GetModel(id.ToString()));
+            Assert.True(pay.DeleteMonToTmpDealHis(id));
+            Assert.True(dal.DayEndOperateToHis_Pay());
+            Assert.Null(pay.GetModel(id.ToString()));
         }
     }
 }

@@ -64,8 +64,9 @@ BEGIN
           FROM AddMonToTmpDealTemp WHERE StatTag = 0 AND Remark NOT IN ('0', '-1')) a;
 END$$
 
--- The day-end steps below settle what DayEndGetInfo_YS counts (statTag 1) or move the settled records to history.
--- Each gives 0 on success; on an error it writes the error to DayEndErrorInfo and gives 1.
+-- The day-end steps below settle what DayEndGetInfo_YS counts (statTag 1) or move the settled records to history
+-- (the temporary cards' history numbers its own rows; the others keep the record's id). Each gives 0 on success; on
+-- an error it writes the error to DayEndErrorInfo and gives 1.
 CREATE PROCEDURE DayEndOperate_YS()
 BEGIN
     DECLARE verr varchar(512);
@@ -140,12 +141,12 @@ BEGIN
         INSERT INTO DayEndErrorInfo (errTm, procName, errMsg) VALUES (NOW(), 'DayEndOperateToHis_Tmp_Tao', verr);
         SELECT 1;
     END;
-    INSERT INTO TmpCdInOutInfoHis (id, cd_id, serialNum, inTm, inPic, inCarNo, inDevAdr, inUserCode, outTm, outPic,
-        outCarNo, outDevAdr, outUserCode, leaveTm, shouldPay, realPay, cashierCode, payTm, remarks, payTag, dealTag,
-        statTag, rateId, deadline, statDate)
-    SELECT id, cd_id, serialNum, inTm, inPic, inCarNo, inDevAdr, inUserCode, outTm, outPic, outCarNo, outDevAdr,
-        outUserCode, leaveTm, shouldPay, realPay, cashierCode, payTm, remarks, payTag, dealTag, statTag, rateId, deadline,
-        NOW()
+    INSERT INTO TmpCdInOutInfoHis (cd_id, serialNum, inTm, inPic, phone, inCarNo, inDevAdr, inUserCode, outTm, outPic,
+        outCarNo, outDevAdr, outUserCode, leaveTm, shouldPay, realPay, cashierCode, payTm, payPcAdr, remarks, payTag,
+        dealTag, statTag, rateId, deadline, ParkID, statDate)
+    SELECT cd_id, serialNum, inTm, inPic, phone, inCarNo, inDevAdr, inUserCode, outTm, outPic, outCarNo, outDevAdr,
+        outUserCode, leaveTm, shouldPay, realPay, cashierCode, payTm, payPcAdr, remarks, payTag, dealTag, statTag, rateId,
+        deadline, ParkID, NOW()
     FROM TmpCdInOutInfoTemp WHERE statTag = 1;
     DELETE FROM TmpCdInOutInfoTemp WHERE statTag = 1;
     SELECT 0;

@@ -121,7 +121,7 @@ BEGIN
     DECLARE vid int DEFAULT NULL;
     DECLARE vcdId varchar(50) DEFAULT '';
     SELECT id, cdId INTO vid, vcdId FROM MonCdInOutInfoTemp
-    WHERE IFNULL(outCarNo, inCarNo) = rstrplateno AND dealTag = 1 AND outTm BETWEEN routTm - INTERVAL 5 MINUTE AND routTm
+    WHERE rstrplateno IN (inCarNo, outCarNo) AND dealTag = 1 AND outTm BETWEEN routTm - INTERVAL 5 MINUTE AND routTm
       AND IFNULL(serialNum, '') <> IFNULL(rserialNum, '')
       AND (IFNULL(rorderId, '') = '' OR cdId IN (SELECT cdId FROM MonCdBscInfo WHERE orderId = rorderId))
     ORDER BY outTm DESC LIMIT 1;
