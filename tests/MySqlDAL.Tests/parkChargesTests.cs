@@ -970,6 +970,20 @@ namespace MySqlDAL.Tests
         }
 
         [Fact]
+        public void TheSharedJobsWorkThroughThisClassToo()
+        {
+            string code = Db.Key("K"), user = Db.Key("U");
+            int id = dal.Add(new M.CardImpowerInfo { OpreateType = "入住", CardCode = code, AddMsg = user });
+            dal.Update(new M.CardImpowerInfo { id = id, OpreateType = "退宿", CardCode = code, AddMsg = user });
+            Assert.Equal("退宿", dal.GetModelByID(code).Tables[0].Rows[0]["OpreateType"]);
+            Assert.Single(dal.GetCardInPowerInfo("退宿", user, null, null, null, null).Rows);
+            Db.Scalar("insert into TmpCdInOutInfoTemp (cd_id, inTm) values (@p0, now())", code);
+            Assert.Single(dal.CardInOutInfo_Tao(code).Tables[0].Rows);
+            dal.Delete(id);
+            Assert.False(dal.Exists(id));
+        }
+
+        [Fact]
         public void RoomNumberAndTheKindOfCar()
         {
             string car = Db.Key("粤"), monthly = Db.Key("粤");
