@@ -21,6 +21,13 @@ CREATE TABLE TmpCdInOutInfoHis (
     abnormal int NOT NULL DEFAULT 0,
     payTag int NOT NULL DEFAULT 0,
     statDate datetime,
+    cashierCode varchar(50),
+    payTm datetime,
+    remarks varchar(200),
+    dealTag int NOT NULL DEFAULT 0,
+    statTag int NOT NULL DEFAULT 0,
+    rateId varchar(50),
+    deadline datetime,
     PRIMARY KEY (id),
     KEY (inCarNo)
 );

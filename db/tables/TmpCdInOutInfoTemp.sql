@@ -33,6 +33,7 @@ CREATE TABLE TmpCdInOutInfoTemp (
     other decimal(18,2),
     HouseHolds varchar(50),
     ParkID varchar(50),
+    RoomNo varchar(50),
     isInUpload int NOT NULL DEFAULT 0,
     InUploadTm datetime,
     isOutUpload int NOT NULL DEFAULT 0,

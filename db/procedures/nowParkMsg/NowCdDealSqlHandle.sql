@@ -919,19 +919,6 @@ BEGIN
     SELECT FOUND_ROWS();
 END$$
 
--- also called by CardImpowerInfo.cs
--- Authorisations by operator, operation type and check-in / check-out ranges; empty or NULL filters match everything.
-CREATE PROCEDURE CardImpowerInfo_GetByList_Tao(rAddMsg varchar(50), rIsTag varchar(50), rCheckInBgn datetime,
-    rCheckInEnd datetime, rCheckOutBgn datetime, rCheckOutEnd datetime)
-BEGIN
-    SELECT * FROM CardImpowerInfo
-    WHERE (IFNULL(rAddMsg, '') = '' OR AddMsg = rAddMsg)
-      AND (IFNULL(rIsTag, '') = '' OR OpreateType = rIsTag)
-      AND (rCheckInBgn IS NULL OR CheckInTm >= rCheckInBgn) AND (rCheckInEnd IS NULL OR CheckInTm <= rCheckInEnd)
-      AND (rCheckOutBgn IS NULL OR CheckOutTm >= rCheckOutBgn) AND (rCheckOutEnd IS NULL OR CheckOutTm <= rCheckOutEnd)
-    ORDER BY id DESC;
-END$$
-
 -- The authorisation report: by operator, operation type and room, operated (checked in) in the range (each bound when
 -- given), by room then time.
 CREATE PROCEDURE CardImpowerInfo_GetReport_Tao(rAddMsg varchar(50), rIsTag varchar(50), rRoomNo varchar(50),
