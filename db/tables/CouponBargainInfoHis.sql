@@ -6,6 +6,7 @@ CREATE TABLE CouponBargainInfoHis (
     Price decimal(18,2),
     TotalMoney decimal(18,2),
     statDate datetime,
+    DealTime datetime,
     AddMsg1 varchar(50),
     AddMsg2 varchar(50),
     AddMsg3 varchar(50),

@@ -29,6 +29,9 @@ CREATE TABLE TmpCdInOutInforTemp (
     deadline datetime,
     depositTag int,
     ParkID varchar(45),
+    accountTag int NOT NULL DEFAULT 0,
+    payAccount varchar(50),
+    payMon decimal(18,2),
     PRIMARY KEY (Id),
     KEY (cd_id)
 );

@@ -729,10 +729,8 @@ namespace MySqlDAL.reports
             parameters[i++].Value = model.TwTckPay;
             parameters[i++].Value = model.MoreDayTckNum;
             parameters[i++].Value = model.MoreDayTckPay;
-            // The two times are passed as DateTime values into String-typed parameters, unlike the
-            // rest of the class, which formats them with GetTimeFormat first.
-            parameters[i++].Value = model.DealBgnTm;
-            parameters[i++].Value = model.DealEndTm;
+            parameters[i++].Value = GetTimeFormat(model.DealBgnTm);
+            parameters[i++].Value = GetTimeFormat(model.DealEndTm);
             // Success is reported only when the helper's return equals exactly 1; any other count,
             // including 0 or several rows, yields false.
             if (DbHelperMySQL.RunProcedure("CityTmpDayDealInfo_ADD_North_Tao", ref result, parameters) == 1)
@@ -826,11 +824,9 @@ namespace MySqlDAL.reports
             parameters[3].Value = carNo;
             parameters[4].Value = Flag;
             parameters[5].Value = CdKdName;
-            // Unlike the other times here, the statistics window is passed as raw DateTime values
-            // rather than through GetTimeFormat, and statCode is bound last although it comes
-            // first among these three arguments.
-            parameters[6].Value = statstTm;
-            parameters[7].Value = statedTm;
+            // statCode is bound last although it comes first among these three arguments.
+            parameters[6].Value = GetTimeFormat(statstTm);
+            parameters[7].Value = GetTimeFormat(statedTm);
             parameters[8].Value = statCode;
             return DbHelperMySQL.RunProcedure("TmpCdInOutInforHis_Report_WBQ", parameters, "ds").Tables[0];
         }

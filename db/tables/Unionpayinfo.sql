@@ -1,0 +1,28 @@
+-- Bank card (UnionPay) transactions at the pay stations; AddMonId is the payment they paid.
+CREATE TABLE Unionpayinfo (
+    id int NOT NULL AUTO_INCREMENT,
+    TerminalNumber varchar(45),
+    IssName varchar(45),
+    CardType varchar(10),
+    CardNumber varchar(45),
+    TransDate varchar(45),
+    TransTime varchar(45),
+    TransType varchar(45),
+    AuthNumber varchar(45),
+    Amount decimal(18,2),
+    Tips varchar(20),
+    Period varchar(20),
+    BankCharge varchar(20),
+    ReturnCharge varchar(20),
+    AccountAmount varchar(20),
+    PosTraceNumber varchar(45),
+    BatchNumber varchar(45),
+    Acquirer varchar(20),
+    Account varchar(45),
+    OrderNo varchar(45),
+    DeskNo varchar(45),
+    PosNo varchar(45),
+    ReferenceNo varchar(45),
+    AddMonId int,
+    PRIMARY KEY (id)
+);

@@ -1,0 +1,20 @@
+CREATE TABLE clear_cash_dev_info_his (
+    id int NOT NULL AUTO_INCREMENT,
+    uCode varchar(18),
+    devAdr varchar(20),
+    yuan_1 int NOT NULL DEFAULT 0,
+    yuan_5 int NOT NULL DEFAULT 0,
+    yuan_10 int NOT NULL DEFAULT 0,
+    yuan_20 int NOT NULL DEFAULT 0,
+    yuan_50 int NOT NULL DEFAULT 0,
+    yuan_100 int NOT NULL DEFAULT 0,
+    yuan_500 int NOT NULL DEFAULT 0,
+    yuanOut_5 int NOT NULL DEFAULT 0,
+    yuanOut_10 int NOT NULL DEFAULT 0,
+    yuanOut_20 int NOT NULL DEFAULT 0,
+    dealMon decimal(18,2) NOT NULL DEFAULT 0,
+    add_msg varchar(50),
+    cleartag int NOT NULL DEFAULT 0,
+    dealTm datetime,
+    PRIMARY KEY (id)
+);

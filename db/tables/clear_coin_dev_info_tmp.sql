@@ -1,0 +1,14 @@
+CREATE TABLE clear_coin_dev_info_tmp (
+    id int NOT NULL AUTO_INCREMENT,
+    uCode varchar(18),
+    devAdr varchar(20),
+    Jiao_5 int NOT NULL DEFAULT 0,
+    yuan_1 int NOT NULL DEFAULT 0,
+    JiaoOut_5 int NOT NULL DEFAULT 0,
+    yuanOut_1 int NOT NULL DEFAULT 0,
+    dealMon decimal(18,2) NOT NULL DEFAULT 0,
+    add_msg varchar(50),
+    cleartag int NOT NULL DEFAULT 0,
+    dealTm datetime,
+    PRIMARY KEY (id)
+);
