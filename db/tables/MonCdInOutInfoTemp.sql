@@ -27,6 +27,10 @@ CREATE TABLE MonCdInOutInfoTemp (
     PaytmType int,
     Spaces int,
     ParkID varchar(45),
+    isInUpload int NOT NULL DEFAULT 0,
+    InUploadTm datetime,
+    isOutUpload int NOT NULL DEFAULT 0,
+    OutUploadTm datetime,
     PRIMARY KEY (id),
     KEY (cdId),
     KEY (serialNum)
