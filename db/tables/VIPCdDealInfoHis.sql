@@ -1,12 +1,18 @@
 CREATE TABLE VIPCdDealInfoHis (
     id int NOT NULL AUTO_INCREMENT,
     cdId varchar(50),
-    pcName varchar(50),
-    userName varchar(50),
-    tag int NOT NULL DEFAULT 0,
-    dealTm datetime,
+    name varchar(50),
+    inTm datetime,
+    inPic varchar(255),
+    inDevAdr varchar(50),
+    outTm datetime,
+    outPic varchar(255),
+    outDevAdr varchar(50),
+    outUserCode varchar(10),
     shouldPay decimal(18,2) NOT NULL DEFAULT 0,
     realPay decimal(18,2) NOT NULL DEFAULT 0,
+    dealTag int NOT NULL DEFAULT 0,
+    statDate datetime,
     PRIMARY KEY (id),
     KEY (cdId)
 );

@@ -191,11 +191,14 @@ namespace MySqlDAL.Tests
             Assert.Equal(5m, Assert.Single(Rows(dal.GetTmpCenterIncomeTemp(""), "cd_id", cd))["addMonReal"]);
             Assert.Equal(6m, Assert.Single(Rows(dal.GetTmpCenterIncomeHis("en"), "cd_id", cd))["addMonReal"]);
             Assert.Single(Rows(dal.GetTmpCenterIncomeHis(""), "cd_id", cd));
-            Ins("VIPCdDealInfoTemp", "cdId, pcName, userName, tag", cd, "Desk", "Li", 1);
-            Ins("VIPCdDealInfoHis", "cdId, pcName, userName, tag", cd, "Desk", "Li", 2);
-            Assert.Single(dal.GetVIPIncomeTemp("", cd, "Li", 1).Rows);
+            string dev = Db.Key("D"), user = Short("U");
+            Ins("DevConnDevInfo", "devAdr, devName", dev, "Desk");
+            Ins("Employments", "uCode, uName", user, "Li");
+            Ins("VIPCdDealInfoTemp", "cdId, outDevAdr, outUserCode, realPay, dealTag", cd, dev, user, 4m, 1);
+            Ins("VIPCdDealInfoHis", "cdId, outDevAdr, outUserCode, dealTag", cd, dev, user, 2);
+            Assert.Equal(4m, One(dal.GetVIPIncomeTemp("Desk", cd, "Li", 1))["realPay"]);
             Assert.Empty(dal.GetVIPIncomeTemp("", cd, "", 2).Rows);
-            Assert.Single(dal.GetVIPIncomeHis("Desk", cd.Substring(1), "", 2).Rows);
+            Assert.Single(dal.GetVIPIncomeHis("", cd.Substring(1), "Li", 2).Rows);
             Assert.Empty(dal.GetVIPIncomeHis("Desk", cd, "Wu", 2).Rows);
         }
 

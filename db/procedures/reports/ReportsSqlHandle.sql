@@ -245,21 +245,26 @@ BEGIN
     SELECT * FROM AddMonToTmpDealHis ORDER BY id DESC;
 END$$
 
--- VIP card deals of the status rtag whose pay desk, card and operator contain the given text.
+-- VIP cards' stays of the deal status rtag (dealTag) whose pay device (the exit, by name or address), card and
+-- operator (name, or code) contain the given text, newest first.
 CREATE PROCEDURE VIPCdDealInfoTemp_GetList_Tao(rpcName varchar(50), rcdId varchar(50), ruserName varchar(50), rtag int)
 BEGIN
-    SELECT * FROM VIPCdDealInfoTemp
-    WHERE IFNULL(pcName, '') LIKE CONCAT('%', IFNULL(rpcName, ''), '%') AND IFNULL(cdId, '') LIKE CONCAT('%', IFNULL(rcdId, ''), '%')
-      AND IFNULL(userName, '') LIKE CONCAT('%', IFNULL(ruserName, ''), '%') AND tag = rtag
-    ORDER BY dealTm DESC, id DESC;
+    SELECT v.*, d.devName AS outDevName, e.uName FROM VIPCdDealInfoTemp v
+        LEFT JOIN DevConnDevInfo d ON d.devAdr = v.outDevAdr LEFT JOIN Employments e ON e.uCode = v.outUserCode
+    WHERE IFNULL(d.devName, IFNULL(v.outDevAdr, '')) LIKE CONCAT('%', IFNULL(rpcName, ''), '%')
+      AND IFNULL(v.cdId, '') LIKE CONCAT('%', IFNULL(rcdId, ''), '%')
+      AND IFNULL(e.uName, IFNULL(v.outUserCode, '')) LIKE CONCAT('%', IFNULL(ruserName, ''), '%') AND v.dealTag = rtag
+    ORDER BY IFNULL(v.outTm, v.inTm) DESC, v.id DESC;
 END$$
 
 CREATE PROCEDURE VIPCdDealInfoHis_GetList_Tao(rpcName varchar(50), rcdId varchar(50), ruserName varchar(50), rtag int)
 BEGIN
-    SELECT * FROM VIPCdDealInfoHis
-    WHERE IFNULL(pcName, '') LIKE CONCAT('%', IFNULL(rpcName, ''), '%') AND IFNULL(cdId, '') LIKE CONCAT('%', IFNULL(rcdId, ''), '%')
-      AND IFNULL(userName, '') LIKE CONCAT('%', IFNULL(ruserName, ''), '%') AND tag = rtag
-    ORDER BY dealTm DESC, id DESC;
+    SELECT v.*, d.devName AS outDevName, e.uName FROM VIPCdDealInfoHis v
+        LEFT JOIN DevConnDevInfo d ON d.devAdr = v.outDevAdr LEFT JOIN Employments e ON e.uCode = v.outUserCode
+    WHERE IFNULL(d.devName, IFNULL(v.outDevAdr, '')) LIKE CONCAT('%', IFNULL(rpcName, ''), '%')
+      AND IFNULL(v.cdId, '') LIKE CONCAT('%', IFNULL(rcdId, ''), '%')
+      AND IFNULL(e.uName, IFNULL(v.outUserCode, '')) LIKE CONCAT('%', IFNULL(ruserName, ''), '%') AND v.dealTag = rtag
+    ORDER BY IFNULL(v.outTm, v.inTm) DESC, v.id DESC;
 END$$
 
 -- The temporary tickets' summary since the last saved one (its DealEndTm) until now: tickets in, out, still in the
