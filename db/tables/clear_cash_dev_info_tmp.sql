@@ -1,7 +1,7 @@
 CREATE TABLE clear_cash_dev_info_tmp (
     id int NOT NULL AUTO_INCREMENT,
-    uCode varchar(18),
-    devAdr varchar(20),
+    uCode varchar(50),
+    devAdr varchar(50),
     yuan_1 int NOT NULL DEFAULT 0,
     yuan_5 int NOT NULL DEFAULT 0,
     yuan_10 int NOT NULL DEFAULT 0,
@@ -12,9 +12,9 @@ CREATE TABLE clear_cash_dev_info_tmp (
     yuanOut_5 int NOT NULL DEFAULT 0,
     yuanOut_10 int NOT NULL DEFAULT 0,
     yuanOut_20 int NOT NULL DEFAULT 0,
-    dealMon decimal(18,2) NOT NULL DEFAULT 0,
+    dealTm datetime,
+    dealMon decimal(12,2) NOT NULL DEFAULT 0,
     add_msg varchar(50),
     cleartag int NOT NULL DEFAULT 0,
-    dealTm datetime,
     PRIMARY KEY (id)
 );
