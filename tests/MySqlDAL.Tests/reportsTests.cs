@@ -570,7 +570,7 @@ namespace MySqlDAL.Tests
             }
             Assert.Empty(Rows(dal.GetHisChargeError(Db.Key(), ""), "cashierCode", user));
             Ins("DevConnDevInfo", "devAdr, devName", dev, "Gate");
-            Ins("ForceOpenBanister", "doTm, userCode, devAdr, openReason", DateTime.Now, user, dev, "stuck");
+            Assert.True(new ForceOpenBanister().Add(new M.ForceOpenBanister { userCode = user, devAdr = dev, openReason = "stuck" }));
             DataRow row = Assert.Single(Rows(dal.GetForceOpenBanisterInfo(), "devAdr", dev));
             Assert.Equal(uName, row["uName"]);
             Assert.Equal("Gate", row["devName"]);
@@ -582,7 +582,7 @@ namespace MySqlDAL.Tests
             DateTime day = Day(), end = day.AddDays(2);
             string cd = Short("C"), code = Db.Key("K"), user = Short("U"), num = Db.Key("N");
             Ins("MonCdBscInfo", "cdId, cdCode, carNum, kd_id, st_tm, ov_tm, lastDoTm, addMonUserCode", cd, code, "粤B" + code, 3, day, day.AddMonths(1), day.AddDays(1), user);
-            Ins("MonCdAddMonInfoTemp", "cdId, doTm, realPay, cashierCode", cd, day.AddHours(9), 90m, user);
+            new MonCdAddMonInfoTempSqlHandle().Add(new M.MonCdAddMonInfoTemp { cdId = cd, doTm = day.AddHours(9), realPay = 90, cashierCode = user }, day, end);
             Assert.Equal(cd, One(dal.GetMonCdBscInfo(day, day.AddMonths(1), code, user, code, "3", day, end))["cdId"]);
             Assert.Empty(dal.GetMonCdBscInfo(day, day.AddMonths(1), code, user, code, "4", day, end).Rows);
             Assert.Empty(dal.GetMonCdBscInfo(day, day.AddMonths(1), code, user, code, "", end, end).Rows);
@@ -590,7 +590,7 @@ namespace MySqlDAL.Tests
             Assert.Equal(90m, One(dal.GetMonthlyCardRecharge(cd, user, day, end))["realPay"]);
             Assert.Empty(dal.GetMonthlyCardRecharge(cd, user, end, end.AddDays(1)).Rows);
             Ins("NumCdBscInfo", "cdId, cdCode, kd_id", num, num, 2);
-            Ins("NumCdAddMonInfoTemp", "cdId, doTm, realPay, cashierCode", num, day, 30m, user);
+            new NumCdAddMonInfoTempSqlHandle().Add(new M.NumCdAddMonInfoTemp { cdId = num, doTm = day, realPay = 30m, cashierCode = user }, day, end);
             Assert.Equal(30m, One(dal.GetNumCdBscInfo(day, end, num, "", "", "2"))["realPay"]);
         }
 
@@ -620,7 +620,7 @@ namespace MySqlDAL.Tests
             Ins(Tmp, "cd_id, inTm", Db.Key(), at);
             Ins("MonCdInOutInfoTemp", "cdId, inTm, outTm, payTm, realPay", Db.Key(), at, at, at, 3m);
             Ins("TckBargainInfoTemp", "tckCode, inTm, payTm, realPay", Db.Key(), at, at, 2m);
-            Ins("MonCdAddMonInfoTemp", "cdId, doTm, realPay", Db.Key(), at, 100m);
+            new MonCdAddMonInfoTempSqlHandle().Add(new M.MonCdAddMonInfoTemp { cdId = Db.Key(), doTm = at, realPay = 100 }, day, end);
             DataRow num = dal.GetParkNum(day, end).Rows[0];
             string[] columns = { "tmpCdInNum", "tmpCdOutNum", "monCdInNum", "monCdOutNum", "tckInNum", "tckOutNum" };
             Assert.Equal(new long[] { 2, 1, 1, 1, 1, 0 }, columns.Select(c => (long)num[c]));
