@@ -566,6 +566,27 @@ namespace MySqlDAL.Tests
             }
             Assert.Equal(0, dal.GetModelDescId_Sec(m.inCarNo, park).payTag);
         }
+
+        [Fact]
+        public void MonthlyAndInnerCarsSettleAsTemporaryOnes()
+        {
+            string park = Db.Key("P"), plate = Db.Key("粤"), tck = Db.Key("T");
+            DateTime inTm = DateTime.Today.AddHours(3);
+            Db.Scalar("insert into MonCdInOutInfoTemp (cdId, serialNum, inCarNo, inTm, ParkID) values (@p0, @p0, @p0, @p1, @p2)", plate, inTm, park);
+            M.TmpCdInOutInfoTemp mon = dal.GetModelDescId(plate, 2, park);
+            mon.realPay = 4m;
+            mon.dealTag = 1;
+            mon.outTm = mon.payTm = mon.deadline = DateTime.Now;
+            Assert.True(dal.Update(mon, 2));
+            Assert.Equal(4m, dal.GetModelDescId(plate, 2, park).realPay);
+            Assert.True(dal.AddInArea(new M.TmpCdInOutInforTemp { cd_id = plate, inCarNo = plate, inTm = inTm }));
+            M.TmpCdInOutInfoTemp inner = dal.GetModelDescId(plate, 1, "");
+            inner.realPay = 3m;
+            Assert.True(dal.Update(inner, 1));
+            Assert.Equal(3m, dal.GetModelDescId(plate, 1, "").realPay);
+            Db.Scalar("insert into TckBargainInfoTemp (tckCode, serialNum, inTm, rate1_id) values (@p0, @p0, @p1, '2')", tck, inTm);
+            Assert.Equal(2, dal.GetModelByCardIDAndInTime(tck, inTm).rateId);
+        }
     }
 
     [Collection("SecondPark")]
