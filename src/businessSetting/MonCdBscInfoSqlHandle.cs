@@ -1303,8 +1303,8 @@ namespace MySqlDAL.businessSetting
 
         public DataSet GetDownLoadWhiteList()
         {
-            // The white list to download is every monthly card, as GetList gives it.
-            return DbHelperMySQL.RunProcedure("MonCdBscInfo_GetList_Li", null, "MonCdBscInfo");
+            // The white list to download is every monthly card.
+            return GetList();
         }
         public PMS.Model.businessSetting.MonCdBscInfo DataRowToModelNew(DataRow row)
         {
