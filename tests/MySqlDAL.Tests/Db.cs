@@ -1,4 +1,7 @@
 using System;
+using System.Data;
+using System.IO;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using MySql.Data.MySqlClient;
 using PMS.DBUtility;
@@ -23,6 +26,30 @@ namespace MySqlDAL.Tests
         public static string Key(string prefix = "T")
         {
             return prefix + Guid.NewGuid().ToString("N").Substring(0, 12);
+        }
+
+        /// <summary>A key no other test uses, cut to length characters (for the VarChar(10) parameters).</summary>
+        public static string Key(string prefix, int length)
+        {
+            return Key(prefix).Substring(0, length);
+        }
+
+        /// <summary>Inserts one row on the first database: the columns, then their values.</summary>
+        public static void Insert(string table, string columns, params object[] values)
+        {
+            Scalar("insert into " + table + " (" + columns + ") values (@p" + string.Join(", @p", Enumerable.Range(0, values.Length)) + ")", values);
+        }
+
+        /// <summary>The values of one column, as text.</summary>
+        public static string[] Column(DataTable table, string column)
+        {
+            return table.AsEnumerable().Select(r => Convert.ToString(r[column])).ToArray();
+        }
+
+        /// <summary>A file on the database host (this machine) that does not exist yet, for an export to write.</summary>
+        public static string ExportPath()
+        {
+            return Path.Combine(Path.GetTempPath(), Key("export") + ".txt");
         }
 
         /// <summary>Runs one parameterised statement on the first database and returns the first cell.</summary>

@@ -12,12 +12,6 @@ namespace MySqlDAL.Tests
     {
         private readonly AreaKd1SqlHandle areas = new AreaKd1SqlHandle();
 
-        /// <summary>A unique name that fits the procedures' 10 characters.</summary>
-        public static string Name(string prefix = "A")
-        {
-            return Db.Key(prefix).Substring(0, 10);
-        }
-
         public static int NewArea(string name)
         {
             return new AreaKd1SqlHandle().Add(new AreaKd1 { name = name, nml_rateId = "R1", MaxTempCarNum = 5, StartTm = new DateTime(2020, 1, 1), EndTm = new DateTime(2030, 1, 1) });
@@ -25,7 +19,7 @@ namespace MySqlDAL.Tests
 
         public static string NewDevice(int area)
         {
-            string dev = Name("D");
+            string dev = Db.Key("D", 10);
             Db.Scalar("insert into DevConnDevInfo (devAdr, devName, areaKd1_id) values (@p0, 'lane', @p1)", dev, area);
             return dev;
         }
@@ -33,7 +27,7 @@ namespace MySqlDAL.Tests
         [Fact]
         public void AddFindUpdateAndDeleteAnArea()
         {
-            string name = Name();
+            string name = Db.Key("A", 10);
             Assert.False(areas.Exists(name));
             int id = NewArea(name);
             Assert.True(areas.Exists(name));
@@ -55,7 +49,7 @@ namespace MySqlDAL.Tests
         [Fact]
         public void AnAreaWithDevicesIsNotDeleted()
         {
-            int id = NewArea(Name());
+            int id = NewArea(Db.Key("A", 10));
             NewDevice(id);
             Assert.Equal(1, areas.Delete(id));
             Assert.NotNull(areas.GetModel(id));
@@ -65,8 +59,8 @@ namespace MySqlDAL.Tests
         public void CloudAreaComesWithItsLevel2AreaAndGateTemplate()
         {
             string park = Db.Key("P"), cloudId = Db.Key("C");
-            AreaKd1 area = new AreaKd1 { ParkingAreaID = cloudId, name = Name(), ParkID = park, Status = 1, WarnTime = 30, IsFulll = 1, TimeOutPayType = 2, SlipName = "S1", StartTm = DateTime.Today, EndTm = DateTime.Today };
-            int id = areas.AreaKd_ADD_Cloud_Tao(area, new AreaKd2 { name = Name("B"), maxCarNum = 50, is_valid = 1 });
+            AreaKd1 area = new AreaKd1 { ParkingAreaID = cloudId, name = Db.Key("A", 10), ParkID = park, Status = 1, WarnTime = 30, IsFulll = 1, TimeOutPayType = 2, SlipName = "S1", StartTm = DateTime.Today, EndTm = DateTime.Today };
+            int id = areas.AreaKd_ADD_Cloud_Tao(area, new AreaKd2 { name = Db.Key("B", 10), maxCarNum = 50, is_valid = 1 });
             AreaKd1 model = areas.GetModel(id);
             Assert.Equal("S1", model.SlipName);
             Assert.Equal(1, model.IsFulll);
@@ -81,7 +75,7 @@ namespace MySqlDAL.Tests
         [Fact]
         public void ParkingSpacesOfAnArea()
         {
-            int area = NewArea(Name());
+            int area = NewArea(Db.Key("A", 10));
             int id = areas.AreaByParkingSpace_ADD_Cloud_WBM(new ParkingSpace { totalNum = 10, oilNum = 4, extend = "e" }, area);
             ParkingSpace space = areas.GetAreaByParkingSpace(area.ToString());
             Assert.Equal(id, space.id);
@@ -97,14 +91,14 @@ namespace MySqlDAL.Tests
         [Fact]
         public void CarsAreCountedInTheirArea()
         {
-            int area = NewArea(Name());
+            int area = NewArea(Db.Key("A", 10));
             string dev = NewDevice(area);
             Assert.True(areas.AreaCurNum_Update_Tao(dev));
             Assert.True(areas.AreaCurNum_Update_Tao(dev));
             Assert.Equal(2, areas.GetModel(area).CurTempCarNum);
-            Assert.False(areas.AreaCurNum_Update_Tao(Name("X")));
+            Assert.False(areas.AreaCurNum_Update_Tao(Db.Key("X", 10)));
             AreaKd2SqlHandle level2 = new AreaKd2SqlHandle();
-            int id2 = level2.Add(new AreaKd2 { areaKd1_id = area, name = Name("B") });
+            int id2 = level2.Add(new AreaKd2 { areaKd1_id = area, name = Db.Key("B", 10) });
             level2.UpdateCar(id2, 7);
             Assert.Equal(7, areas.GetCurTempCarNum_InArea(id2.ToString()));
             Assert.Equal(0, areas.GetCurTempCarNum_InArea("-1"));
@@ -113,12 +107,12 @@ namespace MySqlDAL.Tests
         [Fact]
         public void DeviceAndSpaceLists()
         {
-            int area = NewArea(Name()), empty = NewArea(Name());
+            int area = NewArea(Db.Key("A", 10)), empty = NewArea(Db.Key("A", 10));
             string dev = NewDevice(area), monKd = Db.Key("M");
             Assert.Contains(areas.GetCarPort().Rows.Cast<DataRow>(), r => (string)r["devAdr"] == dev && (int)r["areaKd1_id"] == area);
             Assert.Equal(dev, areas.GetDevByArea1(area).Rows[0]["devAdr"]);
             Assert.Null(areas.GetDevByArea1(empty));
-            int id2 = new AreaKd2SqlHandle().Add(new AreaKd2 { areaKd1_id = area, name = Name("B"), maxCarNum = 9 });
+            int id2 = new AreaKd2SqlHandle().Add(new AreaKd2 { areaKd1_id = area, name = Db.Key("B", 10), maxCarNum = 9 });
             Assert.Equal(9, areas.GetSpaceList().Rows.Cast<DataRow>().Single(r => (int)r["id"] == id2)["maxCarNum"]);
             string cloudId = Db.Key("C");
             Db.Scalar("update AreaKd1 set ParkingAreaID = @p0 where id = @p1", cloudId, area);
@@ -140,7 +134,7 @@ namespace MySqlDAL.Tests
         [Fact]
         public void AddFindUpdateAndDeleteALevel2Area()
         {
-            string area1Name = AreaKd1SqlHandleTests.Name(), name = AreaKd1SqlHandleTests.Name("B"), park = Db.Key("P");
+            string area1Name = Db.Key("A", 10), name = Db.Key("B", 10), park = Db.Key("P");
             int area1 = AreaKd1SqlHandleTests.NewArea(area1Name), id = NewArea2(area1, name);
             Assert.True(id > 0);
             Assert.True(areas.Exists(name, area1Name));
@@ -168,7 +162,7 @@ namespace MySqlDAL.Tests
         public void CarCountAndLeaveTime()
         {
             string park = Db.Key("P");
-            int id = NewArea2(AreaKd1SqlHandleTests.NewArea(AreaKd1SqlHandleTests.Name()), AreaKd1SqlHandleTests.Name("B"));
+            int id = NewArea2(AreaKd1SqlHandleTests.NewArea(Db.Key("A", 10)), Db.Key("B", 10));
             Assert.True(areas.UpdateCar(id, 7));
             Assert.True(areas.UpdateCar(id, 7));
             Assert.Equal(7, areas.GetModel(id).curCarNum);
@@ -182,8 +176,8 @@ namespace MySqlDAL.Tests
         [Fact]
         public void ListsAndLookups()
         {
-            string area1Name = AreaKd1SqlHandleTests.Name(), park = Db.Key("P");
-            int area1 = AreaKd1SqlHandleTests.NewArea(area1Name), id = NewArea2(area1, AreaKd1SqlHandleTests.Name("B"));
+            string area1Name = Db.Key("A", 10), park = Db.Key("P");
+            int area1 = AreaKd1SqlHandleTests.NewArea(area1Name), id = NewArea2(area1, Db.Key("B", 10));
             string dev = AreaKd1SqlHandleTests.NewDevice(area1);
             Db.Scalar("update AreaKd2 set ParkID = @p0 where id = @p1", park, id);
             Db.Scalar("insert into park (PMSID, name) values (@p0, '一号停车场')", park);
@@ -240,7 +234,7 @@ namespace MySqlDAL.Tests
         [Fact]
         public void DetailsOfAGroup()
         {
-            string area1Name = AreaKd1SqlHandleTests.Name();
+            string area1Name = Db.Key("A", 10);
             int group = AreakdGroupSqlHandlerTests.NewGroup(Db.Key("G"), AreaKd1SqlHandleTests.NewArea(area1Name));
             Assert.Equal(0, details.ExitID(group));
             Assert.Equal(0, details.Add(new AreakdGroupDetails { id = group, count = "12" }));

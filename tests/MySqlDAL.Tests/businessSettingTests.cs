@@ -527,7 +527,7 @@ namespace MySqlDAL.Tests
         {
             TmpCdBscInfo card = Card();
             handle.Add(card);
-            string path = Path.Combine(Path.GetTempPath(), Db.Key("export") + ".txt");
+            string path = Db.ExportPath();
             try
             {
                 Assert.True(Listed(handle.ExportTmpCdBscInfo(path), card.cdId));
@@ -1373,7 +1373,7 @@ namespace MySqlDAL.Tests
         [Fact]
         public void ExportWritesTheCardsOfACarTypeToTheGivenPath()
         {
-            string plate = Db.Key("粤"), type = Db.Key("T"), path = Path.Combine(Path.GetTempPath(), Db.Key("export") + ".txt");
+            string plate = Db.Key("粤"), type = Db.Key("T"), path = Db.ExportPath();
             MonCdBscInfo card = Card(plate);
             card.carType = type;
             Assert.True(handle.Add(card) > 0);

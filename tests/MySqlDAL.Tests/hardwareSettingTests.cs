@@ -884,15 +884,10 @@ namespace MySqlDAL.Tests
             return Convert.ToInt32(Db.Scalar("INSERT INTO PcPlateIdentify (devAdr, pcAdr, ParkID, CameraType) VALUES (@p0, @p1, @p2, 1); SELECT LAST_INSERT_ID()", devAdr, pcAdr, park));
         }
 
-        private static string Key10()
-        {
-            return Db.Key("K").Substring(0, 10);
-        }
-
         [Fact]
         public void UpdateThenReadTheCamera()
         {
-            string dev = Key10(), park = Db.Key("K");
+            string dev = Db.Key("K", 10), park = Db.Key("K");
             int id = Camera(dev, "P1", park);
             Assert.Equal(1, cameras.Update(new M.PcPlateIdentify { id = id, devAdr = dev, videoCode = "V1", devIP = "10.2.0.1", CameraSerialno = "ABC", status = 1 }));
             M.PcPlateIdentify read = cameras.GetModel(dev);
@@ -900,14 +895,14 @@ namespace MySqlDAL.Tests
             Assert.Equal("abc", read.CameraSerialno);
             Assert.Equal(park, read.ParkID);
             Assert.Equal(1, read.CameraType);
-            Assert.Null(cameras.GetModel(Key10()));
+            Assert.Null(cameras.GetModel(Db.Key("K", 10)));
             Assert.Equal(0, cameras.Update(new M.PcPlateIdentify { id = -1 }));
         }
 
         [Fact]
         public void ListsByPcParkAndDevice()
         {
-            string dev = Key10(), pc = Key10(), park = Db.Key("K");
+            string dev = Db.Key("K", 10), pc = Db.Key("K", 10), park = Db.Key("K");
             int id = Camera(dev, pc, park);
             Assert.Contains(cameras.GetList().Tables[0].Rows.Cast<DataRow>(), r => (int)r["id"] == id);
             Assert.Single(cameras.GetListByParkID(park).Tables[0].Rows);
@@ -919,7 +914,7 @@ namespace MySqlDAL.Tests
         [Fact]
         public void DeviceAndParkOfACamera()
         {
-            string dev = Key10(), park = Db.Key("K"), ip = Db.Key("I");
+            string dev = Db.Key("K", 10), park = Db.Key("K"), ip = Db.Key("I");
             int id = Camera(dev, "P2", park);
             cameras.Update(new M.PcPlateIdentify { id = id, devAdr = dev, videoCode = "V2", devIP = ip, CameraSerialno = "S9" });
             Assert.Equal(dev, cameras.GetDevAdr(ip, "V2", "P2", "S9").Tables[0].Rows.Cast<DataRow>().Single()["devAdr"]);
@@ -932,7 +927,7 @@ namespace MySqlDAL.Tests
         [Fact]
         public void DeleteByDeviceAndPc()
         {
-            string dev = Key10(), pc = Key10();
+            string dev = Db.Key("K", 10), pc = Db.Key("K", 10);
             Camera(dev, pc, "");
             Assert.Equal(1, cameras.Delete(dev, pc));
             Assert.Equal(0, cameras.Delete(dev, pc));
@@ -941,10 +936,10 @@ namespace MySqlDAL.Tests
         [Fact]
         public void DeviceGoesOffline()
         {
-            string dev = Key10(), ip = Db.Key("I");
+            string dev = Db.Key("K", 10), ip = Db.Key("I");
             new Hw.DevConnDevInfo().Add_Cloud(DevConnDevInfoTests.Device(dev, DevConnDevInfoTests.Area()));
             Assert.Equal(1, cameras.UpdateDevDownTime(dev));
-            Assert.Equal(0, cameras.UpdateDevDownTime(Key10()));
+            Assert.Equal(0, cameras.UpdateDevDownTime(Db.Key("K", 10)));
             Db.Scalar("UPDATE DevConnDevInfo SET DownTime = NULL WHERE devAdr = @p0", dev);
             int id = Camera(dev, "P3", "");
             cameras.Update(new M.PcPlateIdentify { id = id, devAdr = dev, devIP = ip });

@@ -231,12 +231,6 @@ namespace MySqlDAL.Tests
     {
         private readonly TmpCdInOutInfoTemp dal = new TmpCdInOutInfoTemp();
 
-        /// <summary>A key that fits the VarChar(10) device and user parameters.</summary>
-        internal static string Short(string prefix)
-        {
-            return Db.Key(prefix).Substring(0, 10);
-        }
-
         /// <summary>A car that entered (through Add) two hours ago, to the second; its plate is its card id.</summary>
         internal static M.TmpCdInOutInfoTemp Enter(TmpCdInOutInfoTemp dal, string park, string dev = "D1")
         {
@@ -289,7 +283,7 @@ namespace MySqlDAL.Tests
         [Fact]
         public void LookupsByDeviceTimeAndPicture()
         {
-            string dev = Short("D");
+            string dev = Db.Key("D", 10);
             M.TmpCdInOutInfoTemp m = Enter(dal, "P1", dev);
             Assert.Equal(m.id, dal.GetModelByIndevice(dev, 1).id);
             Assert.Equal(m.id, dal.GetModelByInTm(m.cd_id, m.inTm).id);
@@ -336,7 +330,7 @@ namespace MySqlDAL.Tests
         [Fact]
         public void LaneReleaseLetsTheNewestCarAtTheDeviceOut()
         {
-            string dev = Short("D"), exit = Short("X");
+            string dev = Db.Key("D", 10), exit = Db.Key("X", 10);
             M.TmpCdInOutInfoTemp a = Enter(dal, "P1", dev), b = Enter(dal, "P1", dev);
             Assert.True(dal.UpdateTckAndMonByInPR2(dev));
             Assert.Equal(1, dal.GetModelBySerialNum(a.serialNum).dealTag + dal.GetModelBySerialNum(b.serialNum).dealTag);
@@ -462,7 +456,7 @@ namespace MySqlDAL.Tests
         [Fact]
         public void DeleteInAndClearByAreaCloseTheCarsInside()
         {
-            string area = Db.Key("A"), dev = Short("D");
+            string area = Db.Key("A"), dev = Db.Key("D", 10);
             Db.Scalar("insert into DevConnDevInfo (devAdr, ParkingAreaID) values (@p0, @p1)", dev, area);
             M.TmpCdInOutInfoTemp a = Enter(dal, "P1", dev), b = Enter(dal, "P1", dev), c = Enter(dal, "P1");
             Assert.True(dal.ClearExitInfoByArea(area, "0"));
@@ -478,7 +472,7 @@ namespace MySqlDAL.Tests
         [Fact]
         public void ListsAndReportsOfTheDay()
         {
-            string dev = Short("D"), mark = Db.Key("无");
+            string dev = Db.Key("D", 10), mark = Db.Key("无");
             DateTime day = new DateTime(2011, 1, 1).AddDays(new Random().Next(3000));
             Db.Scalar("insert into DevConnDevInfo (devAdr, devName) values (@p0, @p0)", dev);
             M.TmpCdInOutInfoTemp m = Enter(dal, "P1", dev);
@@ -1364,7 +1358,7 @@ namespace MySqlDAL.Tests
         [Fact]
         public void ListAndExportOfAnOperator()
         {
-            string dev = Db.Key("D"), user = Open(dev), path = Path.Combine(Path.GetTempPath(), Db.Key("export") + ".txt");
+            string dev = Db.Key("D"), user = Open(dev), path = Db.ExportPath();
             Open(dev);
             DateTime bgn = DateTime.Now.AddMinutes(-5), end = DateTime.Now.AddMinutes(5);
             Assert.Equal(2, dal.GetForceOpenBanister("", bgn, end).Rows.Cast<DataRow>().Count(r => r["devAdr"].Equals(dev)));

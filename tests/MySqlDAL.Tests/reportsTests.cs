@@ -489,12 +489,6 @@ namespace MySqlDAL.Tests
             return new DateTime(1900, 1, 1).AddDays(Random.Shared.Next(25000));
         }
 
-        /// <summary>Inserts one row of the given columns.</summary>
-        internal static void Ins(string table, string columns, params object[] values)
-        {
-            Db.Scalar("insert into " + table + " (" + columns + ") values (" + string.Join(",", values.Select((v, i) => "@p" + i)) + ")", values);
-        }
-
         private static DataRow[] Rows(DataTable table, string column, object value)
         {
             return table.Rows.Cast<DataRow>().Where(r => r[column].Equals(value)).ToArray();
@@ -505,18 +499,13 @@ namespace MySqlDAL.Tests
             return Assert.Single(table.Rows.Cast<DataRow>());
         }
 
-        private static string Short(string prefix)
-        {
-            return Db.Key(prefix).Substring(0, 10);
-        }
-
         [Fact]
         public void InnerCarsAreTheMonthlyCarsInTheParkThatCameInAtTheEntry()
         {
             string dev = Db.Key("D"), name = Db.Key("N"), car = Db.Key("M");
-            Ins("DevConnDevInfo", "devAdr, devName", dev, name);
-            Ins("MonCdInOutInfoTemp", "cdId, inTm, inDevAdr, dealTag", car, DateTime.Now, dev, 0);
-            Ins("MonCdInOutInfoTemp", "cdId, inTm, inDevAdr, dealTag", Db.Key("M"), DateTime.Now, dev, 1);
+            Db.Insert("DevConnDevInfo", "devAdr, devName", dev, name);
+            Db.Insert("MonCdInOutInfoTemp", "cdId, inTm, inDevAdr, dealTag", car, DateTime.Now, dev, 0);
+            Db.Insert("MonCdInOutInfoTemp", "cdId, inTm, inDevAdr, dealTag", Db.Key("M"), DateTime.Now, dev, 1);
             DataRow row = One(dal.GetParkInnerCars(name, "en"));
             Assert.Equal(car, row["cdId"]);
             Assert.Equal("Monthly Card Users", row["cdKind"]);
@@ -528,11 +517,11 @@ namespace MySqlDAL.Tests
         [Fact]
         public void PayDeskIncomeSumsTodayAndTheShiftOfTheDesk()
         {
-            string pc = Db.Key("PC"), name = Db.Key("Desk"), user = Short("U");
-            Ins("PcInfo", "pcAdr, pcName", pc, name);
-            Ins(Tmp, "cd_id, payTm, payPcAdr, cashierCode, realPay", Db.Key(), DateTime.Now, pc, user, 5m);
-            Ins(Tmp, "cd_id, payTm, payPcAdr, cashierCode, realPay", Db.Key(), DateTime.Now.AddDays(-3), pc, user, 9m);
-            Ins("MonCdInOutInfoTemp", "cdId, payTm, payPcAdr, cashierCode, realPay", Db.Key(), DateTime.Now, pc, user, 2m);
+            string pc = Db.Key("PC"), name = Db.Key("Desk"), user = Db.Key("U", 10);
+            Db.Insert("PcInfo", "pcAdr, pcName", pc, name);
+            Db.Insert(Tmp, "cd_id, payTm, payPcAdr, cashierCode, realPay", Db.Key(), DateTime.Now, pc, user, 5m);
+            Db.Insert(Tmp, "cd_id, payTm, payPcAdr, cashierCode, realPay", Db.Key(), DateTime.Now.AddDays(-3), pc, user, 9m);
+            Db.Insert("MonCdInOutInfoTemp", "cdId, payTm, payPcAdr, cashierCode, realPay", Db.Key(), DateTime.Now, pc, user, 2m);
             string part = name.Substring(2, 10);
             var expected = new (DataTable, decimal)[] { (dal.GetHisDayIncomeDetail(part, "en"), 5m), (dal.GetHisDayIncomeDetail(part, ""), 5m),
                 (dal.GetHisDayIncomeDetail_ZT(part, ""), 7m), (dal.GetTmpDayIncomeDetail(part, "en"), 14m),
@@ -549,7 +538,7 @@ namespace MySqlDAL.Tests
         {
             string now = Db.Key("C"), his = Db.Key("H");
             Assert.True(new TmpCdInOutInfoTemp().Add(new M.TmpCdInOutInfoTemp { cd_id = now, serialNum = now, inTm = DateTime.Now, inCarNo = "粤A1" }));
-            Ins("TmpCdInOutInfoHis", "cd_id, inTm, outTm", his, DateTime.Now.AddHours(-2), DateTime.Now);
+            Db.Insert("TmpCdInOutInfoHis", "cd_id, inTm, outTm", his, DateTime.Now.AddHours(-2), DateTime.Now);
             foreach (string lang in new[] { "en", "" })
             {
                 Assert.Single(Rows(dal.GetTmpInOutInfo(lang), "cd_id", now));
@@ -560,16 +549,16 @@ namespace MySqlDAL.Tests
         [Fact]
         public void ChargeErrorsAndForcedOpeningsAreListed()
         {
-            string user = Short("U"), uName = Db.Key("N"), cd = Db.Key("C"), dev = Db.Key("D");
-            Ins("Employments", "uCode, uName", user, uName);
-            Ins(Tmp, "cd_id, cashierCode, abnormal, payTm", cd, user, 1, DateTime.Now);
-            Ins(Tmp, "cd_id, cashierCode, abnormal, payTm", Db.Key("C"), user, 0, DateTime.Now);
+            string user = Db.Key("U", 10), uName = Db.Key("N"), cd = Db.Key("C"), dev = Db.Key("D");
+            Db.Insert("Employments", "uCode, uName", user, uName);
+            Db.Insert(Tmp, "cd_id, cashierCode, abnormal, payTm", cd, user, 1, DateTime.Now);
+            Db.Insert(Tmp, "cd_id, cashierCode, abnormal, payTm", Db.Key("C"), user, 0, DateTime.Now);
             foreach (DataTable table in new[] { dal.GetHisChargeError(uName.Substring(3), "en"), dal.GetHisChargeError(uName, ""), dal.GetHisChargeError_ZT("") })
             {
                 Assert.Equal(cd, Assert.Single(Rows(table, "cashierCode", user))["cd_id"]);
             }
             Assert.Empty(Rows(dal.GetHisChargeError(Db.Key(), ""), "cashierCode", user));
-            Ins("DevConnDevInfo", "devAdr, devName", dev, "Gate");
+            Db.Insert("DevConnDevInfo", "devAdr, devName", dev, "Gate");
             Assert.True(new ForceOpenBanister().Add(new M.ForceOpenBanister { userCode = user, devAdr = dev, openReason = "stuck" }));
             DataRow row = Assert.Single(Rows(dal.GetForceOpenBanisterInfo(), "devAdr", dev));
             Assert.Equal(uName, row["uName"]);
@@ -580,8 +569,8 @@ namespace MySqlDAL.Tests
         public void CardReportsFindTheCardsAndTheirTopUps()
         {
             DateTime day = Day(), end = day.AddDays(2);
-            string cd = Short("C"), code = Db.Key("K"), user = Short("U"), num = Db.Key("N");
-            Ins("MonCdBscInfo", "cdId, cdCode, carNum, kd_id, st_tm, ov_tm, lastDoTm, addMonUserCode", cd, code, "粤B" + code, 3, day, day.AddMonths(1), day.AddDays(1), user);
+            string cd = Db.Key("C", 10), code = Db.Key("K"), user = Db.Key("U", 10), num = Db.Key("N");
+            Db.Insert("MonCdBscInfo", "cdId, cdCode, carNum, kd_id, st_tm, ov_tm, lastDoTm, addMonUserCode", cd, code, "粤B" + code, 3, day, day.AddMonths(1), day.AddDays(1), user);
             new MonCdAddMonInfoTempSqlHandle().Add(new M.MonCdAddMonInfoTemp { cdId = cd, doTm = day.AddHours(9), realPay = 90, cashierCode = user }, day, end);
             Assert.Equal(cd, One(dal.GetMonCdBscInfo(day, day.AddMonths(1), code, user, code, "3", day, end))["cdId"]);
             Assert.Empty(dal.GetMonCdBscInfo(day, day.AddMonths(1), code, user, code, "4", day, end).Rows);
@@ -589,7 +578,7 @@ namespace MySqlDAL.Tests
             Assert.Equal(90m, One(dal.GetAddMonCdBscInfo(day, end, code, user, "", "3"))["realPay"]);
             Assert.Equal(90m, One(dal.GetMonthlyCardRecharge(cd, user, day, end))["realPay"]);
             Assert.Empty(dal.GetMonthlyCardRecharge(cd, user, end, end.AddDays(1)).Rows);
-            Ins("NumCdBscInfo", "cdId, cdCode, kd_id", num, num, 2);
+            Db.Insert("NumCdBscInfo", "cdId, cdCode, kd_id", num, num, 2);
             new NumCdAddMonInfoTempSqlHandle().Add(new M.NumCdAddMonInfoTemp { cdId = num, doTm = day, realPay = 30m, cashierCode = user }, day, end);
             Assert.Equal(30m, One(dal.GetNumCdBscInfo(day, end, num, "", "", "2"))["realPay"]);
         }
@@ -597,12 +586,12 @@ namespace MySqlDAL.Tests
         [Fact]
         public void UseInfoGivesTheCardItsStaysAndItsTopUps()
         {
-            string cd = Db.Key("C"), code = Db.Key("K"), user = Short("U"), pc = Db.Key("P");
-            Ins("MonCdBscInfo", "cdId, cdCode, name", cd, code, "Li");
-            Ins("Employments", "uCode, uName", user, "Wang");
-            Ins("PcInfo", "pcAdr, pcName", pc, "Desk1");
-            Ins("MonCdInOutInfoHis", "id, cdId, inTm, inUserCode, leaveTm", Random.Shared.Next(), cd, DateTime.Today, user, 30);
-            Ins("MonCdAddMonInfoHis", "cdId, doTm, realPay, cashierCode, payPcAdr", cd, DateTime.Today, 50m, user, pc);
+            string cd = Db.Key("C"), code = Db.Key("K"), user = Db.Key("U", 10), pc = Db.Key("P");
+            Db.Insert("MonCdBscInfo", "cdId, cdCode, name", cd, code, "Li");
+            Db.Insert("Employments", "uCode, uName", user, "Wang");
+            Db.Insert("PcInfo", "pcAdr, pcName", pc, "Desk1");
+            Db.Insert("MonCdInOutInfoHis", "id, cdId, inTm, inUserCode, leaveTm", Random.Shared.Next(), cd, DateTime.Today, user, 30);
+            Db.Insert("MonCdAddMonInfoHis", "cdId, doTm, realPay, cashierCode, payPcAdr", cd, DateTime.Today, 50m, user, pc);
             DataSet ds = dal.GetMonCdUseInfo(code.Substring(2));
             Assert.Equal("Li", One(ds.Tables["MonCdBscInfo"])["name"]);
             Assert.Equal("Wang", One(ds.Tables["inOutInfo"])["inUName"]);
@@ -616,10 +605,10 @@ namespace MySqlDAL.Tests
         public void ParkCountsAndIncomeSumTheDayAndTheParksOfACity()
         {
             DateTime day = Day(), end = day.AddDays(1), at = day.AddHours(10);
-            Ins(Tmp, "cd_id, inTm, outTm, payTm, realPay", Db.Key(), at, at, at, 5m);
-            Ins(Tmp, "cd_id, inTm", Db.Key(), at);
-            Ins("MonCdInOutInfoTemp", "cdId, inTm, outTm, payTm, realPay", Db.Key(), at, at, at, 3m);
-            Ins("TckBargainInfoTemp", "tckCode, inTm, payTm, realPay", Db.Key(), at, at, 2m);
+            Db.Insert(Tmp, "cd_id, inTm, outTm, payTm, realPay", Db.Key(), at, at, at, 5m);
+            Db.Insert(Tmp, "cd_id, inTm", Db.Key(), at);
+            Db.Insert("MonCdInOutInfoTemp", "cdId, inTm, outTm, payTm, realPay", Db.Key(), at, at, at, 3m);
+            Db.Insert("TckBargainInfoTemp", "tckCode, inTm, payTm, realPay", Db.Key(), at, at, 2m);
             new MonCdAddMonInfoTempSqlHandle().Add(new M.MonCdAddMonInfoTemp { cdId = Db.Key(), doTm = at, realPay = 100 }, day, end);
             DataRow num = dal.GetParkNum(day, end).Rows[0];
             string[] columns = { "tmpCdInNum", "tmpCdOutNum", "monCdInNum", "monCdOutNum", "tckInNum", "tckOutNum" };
@@ -627,9 +616,9 @@ namespace MySqlDAL.Tests
             Assert.Equal(110m, dal.GetParkIncome(day, end).Rows[0]["allRealMon"]);
             DataRow daily = One(dal.GetParkDaliyIncome(day, end));
             Assert.Equal((3L, 10m), ((long)daily["dealNum"], (decimal)daily["realPay"]));
-            string park = Short("P"), province = Db.Key("省"), city = Db.Key("市");
-            Ins("T_PAK_Parkinglot", "ParkinglotID, ProvinceName, CityName", park, province, city);
-            Ins(Tmp, "cd_id, ParkID, payTm, realPay", Db.Key(), park, at, 8m);
+            string park = Db.Key("P", 10), province = Db.Key("省"), city = Db.Key("市");
+            Db.Insert("T_PAK_Parkinglot", "ParkinglotID, ProvinceName, CityName", park, province, city);
+            Db.Insert(Tmp, "cd_id, ParkID, payTm, realPay", Db.Key(), park, at, 8m);
             Assert.Equal(8m, One(dal.GetTmpCdIncomeStatistics(province, city))["realPay"]);
             Assert.Empty(dal.GetTmpCdIncomeStatistics(province, Db.Key()).Rows);
         }
@@ -639,10 +628,10 @@ namespace MySqlDAL.Tests
         {
             DateTime day = Day(), end = day.AddDays(1);
             string coupon = Db.Key("Q"), tck = Db.Key("T"), plate = Db.Key("粤");
-            Ins("CouponBscInfo", "name, SendCompany", coupon, "Mall");
+            Db.Insert("CouponBscInfo", "name, SendCompany", coupon, "Mall");
             new MySqlDAL.businessSetting.CouponBargainInfoTemp().AddCoupon(new B.CouponBargainInfoTemp { serialNum = Db.Key(), tckCode = tck, name = coupon,
                 CouponNum = 2, TotalMoney = 10m, DealTime = day, AddMsg1 = "u1", AddMsg2 = plate });
-            Ins("CouponBargainInfoHis", "serialNum, tckCode, name, CouponNum, DealTime, AddMsg1", Db.Key(), tck, coupon, "3", day, "u2");
+            Db.Insert("CouponBargainInfoHis", "serialNum, tckCode, name, CouponNum, DealTime, AddMsg1", Db.Key(), tck, coupon, "3", day, "u2");
             Assert.Equal("Mall", Assert.Single(Rows(dal.GetCouponTempInfo(""), "name", coupon))["SendCompany"]);
             Assert.Equal(3m, Assert.Single(Rows(dal.GetCouponInfo(""), "name", coupon))["CouponNum"]);
             Assert.Single(dal.CouponInfoReportTemp(day, end, "u1", coupon, tck, plate).Rows);
@@ -655,16 +644,16 @@ namespace MySqlDAL.Tests
         public void PayStationAndVipDealsAreListed()
         {
             string cd = Db.Key("C");
-            Ins("AddMonToTmpDealTemp", "cd_id, addMonReal, Remark, AddMsg", cd, 5m, "2", DateTime.Now);
-            Ins("AddMonToTmpDealHis", "id, cd_id, addMonReal, Remark, AddMsg", Random.Shared.Next(), cd, 6m, "2", DateTime.Now);
+            Db.Insert("AddMonToTmpDealTemp", "cd_id, addMonReal, Remark, AddMsg", cd, 5m, "2", DateTime.Now);
+            Db.Insert("AddMonToTmpDealHis", "id, cd_id, addMonReal, Remark, AddMsg", Random.Shared.Next(), cd, 6m, "2", DateTime.Now);
             Assert.Equal(5m, Assert.Single(Rows(dal.GetTmpCenterIncomeTemp(""), "cd_id", cd))["addMonReal"]);
             Assert.Equal(6m, Assert.Single(Rows(dal.GetTmpCenterIncomeHis("en"), "cd_id", cd))["addMonReal"]);
             Assert.Single(Rows(dal.GetTmpCenterIncomeHis(""), "cd_id", cd));
-            string dev = Db.Key("D"), user = Short("U");
-            Ins("DevConnDevInfo", "devAdr, devName", dev, "Desk");
-            Ins("Employments", "uCode, uName", user, "Li");
-            Ins("VIPCdDealInfoTemp", "cdId, outDevAdr, outUserCode, realPay, dealTag", cd, dev, user, 4m, 1);
-            Ins("VIPCdDealInfoHis", "cdId, outDevAdr, outUserCode, dealTag", cd, dev, user, 2);
+            string dev = Db.Key("D"), user = Db.Key("U", 10);
+            Db.Insert("DevConnDevInfo", "devAdr, devName", dev, "Desk");
+            Db.Insert("Employments", "uCode, uName", user, "Li");
+            Db.Insert("VIPCdDealInfoTemp", "cdId, outDevAdr, outUserCode, realPay, dealTag", cd, dev, user, 4m, 1);
+            Db.Insert("VIPCdDealInfoHis", "cdId, outDevAdr, outUserCode, dealTag", cd, dev, user, 2);
             Assert.Equal(4m, One(dal.GetVIPIncomeTemp("Desk", cd, "Li", 1))["realPay"]);
             Assert.Empty(dal.GetVIPIncomeTemp("", cd, "", 2).Rows);
             Assert.Single(dal.GetVIPIncomeHis("", cd.Substring(1), "Li", 2).Rows);
@@ -675,7 +664,7 @@ namespace MySqlDAL.Tests
         [Fact]
         public void CityTicketSummaryCountsSinceTheLastSavedOne()
         {
-            Ins("TckBargainInfoTemp", "tckCode, inTm, outTm, tmSum, realPay, dealTag", Db.Key(), DateTime.Now.AddMinutes(-45), DateTime.Now.AddSeconds(-1), 45, 12.5m, 1);
+            Db.Insert("TckBargainInfoTemp", "tckCode, inTm, outTm, tmSum, realPay, dealTag", Db.Key(), DateTime.Now.AddMinutes(-45), DateTime.Now.AddSeconds(-1), 45, 12.5m, 1);
             M.DayTckInfo summary = dal.CityTmpTckGetInfo();
             Assert.True(summary.OneTckNum >= 1 && summary.OneTckPay >= 13 && summary.tckOutNum >= summary.OneTckNum);
             Assert.True(dal.AddCityTmp(summary));
@@ -686,9 +675,9 @@ namespace MySqlDAL.Tests
         public void InnerAreaRecordsAreReportedMarkedAndSettled()
         {
             DateTime day = Day(), end = day.AddDays(1), at = day.AddHours(8);
-            string user = Short("U"), serial = Db.Key("S"), plate = Db.Key("粤"), columns = "cd_id, serialNum, inCarNo, inTm, cashierCode, realPay, dealTag";
-            Ins("TmpCdInOutInforTemp", columns, Db.Key(), serial, plate, at, user, 6m, 1);
-            Ins("TmpCdInOutInforTemp", columns, Db.Key(), Db.Key(), plate, at, user, 0m, 0);
+            string user = Db.Key("U", 10), serial = Db.Key("S"), plate = Db.Key("粤"), columns = "cd_id, serialNum, inCarNo, inTm, cashierCode, realPay, dealTag";
+            Db.Insert("TmpCdInOutInforTemp", columns, Db.Key(), serial, plate, at, user, 6m, 1);
+            Db.Insert("TmpCdInOutInforTemp", columns, Db.Key(), Db.Key(), plate, at, user, 0m, 0);
             Assert.Equal(2, dal.TmpCdInOutInforTemp(day, end, user, plate.Substring(2), 2, "").Rows.Count);
             Assert.Equal(serial, One(dal.TmpCdInOutInforTemp(day, end, user, "", 1, ""))["serialNum"]);
             Assert.Empty(dal.TmpCdInOutInforTemp(day, end, user, "", 2, "none").Rows);
@@ -707,7 +696,7 @@ namespace MySqlDAL.Tests
         public void PayStationCashReportsListTheDaysRecords()
         {
             DateTime day = Day(), end = day.AddDays(1);
-            string dev = Short("D"), user = Short("U");
+            string dev = Db.Key("D", 10), user = Db.Key("U", 10);
             var reports = new (string, Func<DateTime, DateTime, string, string, DataTable>)[] {
                 ("add_coin_dev_info_tmp", dal.GetAddCoinReport), ("add_coin_dev_info_his", dal.GetAddCoinReportHis),
                 ("add_cash_dev_info_tmp", dal.GetAddCashReport), ("add_cash_dev_info_his", dal.GetAddCashReportHis),
@@ -715,12 +704,12 @@ namespace MySqlDAL.Tests
                 ("clear_coin_dev_info_tmp", dal.GetClearCoinReport), ("clear_coin_dev_info_his", dal.GetClearCoinReportHis) };
             foreach (var (table, read) in reports)
             {
-                Ins(table, "uCode, devAdr, dealMon, dealTm", user, dev, 7m, day.AddHours(9));
+                Db.Insert(table, "uCode, devAdr, dealMon, dealTm", user, dev, 7m, day.AddHours(9));
                 Assert.Equal(7m, One(read(day, end, user, dev))["dealMon"]);
-                Assert.Empty(read(day, end, Short("U"), dev).Rows);
+                Assert.Empty(read(day, end, Db.Key("U", 10), dev).Rows);
             }
-            Ins("paystation_now_changecash", "PayStationID, CashOut_5", dev, 4);
-            Ins("paystation_now_receivecash", "PayStationID, CashIn_5", dev, 3);
+            Db.Insert("paystation_now_changecash", "PayStationID, CashOut_5", dev, 4);
+            Db.Insert("paystation_now_receivecash", "PayStationID, CashIn_5", dev, 3);
             Assert.Equal(4, One(dal.GetPaystationChange(dev))["CashOut_5"]);
             Assert.Equal(3, One(dal.GetPaystationReceive(dev))["CashIn_5"]);
         }
@@ -730,9 +719,9 @@ namespace MySqlDAL.Tests
         {
             DateTime day = Day(), end = day.AddDays(1), at = day.AddHours(11);
             string cd = Db.Key("C"), date = day.ToString("yyyy-MM-dd");
-            Ins("AddMonToTmpDealTemp", "cd_id, addMonReal, Remark, AddMsg", cd, 8m, "100", at);
-            Ins("AddMonToTmpDealTemp", "cd_id, addMonReal, Remark, AddMsg", cd, 9m, "0", at);
-            Ins("AddMonToTmpDealHis", "id, cd_id, addMonReal, Remark, AddMsg", Random.Shared.Next(), cd, 5m, "2", at);
+            Db.Insert("AddMonToTmpDealTemp", "cd_id, addMonReal, Remark, AddMsg", cd, 8m, "100", at);
+            Db.Insert("AddMonToTmpDealTemp", "cd_id, addMonReal, Remark, AddMsg", cd, 9m, "0", at);
+            Db.Insert("AddMonToTmpDealHis", "id, cd_id, addMonReal, Remark, AddMsg", Random.Shared.Next(), cd, 5m, "2", at);
             Assert.Equal(8m, One(dal.Gettdayinfo(day, end))["realMon"]);
             Assert.Equal(5m, One(dal.Gettdayinfohis(day, end))["realMon"]);
             Assert.Equal(8m, One(dal.GetDayDetails(day, end, cd).Tables[0])["addMonReal"]);
@@ -749,15 +738,15 @@ namespace MySqlDAL.Tests
         {
             DateTime day = Day();
             string date = day.ToString("yyyy-MM-dd");
-            Ins(Tmp, "cd_id, inTm, outTm", Db.Key(), day.AddHours(8), day.AddHours(9));
-            Ins("MonCdInOutInfoTemp", "cdId, inTm", Db.Key(), day.AddHours(8));
+            Db.Insert(Tmp, "cd_id, inTm, outTm", Db.Key(), day.AddHours(8), day.AddHours(9));
+            Db.Insert("MonCdInOutInfoTemp", "cdId, inTm", Db.Key(), day.AddHours(8));
             Assert.False(dal.Exists(date));
             Assert.Equal(2, dal.AddEntranceExit(date));
             Assert.True(dal.Exists(date));
             Assert.Equal(0, dal.AddEntranceExit(date));
             DataRow eight = One(dal.GetDailyEntranceExitReport(date, 0).Tables[0]);
             Assert.Equal((8, 2), ((int)eight["hours"], (int)eight["num"]));
-            Ins(Tmp, "cd_id, inTm", Db.Key(), day.AddHours(10));
+            Db.Insert(Tmp, "cd_id, inTm", Db.Key(), day.AddHours(10));
             Assert.Equal(3, dal.AddEntranceExitForce(date));
             Assert.Equal(2, dal.GetDailyEntranceExitReport(date, 0).Tables[0].Rows.Count);
             Assert.Single(dal.GetDailyEntranceExitReport(date, 1).Tables[0].Rows);
@@ -767,10 +756,10 @@ namespace MySqlDAL.Tests
         public void HandoversOfTheWindowAndOfTheDay()
         {
             DateTime day = Day();
-            string user = Short("U"), pc = Db.Key("PC");
+            string user = Db.Key("U", 10), pc = Db.Key("PC");
             int id = new ChgeUserInfo().Add(new M.ChgeUserInfo { userCode = user, loginTm = day.AddHours(8), chgeTm = day.AddHours(16), pcAdr = pc, tmpCdRealMon = 30m }, 1);
             Assert.Equal(30m, One(dal.GetDailyReport(day, day.AddDays(1), user).Tables[0])["tmpCdRealMon"]);
-            Assert.Empty(dal.GetDailyReport(day, day.AddDays(1), Short("U")).Tables[0].Rows);
+            Assert.Empty(dal.GetDailyReport(day, day.AddDays(1), Db.Key("U", 10)).Tables[0].Rows);
             Assert.Equal(id, One(dal.prt_LCReport(day.AddHours(3), pc))["id"]);
             Assert.Empty(dal.prt_LCReport(day.AddDays(1), pc).Rows);
         }
@@ -782,9 +771,9 @@ namespace MySqlDAL.Tests
             string cd = Db.Key("C");
             for (int i = 1; i <= 3; i++)
             {
-                Ins(Tmp, "cd_id, inTm", cd, day.AddHours(i));
+                Db.Insert(Tmp, "cd_id, inTm", cd, day.AddHours(i));
             }
-            Ins("TmpCdInOutInfoHis", "cd_id, inTm", cd, day.AddHours(5));
+            Db.Insert("TmpCdInOutInfoHis", "cd_id, inTm", cd, day.AddHours(5));
             Assert.Equal(4L, One(dal.GetDayTmpcount(day, day.AddDays(1), cd, 2, 5).Tables[0])["inNum"]);
             Assert.Empty(dal.GetDayTmpcount(day, day.AddDays(1), cd, 5, 9).Tables[0].Rows);
         }
@@ -794,19 +783,19 @@ namespace MySqlDAL.Tests
         {
             DateTime day = Day(), end = day.AddDays(1);
             string card = Db.Key("E"), cd = Db.Key("C"), trace = Db.Key("T"), account = Db.Key("A");
-            Ins("CarParkConsumptionReq", "Id, CardId, ExitTime, isUpload", Db.Key(), card, day.AddHours(9).ToString("yyyy-MM-dd HH:mm:ss"), 1);
+            Db.Insert("CarParkConsumptionReq", "Id, CardId, ExitTime, isUpload", Db.Key(), card, day.AddHours(9).ToString("yyyy-MM-dd HH:mm:ss"), 1);
             Assert.Single(dal.GetETCCheckout(day, end, card, 1).Tables[0].Rows);
             Assert.Single(dal.GetETCCheckout(day, end, card, 2).Tables[0].Rows);
             Assert.Empty(dal.GetETCCheckout(day, end, card, 0).Tables[0].Rows);
-            Ins(Tmp, "cd_id, payTm, realPay, payTag", cd, day.AddHours(9), 4m, 3);
+            Db.Insert(Tmp, "cd_id, payTm, realPay, payTag", cd, day.AddHours(9), 4m, 3);
             Assert.Equal(4m, One(dal.GetDragonCheckout(day, end, cd, 3).Tables[0])["realPay"]);
             Assert.Empty(dal.GetDragonCheckout(day, end, cd, 4).Tables[0].Rows);
-            Ins("AddMonToTmpDealTemp", "cd_id, addMonReal, Remark, AddMsg", cd, 6m, "3", day.AddHours(10));
-            Ins("Unionpayinfo", "PosTraceNumber, AddMonId", trace, Db.Scalar("select max(id) from AddMonToTmpDealTemp where cd_id=@p0", cd));
+            Db.Insert("AddMonToTmpDealTemp", "cd_id, addMonReal, Remark, AddMsg", cd, 6m, "3", day.AddHours(10));
+            Db.Insert("Unionpayinfo", "PosTraceNumber, AddMonId", trace, Db.Scalar("select max(id) from AddMonToTmpDealTemp where cd_id=@p0", cd));
             Assert.Equal(6m, One(dal.GetUnionpayCheckout(day, end, cd, 0).Tables[0])["addMonReal"]);
             Assert.Empty(dal.GetUnionpayCheckout(day, end, cd, 1).Tables[0].Rows);
             Assert.Single(Rows(dal.GetUnionPayInfo().Tables[0], "PosTraceNumber", trace));
-            Ins("unionpayaccountinfo", "Account", account);
+            Db.Insert("unionpayaccountinfo", "Account", account);
             Assert.Single(Rows(dal.GetUnionPayAccount().Tables[0], "Account", account));
         }
 
@@ -815,9 +804,9 @@ namespace MySqlDAL.Tests
         {
             DateTime day = Day(), end = day.AddDays(1);
             string cd = Db.Key("C");
-            Ins("AllCdInfo", "cdId, cdKdTag", cd, 4);
-            Ins(Tmp, "cd_id, inTm, outTm", cd, day.AddHours(8), end.AddHours(8));
-            Ins("TmpCdInOutInfoHis", "cd_id, inTm, outTm", cd, day.AddHours(8), day.AddHours(20));
+            Db.Insert("AllCdInfo", "cdId, cdKdTag", cd, 4);
+            Db.Insert(Tmp, "cd_id, inTm, outTm", cd, day.AddHours(8), end.AddHours(8));
+            Db.Insert("TmpCdInOutInfoHis", "cd_id, inTm, outTm", cd, day.AddHours(8), day.AddHours(20));
             Assert.Single(dal.prt_ACSReport(day, end, 1, 4, cd).Rows);
             Assert.Empty(dal.prt_ACSReport(day, end, 1, 5, cd).Rows);
             Assert.Empty(dal.prt_ACSReport(day, end, 2, 0, cd).Rows);
@@ -831,7 +820,7 @@ namespace MySqlDAL.Tests
             string pc = Db.Key("PC"), lane = Db.Key("L"), user = Db.Key("U");
             foreach (string table in new[] { Tmp, "TmpCdInOutInfoHis" })
             {
-                Ins(table, "cd_id, inTm, inDevAdr, outTm, outDevAdr, payTm, payPcAdr, cashierCode, realPay", Db.Key(), at, lane, at.AddHours(1), lane, at, pc, user, 4m);
+                Db.Insert(table, "cd_id, inTm, inDevAdr, outTm, outDevAdr, payTm, payPcAdr, cashierCode, realPay", Db.Key(), at, lane, at.AddHours(1), lane, at, pc, user, 4m);
             }
             foreach (var read in new Func<DateTime, DateTime, string, DataTable>[] { dal.prt_SDReport, dal.prt_SDReportHis, dal.prt_SRReport,
                 dal.prt_SRReportHis, dal.prt_DSDReport, dal.prt_DSDReportHis })
@@ -855,11 +844,11 @@ namespace MySqlDAL.Tests
         public void InvoiceReportListsTheInvoicesOfThePayStation()
         {
             DateTime day = Day();
-            string serial = Db.Key("S"), station = Short("PS");
-            Ins("AddMonToTmpDealTemp", "serialNum, cd_id, addMonReal, Remark, AddMsg, AddMsg1", serial, "c", 9m, "2", day, station);
-            Ins("Invoice_UserInfo", "InvoiceNo, PaySerialNum, CTime", Db.Key(), serial, day.AddHours(1));
+            string serial = Db.Key("S"), station = Db.Key("PS", 10);
+            Db.Insert("AddMonToTmpDealTemp", "serialNum, cd_id, addMonReal, Remark, AddMsg, AddMsg1", serial, "c", 9m, "2", day, station);
+            Db.Insert("Invoice_UserInfo", "InvoiceNo, PaySerialNum, CTime", Db.Key(), serial, day.AddHours(1));
             Assert.Equal(9m, One(dal.InvoiceReport(day, day.AddDays(1), station))["addMonReal"]);
-            Assert.Empty(dal.InvoiceReport(day, day.AddDays(1), Short("PS")).Rows);
+            Assert.Empty(dal.InvoiceReport(day, day.AddDays(1), Db.Key("PS", 10)).Rows);
         }
     }
 }
