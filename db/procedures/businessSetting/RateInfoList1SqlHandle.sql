@@ -29,11 +29,8 @@ CREATE PROCEDURE RateInfoList1_ADD_Cloud_C_WJ_WBM(OUT rid int, rname varchar(50)
     rpromotion float, risForBuss int, risMutiTm int, rmaxMon float, risMaxMon int, rRateOneID varchar(20), rStatus int,
     rfreeTimeCalType int, rtimePoint varchar(20), rcalWithFirstPeriod int, rParkID varchar(45))
 BEGIN
-    INSERT INTO RateInfoList1 (name, freeTm, fstDayMon, thenDayMon, promotion, isForBuss, isMutiTm, maxMon, isMaxMon, RateOneID,
-        Status, freeTimeCalType, timePoint, calWithFirstPeriod, ParkID)
-    VALUES (rname, rfreeTm, rfstDayMon, rthenDayMon, rpromotion, risForBuss, risMutiTm, rmaxMon, risMaxMon, rRateOneID,
-        IFNULL(rStatus, 0), IFNULL(rfreeTimeCalType, 0), rtimePoint, IFNULL(rcalWithFirstPeriod, 0), rParkID);
-    SET rid = LAST_INSERT_ID();
+    CALL RateInfoList1_ADD_Cloud_C_WJ(rid, rname, rfreeTm, rfstDayMon, rthenDayMon, rpromotion, risForBuss, risMutiTm, rmaxMon,
+        risMaxMon, rRateOneID, rStatus, rfreeTimeCalType, rtimePoint, rcalWithFirstPeriod, rParkID);
 END$$
 
 -- First cell: 1 when the rule was updated, 0 when there is none of that id.

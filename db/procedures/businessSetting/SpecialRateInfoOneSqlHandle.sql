@@ -63,8 +63,6 @@ END$$
 CREATE PROCEDURE SpecialRateInfoOne_ADD_Cloud_C_WJ_WBM(OUT rid int, rname varchar(50), rfreeTm int, rfstDayMon float,
     rthenDayMon float, rpromotion float, risForBuss int, rRateOneID varchar(20), rStatus int, rParkID varchar(45))
 BEGIN
-    INSERT INTO SpecialRateInfoOne (name, freeTm, fstDayMon, thenDayMon, promotion, isForBuss, RateOneID, Status, ParkID)
-    VALUES (rname, rfreeTm, rfstDayMon, rthenDayMon, rpromotion, risForBuss, rRateOneID, IFNULL(rStatus, 0), rParkID);
-    SET rid = LAST_INSERT_ID();
+    CALL SpecialRateInfoOne_ADD_Cloud_C_WJ(rid, rname, rfreeTm, rfstDayMon, rthenDayMon, rpromotion, risForBuss, rRateOneID, rStatus, rParkID);
 END$$
 DELIMITER ;
