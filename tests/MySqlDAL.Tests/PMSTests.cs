@@ -217,8 +217,10 @@ namespace MySqlDAL.Tests
         [Fact]
         public void DeviceCountPerDenomination()
         {
-            string dev = Db.Key("D"), denomination = Db.Key("N");
-            Db.Scalar("insert into Denomination (denominationID, currencyId, type, currencyType, denomination) values (@p0, 'c', '1', '0', 10)", denomination);
+            string dev = Db.Key("D"), currency = Db.Key("C");
+            MySqlDAL.CurrencyInfo.DenominationSqlHandle denominations = new MySqlDAL.CurrencyInfo.DenominationSqlHandle();
+            Assert.True(denominations.NewAdd(currency, "1", "0", "1", "10"));
+            string denomination = denominations.GetList("currencyId='" + currency + "'").Tables[0].Rows[0]["denominationID"].ToString();
             Assert.False(handle.Exists(dev));
             Assert.Null(handle.GetModel(dev, denomination).denominationID);
             Assert.True(handle.Update(new dev_now_info { devAdr = dev, denominationID = denomination, count = 7 }));

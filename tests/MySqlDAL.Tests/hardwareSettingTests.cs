@@ -382,7 +382,7 @@ namespace MySqlDAL.Tests
         public void AddPageAndUpdateRoles()
         {
             string name = Db.Key("R");
-            M.WebRole_m role = new M.WebRole_m { RoleName = name + "a", RolePages = "1,2", Status = 1 };
+            M.WebRole_m role = new M.WebRole_m { RoleID = name + "a", RoleName = name + "a", RolePages = "1,2", Status = 1 };
             Assert.True(handle.UpdateRoleNew(role, "u1", "1"));
             Assert.False(handle.UpdateRoleNew(role, "u1", "1"));
             Assert.True(handle.UpdateRoleNew(new M.WebRole_m { RoleName = name + "b" }, "Admin", "1"));
@@ -392,6 +392,9 @@ namespace MySqlDAL.Tests
             DataRow row = page.Tables[0].Rows.Cast<DataRow>().Single();
             Assert.Equal(name + "b", row["RoleName"]);
             Assert.NotEqual("", row["RoleID"].ToString());
+            Assert.Equal(name + "a", handle.GetListByPage("u1", 0, name + "a").Tables[0].Rows[0]["RoleID"]);
+            Assert.True(handle.UpdateRoleNew(new M.WebRole_m { RoleID = name + "d", RoleName = name + "d" }, "Admin", "1"));
+            Assert.Equal(name + "d", handle.GetListByPage("u1", 0, name + "d").Tables[0].Rows[0]["RoleID"]);
             role = new M.WebRole_m { ID = Convert.ToInt32(row["ID"]), RoleID = row["RoleID"].ToString(), RoleName = name + "c", Status = 0 };
             Assert.True(handle.UpdateRoleNew(role, "u1", "0"));
             Assert.Single(handle.GetListByPage("u1", 0, name + "c").Tables[0].Rows);

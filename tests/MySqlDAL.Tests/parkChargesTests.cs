@@ -121,6 +121,11 @@ namespace MySqlDAL.Tests
             Assert.False(dal.CheckBlackListLimitArea(Db.Key("D"), plate));
             Assert.Equal("stolen", dal.GetBlacklist(plate, dev, 3, park));
             Assert.Equal("", dal.GetBlacklist(plate, dev, 4, park));
+            string id = Db.Key("CLOUD");
+            row["BlackID"] = id;
+            row["CarkitNo"] = Db.Key("粤");
+            Assert.True(dal.T_PAK_CarkitBlackList(row));
+            Assert.Equal(row["CarkitNo"], Cell("select CarkitNo from T_PAK_CarkitBlackList where BlackID=@p0", id));
         }
 
         [Fact]

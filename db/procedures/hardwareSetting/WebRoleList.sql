@@ -21,7 +21,7 @@ BEGIN
             SELECT 1;
         ELSE
             INSERT INTO WebPower_Role (RoleID, RoleName, RolePages, RolePages_m, RolePages_Rpt, Status)
-            VALUES (IFNULL(NULLIF(rRoleID, ''), UUID()), rRoleName, rRolePages, rRolePages_m, rRolePages_Rpt, rStatus);
+            VALUES (IFNULL(NULLIF(rRoleID, ''), CAST(UUID() AS char(36))), rRoleName, rRolePages, rRolePages_m, rRolePages_Rpt, rStatus);
             SELECT 0;
         END IF;
     ELSE
@@ -40,7 +40,7 @@ BEGIN
         SELECT 1;
     ELSE
         INSERT INTO WebPower_Role (RoleID, RoleName, RolePages, RolePages_m, RolePages_Rpt, Status)
-        VALUES (IFNULL(NULLIF(rRoleID, ''), UUID()), rRoleName, rRolePages, rRolePages_m, rRolePages_Rpt, rStatus);
+        VALUES (IFNULL(NULLIF(rRoleID, ''), CAST(UUID() AS char(36))), rRoleName, rRolePages, rRolePages_m, rRolePages_Rpt, rStatus);
         SELECT 0;
     END IF;
 END$$

@@ -132,7 +132,7 @@ BEGIN
         SpecialClass, Remark, Extend1, Extend2, Extend3, begin_Time, end_Time, record_id, identity_photo_face,
         identity_photo_back, driving_photo_face, driving_photo_back, driver_photo_face, driver_photo_back,
         disable_photo_face, disable_photo_back, check_status, Addmsg1)
-    VALUES (IF(rBlackID = '', UUID(), rBlackID), rCarkitNo, rParkinglotID, rParkingAreaID, rOpreateUser,
+    VALUES (IF(rBlackID = '', CAST(UUID() AS char(36)), rBlackID), rCarkitNo, rParkinglotID, rParkingAreaID, rOpreateUser,
         IFNULL(NULLIF(rCTime, ''), NOW()), IFNULL(NULLIF(rMTime, ''), NOW()), IFNULL(NULLIF(rStatus, ''), 0), rSpecialClass,
         rRemark, rExtend1, rExtend2, rExtend3, rbegin_Time, rend_Time, rrecord_id, ridentity_photo_face,
         ridentity_photo_back, rdriving_photo_face, rdriving_photo_back, rdriver_photo_face, rdriver_photo_back,

@@ -8,7 +8,7 @@ BEGIN
 END$$
 
 -- The denomination with the device's count of it.
-CREATE PROCEDURE Dev_Now_Info_GetModel_Tao(rdevAdr varchar(50), rdenominationID varchar(20))
+CREATE PROCEDURE Dev_Now_Info_GetModel_Tao(rdevAdr varchar(50), rdenominationID varchar(50))
 BEGIN
     SELECT d.denominationID, d.type, d.currencyType, n.count
     FROM dev_now_info n JOIN Denomination d ON d.denominationID = n.denominationID
