@@ -60,12 +60,7 @@ END$$
 -- An empty or null filter matches every station.
 CREATE PROCEDURE PayStation_GetList_ZL(rname varchar(20), rSerialNumber varchar(50), rParkingAreaID varchar(20), rType varchar(10))
 BEGIN
-    SELECT * FROM PayStation
-    WHERE (IFNULL(rname, '') = '' OR Name LIKE CONCAT('%', rname, '%'))
-      AND (IFNULL(rSerialNumber, '') = '' OR SerialNumber = rSerialNumber)
-      AND (IFNULL(rParkingAreaID, '') = '' OR ParkingAreaID = rParkingAreaID)
-      AND (IFNULL(rType, '') = '' OR Type = rType)
-    ORDER BY ID;
+    CALL PayStation_GetListByParkID_ZZW(rname, rSerialNumber, rParkingAreaID, rType, NULL);
 END$$
 
 CREATE PROCEDURE PayStation_GetListByParkID_ZZW(rname varchar(20), rSerialNumber varchar(50), rParkingAreaID varchar(20),

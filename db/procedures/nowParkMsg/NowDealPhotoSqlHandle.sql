@@ -212,13 +212,8 @@ END$$
 CREATE PROCEDURE AddMonCdConsumeInfoPersonalTemp_GetOutPhotoList_Li(rinDevName varchar(10), rinTmBgTm datetime,
     rinTmEndTm datetime, routDevName varchar(10), routTmBgTm datetime, routTmEndTm datetime)
 BEGIN
-    SELECT p.*, di.devName AS inDevName, do.devName AS outDevName
-    FROM AddMonCdConsumeInfoPersonalTemp p LEFT JOIN DevConnDevInfo di ON di.devAdr = p.inDevAdr
-        LEFT JOIN DevConnDevInfo do ON do.devAdr = p.outDevAdr
-    WHERE p.dealTag = 1 AND p.inTm BETWEEN rinTmBgTm AND rinTmEndTm AND p.outTm BETWEEN routTmBgTm AND routTmEndTm
-      AND (IFNULL(rinDevName, '') = '' OR di.devName = rinDevName)
-      AND (IFNULL(routDevName, '') = '' OR do.devName = routDevName)
-    ORDER BY p.outTm DESC;
+    CALL AddMonCdConsumeInfoPersonalTemp_GetOutPhotoList_TW(rinDevName, rinTmBgTm, rinTmEndTm, routDevName, routTmBgTm,
+        routTmEndTm, NULL);
 END$$
 
 -- Count cards that left, by exit operator, owner and plate.

@@ -77,15 +77,8 @@ END$$
 CREATE PROCEDURE AddMonToTmpDealTemp_GetList_ZLByParkID_ZZW(rcdCode varchar(50), routUName varchar(10), rchargeError int,
     rPageIndex int, rPageSize int, rserialnumber varchar(50), rpayTag int, rParkID varchar(45))
 BEGIN
-    DECLARE skip int DEFAULT GREATEST(rPageIndex - 1, 0) * rPageSize;
-    SELECT * FROM AddMonToTmpDealTemp
-    WHERE (IFNULL(rcdCode, '') = '' OR cd_id LIKE CONCAT('%', rcdCode, '%'))
-      AND (IFNULL(routUName, '') = '' OR addMonUserCode = routUName)
-      AND (IFNULL(rchargeError, 0) = 0 OR addMonReal < addMonLater)
-      AND (IFNULL(rserialnumber, '') = '' OR serialNum = rserialnumber)
-      AND (IFNULL(rpayTag, -1) = -1 OR Remark = rpayTag)
-      AND (IFNULL(rParkID, '') = '' OR ParkID = rParkID)
-    ORDER BY id DESC LIMIT skip, rPageSize;
+    CALL AddMonToTmpDealTemp_GetListByParkID_ZZW(rcdCode, routUName, rchargeError, rPageIndex, rPageSize, rserialnumber,
+        rpayTag, rParkID, NULL, NULL, NULL);
 END$$
 
 -- rpaidDev is the pay station (AddMsg1); rtimeS..rtimeE bound the time of payment (AddMsg).
@@ -140,13 +133,8 @@ END$$
 CREATE PROCEDURE AddMonToTmpDealHis_GetList_ZL(rcdCode varchar(50), routUName varchar(10), rchargeError int,
     rPageIndex int, rPageSize int, rserialnumber varchar(50))
 BEGIN
-    DECLARE skip int DEFAULT GREATEST(rPageIndex - 1, 0) * rPageSize;
-    SELECT * FROM AddMonToTmpDealHis
-    WHERE (IFNULL(rcdCode, '') = '' OR cd_id LIKE CONCAT('%', rcdCode, '%'))
-      AND (IFNULL(routUName, '') = '' OR addMonUserCode = routUName)
-      AND (IFNULL(rchargeError, 0) = 0 OR addMonReal < addMonLater)
-      AND (IFNULL(rserialnumber, '') = '' OR serialNum = rserialnumber)
-    ORDER BY id DESC LIMIT skip, rPageSize;
+    CALL addmontotmpdealhis_GetListByParkID_ZZW_His(rcdCode, routUName, rchargeError, rPageIndex, rPageSize, rserialnumber,
+        -1, NULL, NULL, NULL, NULL);
 END$$
 
 CREATE PROCEDURE AddMonToTmpDealHis_GetList_NoVip_ZL(rcdCode varchar(50), routUName varchar(10), rchargeError int,
