@@ -88,9 +88,9 @@ namespace PMS.DAL.devInfo
 
             PMS.Model.devInfo.TicketFormat model = new PMS.Model.devInfo.TicketFormat();
 
-            // This read goes through DbHelperSQL while Update uses DbHelperMySQL; both must reach
-            // the same database for a saved layout to be read back.
-            DataSet ds = DbHelperSQL.Query(strSql.ToString());
+            // This read goes through DbHelperMySQL, the same helper Update uses, so a saved layout
+            // is read back from the same database.
+            DataSet ds = DbHelperMySQL.Query(strSql.ToString());
             if (ds.Tables[0].Rows.Count > 0)
             {
                 // Empty or NULL column values are skipped, leaving the model's default for that
