@@ -453,8 +453,12 @@ namespace MySqlDAL.areaSetting
         public int GetId(string name)
         {
             object temp = DbHelperMySQL.GetSingle("select id from areaKd1 where name='" + EscapeSqlValue(name) + "'");
-            // int.Parse throws when the value is not a plain integer, so a missing or odd result
-            // becomes an exception for the caller.
+            // Returns 0 when no row matches. int.Parse throws when the value is not a plain
+            // integer, so an odd result becomes an exception for the caller.
+            if (temp == null)
+            {
+                return 0;
+            }
             return int.Parse(temp.ToString());
         }
 
