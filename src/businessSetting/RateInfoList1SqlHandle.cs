@@ -422,9 +422,8 @@ namespace MySqlDAL.businessSetting
         /// </summary>
         public string GetTopId()
         {
-            // There is no ORDER BY, so which row LIMIT 1 returns is left to the database. Nothing
-            // here guarantees it is the newest.
-            return DbHelperMySQL.GetSingle("select id from RateInfoList1 limit 1").ToString();
+            // Ordering by id descending makes LIMIT 1 return the newest rule; an empty table gives "".
+            return Convert.ToString(DbHelperMySQL.GetSingle("select id from RateInfoList1 order by id desc limit 1"));
         }
 
         /// <summary>

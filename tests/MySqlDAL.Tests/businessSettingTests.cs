@@ -1010,6 +1010,8 @@ namespace MySqlDAL.Tests
             Assert.Equal(id, rules.GetId(name));
             Assert.Equal(name, rules.GetName(id));
             Assert.True(int.Parse(rules.GetTopId()) > 0);
+            int newest = NewRule(out _);
+            Assert.True(int.Parse(rules.GetTopId()) >= newest);
             string cloudId = Db.Key("C");
             int special = new SpecialRateInfoOneSqlHandle().SpecialRateInfoOne_ADD_Cloud_Tao(new M.SpecialRateInfoOne { name = "s", RateOneID = cloudId });
             Assert.Equal(special, rules.GetModelSpecialRateOneID(cloudId));
