@@ -29,7 +29,7 @@ namespace MySqlDAL.businessSetting
 		{
             int Flag = 0;
 			MySqlParameter[] parameters = {
-					new MySqlParameter("rroomName", MySqlDbType.VarChar,10)};
+					new MySqlParameter("rroomName", MySqlDbType.VarChar,50)};
 			parameters[0].Value = name;
             // Exists is true only when the helper returns exactly 1; any other value counts as not
             // found.
@@ -93,7 +93,7 @@ namespace MySqlDAL.businessSetting
 
             int Flag = 0;
             MySqlParameter[] parameters = {
-					new MySqlParameter("rroomName", MySqlDbType.VarChar,30),
+					new MySqlParameter("rroomName", MySqlDbType.VarChar,50),
                     new MySqlParameter("rstatus", MySqlDbType.VarChar,10)};
             parameters[0].Value = name;
             parameters[1].Value = status;
@@ -204,7 +204,7 @@ namespace MySqlDAL.businessSetting
         {
 
             MySqlParameter[] parameters = {
-					new MySqlParameter("rroomName", MySqlDbType.VarChar,10)};
+					new MySqlParameter("rroomName", MySqlDbType.VarChar,50)};
             parameters[0].Value = RoomName;
 
             // Throws if no room matches, because row 0 is read without checking the row count.

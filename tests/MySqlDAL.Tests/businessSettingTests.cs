@@ -416,6 +416,11 @@ namespace MySqlDAL.Tests
             Assert.Equal(1, handle.Delete(room.id));
             Assert.Equal(0, handle.Delete(room.id));
             Assert.Null(handle.GetModel(room.id));
+            string longName = Db.Key("room");
+            handle.Add(new M.RoomBscInfo { kd_id = 3, roomName = longName, roomStatus = "0" });
+            Assert.True(handle.Exists(longName));
+            Assert.True(handle.UpdateStatus(longName, "1"));
+            Assert.Equal("1", handle.GetStatusByName(longName));
         }
 
         [Fact]

@@ -1,5 +1,5 @@
 DELIMITER $$
-CREATE PROCEDURE RoomBscinfo_Exists_Ma(rroomName varchar(10))
+CREATE PROCEDURE RoomBscinfo_Exists_Ma(rroomName varchar(50))
 BEGIN
     SELECT COUNT(*) > 0 FROM RoomBscInfo WHERE roomName = rroomName;
 END$$
@@ -16,7 +16,7 @@ BEGIN
     SELECT ROW_COUNT();
 END$$
 
-CREATE PROCEDURE RoomBscInfo_UpdateStatus_Ma(rroomName varchar(30), rstatus varchar(10))
+CREATE PROCEDURE RoomBscInfo_UpdateStatus_Ma(rroomName varchar(50), rstatus varchar(10))
 BEGIN
     UPDATE RoomBscInfo SET roomStatus = rstatus WHERE roomName = rroomName;
     SELECT ROW_COUNT();
@@ -55,7 +55,7 @@ BEGIN
     SELECT id, roomName FROM RoomBscInfo WHERE kd_id = rid ORDER BY id;
 END$$
 
-CREATE PROCEDURE RoomBscinfo_GetStatusByName_Tao(rroomName varchar(10))
+CREATE PROCEDURE RoomBscinfo_GetStatusByName_Tao(rroomName varchar(50))
 BEGIN
     SELECT roomStatus FROM RoomBscInfo WHERE roomName = rroomName;
 END$$
