@@ -167,7 +167,7 @@ namespace MySqlDAL.businessSetting
 		/// </summary>
 		public string GetId(string name)
 		{
-			return DbHelperMySQL.GetSingle("select id from SpecialRateInfoOne where name='" + MySqlHelper.EscapeString(name ?? "") + "'").ToString();
+			return Convert.ToString(DbHelperMySQL.GetSingle("select id from SpecialRateInfoOne where name='" + MySqlHelper.EscapeString(name ?? "") + "'"));
 		}
 
 		/// <summary>
@@ -175,7 +175,7 @@ namespace MySqlDAL.businessSetting
 		/// </summary>
 		public string GetName(string id)
 		{
-			return DbHelperMySQL.GetSingle("select name from SpecialRateInfoOne where id='" + MySqlHelper.EscapeString(id ?? "") + "'").ToString();
+			return Convert.ToString(DbHelperMySQL.GetSingle("select name from SpecialRateInfoOne where id='" + MySqlHelper.EscapeString(id ?? "") + "'"));
 		}
 
 		/// <summary>
