@@ -570,7 +570,7 @@ namespace MySqlDAL.hardwareSetting
                     new MySqlParameter("rFaultType", MySqlDbType.VarChar,20),
                     new MySqlParameter("rFaultName", MySqlDbType.VarChar,50),
                     new MySqlParameter("rFaultInfo", MySqlDbType.VarChar,50),
-                    new MySqlParameter("rFaultTm", MySqlDbType.Date),
+                    new MySqlParameter("rFaultTm", MySqlDbType.DateTime),
                     new MySqlParameter("rAddMsg1", MySqlDbType.VarChar,50),
                     new MySqlParameter("rAddMsg2", MySqlDbType.VarChar,50)
             };

@@ -614,6 +614,9 @@ namespace MySqlDAL.Tests
             Assert.Single(page.Tables[0].Rows);
             devices.GetFaultInfo(dev, day.AddDays(1), day.AddDays(2), 1, 2, out count);
             Assert.Equal(0, count);
+            Assert.True(devices.AddFaultInfo(new M.FaultMsg { DevAdr = dev, DevName = "N", FaultType = "1", FaultName = "F", FaultTm = day.AddHours(10.5) }));
+            devices.GetFaultInfo(dev, day.AddHours(10), day.AddHours(11), 1, 2, out count);
+            Assert.Equal(1, count);
         }
     }
 

@@ -122,7 +122,7 @@ BEGIN
 END$$
 
 CREATE PROCEDURE FaultMsg_ADD_TY(rdevAdr varchar(20), rdevName varchar(50), rFaultType varchar(20), rFaultName varchar(50),
-    rFaultInfo varchar(50), rFaultTm date, rAddMsg1 varchar(50), rAddMsg2 varchar(50))
+    rFaultInfo varchar(50), rFaultTm datetime, rAddMsg1 varchar(50), rAddMsg2 varchar(50))
 BEGIN
     INSERT INTO FaultMsg (DevAdr, DevName, FaultType, FaultName, FaultInfo, FaultTm, AddMsg1, AddMsg2)
     VALUES (rdevAdr, rdevName, rFaultType, rFaultName, rFaultInfo, rFaultTm, rAddMsg1, rAddMsg2);
