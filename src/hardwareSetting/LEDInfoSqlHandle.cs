@@ -167,9 +167,9 @@ namespace MySqlDAL.hardwareSetting
             parameters[2].Value = model.screeHeight;
             parameters[3].Value = model.name;
             parameters[4].Value = model.direction;
-            // Unlike Add, this has no "0" fallback. The first part of area is sent as it stands,
-            // even when it is empty.
-            parameters[5].Value = model.area.Split(',')[0];
+            // As in Add, only the first part of area is sent, and an empty first part falls
+            // back to "0".
+            parameters[5].Value = String.IsNullOrEmpty(model.area.Split(',')[0]) ? "0" : model.area.Split(',')[0];
             parameters[6].Value = model.x_index;
             parameters[7].Value = model.y_index;
             parameters[8].Value = model.id;

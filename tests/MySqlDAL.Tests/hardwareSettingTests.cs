@@ -782,6 +782,9 @@ namespace MySqlDAL.Tests
             DataRow row = screens.GetList().Rows.Cast<DataRow>().Single(r => (int)r["id"] == model.id);
             Assert.Equal("New", row["name"]);
             Assert.Equal(4, row["area"]);
+            model.area = "";
+            Assert.True(screens.Update(model));
+            Assert.Equal(0, screens.GetList().Rows.Cast<DataRow>().Single(r => (int)r["id"] == model.id)["area"]);
             Assert.Equal(0, screens.Delete(model.id.ToString()));
             Assert.Equal(1, screens.Delete(model.id.ToString()));
             Assert.False(screens.Update(model));
