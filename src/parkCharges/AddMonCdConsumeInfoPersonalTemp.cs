@@ -104,8 +104,8 @@ namespace MySqlDAL.parkCharges
             parameters[17].Value = model.payPcAdr;
             parameters[18].Value = model.dealTag;
             parameters[19].Value = model.statTag;
-            // isPerson is written here, but GetModel never reads it back, so a round trip leaves
-            // that property at its default.
+            // isPerson is written here, and GetModel reads it back, so a round trip keeps the
+            // stored value.
             parameters[20].Value = model.isPerson;
 
             string procedureName = "AddMonCdConsumeInfoPersonalTemp_Update_YS";
@@ -190,6 +190,10 @@ namespace MySqlDAL.parkCharges
                     if (ds.Tables[0].Rows[0]["statTag"].ToString() != "")
                     {
                         model.statTag = int.Parse(ds.Tables[0].Rows[0]["statTag"].ToString());
+                    }
+                    if (ds.Tables[0].Rows[0]["isPerson"].ToString() != "")
+                    {
+                        model.isPerson = int.Parse(ds.Tables[0].Rows[0]["isPerson"].ToString());
                     }
 
                     return model;

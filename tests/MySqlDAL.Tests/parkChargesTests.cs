@@ -1235,9 +1235,10 @@ namespace MySqlDAL.Tests
             read.outTm = read.inTm.AddHours(2);
             read.payMon = 12.5m;
             read.dealTag = 1;
+            read.isPerson = 1;
             Assert.True(dal.Update(read));
             read = dal.GetModel(m.serialNum);
-            Assert.Equal((12.5m, 1, m.inTm.AddHours(2)), (read.payMon, read.dealTag, read.outTm));
+            Assert.Equal((12.5m, 1, m.inTm.AddHours(2), 1), (read.payMon, read.dealTag, read.outTm, read.isPerson));
             Assert.Null(dal.GetModel(Db.Key()));
             read.id = -1;
             Assert.False(dal.Update(read));
