@@ -547,9 +547,8 @@ namespace MySqlDAL.parkCharges
             }
             catch
             {
-                // Any exception here returns 1, the same value as a successful update, whereas the
-                // null and non-"0" paths return 0.
-                return 1;
+                // Any exception here returns 0, the same value as the null and non-"0" paths.
+                return 0;
             }
         }
         public DataSet GetAllCardInfo()
