@@ -133,18 +133,17 @@ namespace MySqlDAL.parkCharges
                         // other positive payTag counts as paid.
                         if (dataTmp.payTag > 0 && dataTmp.payTag != 996)
                         {
-                            // A paid record whose deadline is still ahead is left alone. Returning
-                            // here skips the ds result check below, so Update reports success
-                            // whatever the stored procedure returned.
+                            // A paid record whose deadline is still ahead is left alone, and
+                            // Update returns the result of the main update.
                             if (dataTmp.deadline > DateTime.Now)
                             {
                                 ExLog.SecondLog("第二停车场已付费未超时,不做任何处理，超时时间是" + dataTmp.deadline);
-                                return true;
+                                return ds != null && ds.Tables[0].Rows[0][0].ToString() == "0";
                             }
                             else
                             {
                                 // investedTimes holds the minutes already paid for (deadline minus
-                                // entry). It is only logged and takes no part in the new deadline.
+                                // entry). It moves the new deadline later by that many minutes.
                                 investedTimes =(int)(dataTmp.deadline-dataTmp.inTm).TotalMinutes;
                                 ExLog.SecondLog("第二停车场已付费已超时,超时时间:" + dataTmp.deadline + ",己经交过费的时长:" + investedTimes);
                             }
@@ -175,11 +174,11 @@ namespace MySqlDAL.parkCharges
                         //地面总停车时间=总停车时间-地库停所有时间
                         int ddtime = stopTime - ssssTimes;
                         // ddtime is the ground-level stay: total minutes since dataTmp.inTm minus
-                        // the minutes already spent in the basement. Subtracting it from now puts
-                        // the deadline in the past by that amount. Example: entered 120 minutes
-                        // ago with 30 basement minutes gives ddtime 90, so the deadline is now
-                        // minus 90 minutes.
-                        dataTmp.deadline = DateTime.Now.AddMinutes(-ddtime); //截止时间=现在往后数地面总停车时间
+                        // the minutes already spent in the basement. Subtracting it from now, less
+                        // the minutes already paid, puts the deadline in the past by the rest.
+                        // Example: entered 120 minutes ago with 30 basement minutes and nothing
+                        // paid gives ddtime 90, so the deadline is now minus 90 minutes.
+                        dataTmp.deadline = DateTime.Now.AddMinutes(investedTimes - ddtime); //截止时间=现在往后数地面总停车时间
                         ExLog.SecondLog("第二停车场推送【" + dataTmp.inCarNo + "】总停留时间:" + stopTime + "地库停留时间:" + ssssTimes + "地面停留时间:" + ddtime + "地面入场时间:"+ dataTmp.inTm+ "地库入场时间:" + model.inTm);
                         // payTag is set to 996 before the write, so later runs recognise the
                         // record through the check above.

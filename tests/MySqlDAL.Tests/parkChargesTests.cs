@@ -699,6 +699,10 @@ namespace MySqlDAL.Tests
             Assert.True(tmp.Update_Sec(plate, 1, paid));
             Assert.True(dal.Update(m));
             Assert.Equal(paid, tmp.GetModelDescId_Sec(plate, "P1").deadline);
+            // Paid for its first 60 minutes and now due: those minutes are not charged again.
+            Assert.True(tmp.Update_Sec(plate, 1, DateTime.Now.AddHours(-2)));
+            Assert.True(dal.Update(m));
+            Assert.InRange((DateTime.Now - tmp.GetModelDescId_Sec(plate, "P1").deadline).TotalMinutes, 118, 122);
         }
 
         [Fact]
