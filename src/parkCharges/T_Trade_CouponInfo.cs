@@ -245,20 +245,22 @@ namespace MySqlDAL.parkCharges
                 }
                 // The model's DiscountType is filled from the column named DiscountType1, not
                 // DiscountType.
-                if (row.Table.Columns.Contains("DiscountType1"))
+                if (row.Table.Columns.Contains("DiscountType1") && row["DiscountType1"].ToString() != "")
                 {
-                    // When the column is present but NULL, the value arrives as "", and
-                    // Convert.ToInt32 throws a FormatException. There is no "" guard here as there
-                    // is for the required columns.
+                    // When the column is present but NULL, the value arrives as "" and is
+                    // skipped, as for the required columns, leaving the model default.
                     model.DiscountType = Convert.ToInt32(row["DiscountType1"].ToString());
                 }
-                if (row.Table.Columns.Contains("DisTimeType"))
+                if (row.Table.Columns.Contains("DisTimeType") && row["DisTimeType"].ToString() != "")
                 {
                     model.DisTimeType = Convert.ToInt32(row["DisTimeType"].ToString());
                 }
                 if (row.Table.Columns.Contains("CanUseTmForFree"))//云端老代码兼容
                 {
-                    model.CanUseTmForFree = Convert.ToInt32(row["CanUseTmForFree"].ToString());
+                    if (row["CanUseTmForFree"].ToString() != "")
+                    {
+                        model.CanUseTmForFree = Convert.ToInt32(row["CanUseTmForFree"].ToString());
+                    }
                 }
                 else
                 {
