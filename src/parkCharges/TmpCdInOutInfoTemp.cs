@@ -82,7 +82,7 @@ namespace MySqlDAL.parkCharges
             try
             {
                 MySql.Data.MySqlClient.MySqlParameter[] parameters = {
-					new MySql.Data.MySqlClient.MySqlParameter("rinDevAdr", MySql.Data.MySqlClient.MySqlDbType.VarChar,10),
+					new MySql.Data.MySqlClient.MySqlParameter("rinDevAdr", MySql.Data.MySqlClient.MySqlDbType.VarChar,50),
                     new MySql.Data.MySqlClient.MySqlParameter("rway",MySql.Data.MySqlClient.MySqlDbType.Int32)};
                 parameters[0].Value = inDevAdr;
                 parameters[1].Value = way;
