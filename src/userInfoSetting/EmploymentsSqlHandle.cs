@@ -149,7 +149,7 @@ namespace MySqlDAL.userInfoSetting
         {
             int count = 2; //Please set the default value
             string procedureName = "Employments_GetListUpdate_LY";
-            MySqlParameter[] parameters = { new MySqlParameter("ruCode", MySqlDbType.VarChar,10),
+            MySqlParameter[] parameters = { new MySqlParameter("ruCode", MySqlDbType.VarChar,50),
                                           new MySqlParameter("ruPwd", MySqlDbType.VarChar,20),
                                           new MySqlParameter("rIsMemory", MySqlDbType.Int32)
              };
@@ -273,7 +273,7 @@ namespace MySqlDAL.userInfoSetting
             int count = 2; //Please set the default value
             string procedureName = "UserToArea_ADD_Li";
             MySqlParameter[] parameters = { new MySqlParameter("rid", MySqlDbType.Int32),
-                                          new MySqlParameter("ruCode", MySqlDbType.VarChar,10),
+                                          new MySqlParameter("ruCode", MySqlDbType.VarChar,50),
                                           new MySqlParameter("rareaKd1_Id", MySqlDbType.Int32)
              };
             parameters[0].Direction = ParameterDirection.Output;
@@ -343,7 +343,7 @@ namespace MySqlDAL.userInfoSetting
         {
             int count = 2; //Please set the default value
             string procedureName = "UserToArea_ExistsAreaToUser_YS";
-            MySqlParameter[] parameters = { new MySqlParameter("ruCode", MySqlDbType.VarChar,10),
+            MySqlParameter[] parameters = { new MySqlParameter("ruCode", MySqlDbType.VarChar,50),
                                           new MySqlParameter("rareaKd1_Id", MySqlDbType.Int32)
              };
             parameters[0].Value = uCode;
@@ -367,7 +367,7 @@ namespace MySqlDAL.userInfoSetting
             string procedureName = "Employments_UpdatePwd_ZZW";
             MySqlParameter[] parameters = 
                 {
-                new MySqlParameter("ruCode", MySqlDbType.VarChar,10),
+                new MySqlParameter("ruCode", MySqlDbType.VarChar,50),
                 new MySqlParameter("ruPwd",  MySqlDbType.VarChar,20),
                 };
             int _i = 0;
