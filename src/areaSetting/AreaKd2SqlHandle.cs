@@ -304,7 +304,7 @@ namespace MySqlDAL.areaSetting
         public int GetOwnerId(int area2Id)
         {
             string sql = "select areaKd1_id from AreaKd2 where id="+area2Id;
-            return int.Parse(DbHelperMySQL.GetSingle(sql).ToString());
+            return Convert.ToInt32(DbHelperMySQL.GetSingle(sql));
         }
 
         //获得车道列表

@@ -306,10 +306,9 @@ namespace MySqlDAL.businessSetting
                     new MySqlParameter("?name",MySqlDbType.VarChar)
             };
             parameters[0].Value = name;
-            // Throws if no rule has this name, since GetSingle's result is converted with ToString
-            // before parsing. If several rules share the name, the database decides which id is
-            // returned.
-            return int.Parse(DbHelperMySQL.GetSingle("select id from rateInfoList1 where `name`=?name", parameters).ToString());
+            // Gives 0 if no rule has this name. If several rules share the name, the database
+            // decides which id is returned.
+            return Convert.ToInt32(DbHelperMySQL.GetSingle("select id from rateInfoList1 where `name`=?name", parameters));
         }
 
         /// <summary>
@@ -318,8 +317,8 @@ namespace MySqlDAL.businessSetting
         public string GetName(int id)
         {
             // The id is an int, so concatenating it into the SQL cannot inject text. A missing row
-            // makes ToString throw.
-            return (DbHelperMySQL.GetSingle("select name from rateInfoList1 where id=" + id)).ToString();
+            // gives "".
+            return Convert.ToString(DbHelperMySQL.GetSingle("select name from rateInfoList1 where id=" + id));
         }
 
         /// <summary>

@@ -130,7 +130,7 @@ namespace MySqlDAL.userInfoSetting
         /// </summary>
         public string GetPmt(int roleId)
         {
-            return DbHelperMySQL.GetSingle("select name from parkpmt where id=(select pmt_id from EmpRole where id=" + roleId.ToString() + ")").ToString();
+            return Convert.ToString(DbHelperMySQL.GetSingle("select name from parkpmt where id=(select pmt_id from EmpRole where id=" + roleId.ToString() + ")"));
         }
 
         /// <summary>

@@ -99,9 +99,8 @@ namespace MySqlDAL.userInfoSetting
 					new MySql.Data.MySqlClient.MySqlParameter("@name",MySql.Data.MySqlClient.MySqlDbType.VarChar)
 			};
             para[0].Value = pmtName;
-            // Int32.Parse fails when no row matches, because GetSingle's result is then turned to
-            // text and parsed; a non-numeric id fails the same way.
-            return Int32.Parse(PMS.DBUtility.DbHelperMySQL.GetSingle("select id from ParkPmt where name=@name", para).ToString());
+            // Gives 0 when no row matches.
+            return Convert.ToInt32(PMS.DBUtility.DbHelperMySQL.GetSingle("select id from ParkPmt where name=@name", para));
         }
         /// <summary>
         /// 获得数据列表
