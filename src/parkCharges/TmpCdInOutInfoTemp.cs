@@ -556,10 +556,8 @@ namespace MySqlDAL.parkCharges
                             if (SecModel.deadline > DateTime.Now)
                             {
                                 Common.ExLog.SecondLog("第二停车场已付费未超时,不做任何处理，超时时间是" + SecModel.deadline);
-                                // This returns early on purpose, before the result of the main
-                                // update is read. The caller therefore gets true even if the
-                                // stored procedure reported failure.
-                                return true;
+                                // This returns early with the result of the main update.
+                                return rds != null && rds.Tables[0].Rows[0][0].ToString() == "0";
                             }
                             else
                             {
@@ -873,9 +871,8 @@ namespace MySqlDAL.parkCharges
                             if (SecModel.deadline > DateTime.Now)
                             {
                                 Common.ExLog.SecondLog("第二停车场已付费未超时,不做任何处理，超时时间是" + SecModel.deadline);
-                                // This returns true before rds is checked, whatever the monthly
-                                // update reported.
-                                return true;
+                                // This returns early with the result of the monthly update.
+                                return rds != null && rds.Tables[0].Rows[0][0].ToString() == "0";
                             }
                             else
                             {
