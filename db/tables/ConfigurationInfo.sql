@@ -1,5 +1,5 @@
 -- The pay stations' settings: a single row, which Update (no WHERE) and GetModel (limit 1) work on and nothing
--- in the project inserts, so it ships here. MTime is text: Update writes DateTime.Now in the caller's culture.
+-- in the project inserts, so it ships here.
 CREATE TABLE configurationinfo (
     LostTicMoney varchar(32),
     OperatTime int,
@@ -39,7 +39,7 @@ CREATE TABLE configurationinfo (
     addmsg6 varchar(128),
     CashOutValue1 int,
     CashOutValue5 int,
-    MTime varchar(50),
+    MTime datetime,
     downDevAdr varchar(50)
 );
 INSERT INTO configurationinfo () VALUES ();

@@ -227,12 +227,12 @@ namespace MySqlDAL.businessSetting
 
 
         /// <summary>
-        /// 增加分销商消费额，并更修改新余额
+        /// 增加分销商充值额，并更修改新余额
         /// </summary>
         public int AddTradeCompanyMon(string code, decimal money)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append(" UPDATE TradeCompany SET allPayMon = allPayMon + @rmoney, ");
+            strSql.Append(" UPDATE TradeCompany SET allAddMon = allAddMon + @rmoney, ");
             strSql.Append(" leftMon = leftMon + @rmoney "); 
             strSql.Append(" WHERE  code =@rcode ");
             MySqlParameter[] para = { new MySqlParameter("rcode",MySqlDbType.VarChar,10),

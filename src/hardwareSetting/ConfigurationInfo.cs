@@ -426,7 +426,7 @@ namespace MySqlDAL.hardwareSetting
             {
                 strSql.Append("CashOutValue5= null ,");
             }
-            strSql.Append("MTime='" + DateTime.Now + "',");
+            strSql.Append("MTime='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',");
             strSql.Append("downDevAdr=null,");
             int n = strSql.ToString().LastIndexOf(",");
             strSql.Remove(n, 1);

@@ -901,7 +901,8 @@ namespace MySqlDAL.Tests
             Assert.Equal(1, companies.AddTradeCompanyMon(code, 100m));
             Assert.Equal(100m, companies.GetModel(code).leftMon);
             Assert.Equal(1, companies.PayTradeCompanyMon(code, 30m));
-            Assert.Equal(70m, companies.GetModel(code).leftMon);
+            M.TradeCompany read = companies.GetModel(code);
+            Assert.Equal((100m, 30m, 70m), (read.allAddMon, read.allPayMon, read.leftMon));
             Assert.Equal(0, companies.PayTradeCompanyMon(Db.Key(), 30m));
         }
 

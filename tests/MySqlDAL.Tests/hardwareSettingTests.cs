@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using Hw = MySqlDAL.hardwareSetting;
 using M = PMS.Model.hardwareSetting;
@@ -654,7 +655,9 @@ namespace MySqlDAL.Tests
             model.LedMaintain = "它's";
             model.CoinInCount05Alarm = 9;
             model.Cashoutvalue5 = null;
+            CultureInfo.CurrentCulture = new CultureInfo("en-US");
             Assert.True(config.Update(model));
+            Assert.InRange((DateTime)Db.Scalar("select MTime from configurationinfo"), DateTime.Now.AddMinutes(-1), DateTime.Now);
             M.ConfigurationInfo read = config.GetModel();
             Assert.Equal("它's", read.LedMaintain);
             Assert.Equal(9, read.CoinInCount05Alarm);
